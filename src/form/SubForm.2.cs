@@ -835,7 +835,7 @@ namespace form {
                     this.dialog_.dialogId_ = 2;
                 }
                 else if (num == -4) {
-                    this.dialog_ = this.CreateCheckVersion(new system.form.BillingForm(5));
+                    this.dialog_ = CreateCheckVersion(new system.form.BillingForm(5));
                 }
                 else if (num == -5) {
                     MyFormBase.apdat_.frmGame_.ChangeState(7);
@@ -845,7 +845,7 @@ namespace form {
                     this.dialog_ = this.CreateShowPrizeTermList();
                 }
                 else if (num == -7) {
-                    this.dialog_ = this.CreateCheckVersion(FriendData.GetInstance().GetCurrentForm());
+                    this.dialog_ = CreateCheckVersion(FriendData.GetInstance().GetCurrentForm());
                 }
                 else if (num == -8) {
                     this.dialog_ = this.CreateChatView();
@@ -886,7 +886,7 @@ namespace form {
                     }
                 }
                 else if (num == -11) {
-                    this.dialog_ = this.CreateCheckVersion(new system.form.BillingForm(8));
+                    this.dialog_ = CreateCheckVersion(new system.form.BillingForm(8));
                 }
                 else if (num == 0x10) {
                     Vector ary = new Vector();
@@ -918,10 +918,10 @@ namespace form {
                     // City info uses the current ship's city, or null when there is no ship or the
                     // ship's state_ is 3.
                     if ((MyFormBase.apdat_.player_.currentShip_ != null) && (MyFormBase.apdat_.player_.currentShip_.state_ != 3)) {
-                        this.dialog_ = this.CreateCityInfo(MyFormBase.apdat_.player_.currentShip_.GetCity());
+                        this.dialog_ = CreateCityInfo(MyFormBase.apdat_.player_.currentShip_.GetCity());
                     }
                     else {
-                        this.dialog_ = this.CreateCityInfo(null);
+                        this.dialog_ = CreateCityInfo(null);
                     }
                 }
                 else {
@@ -929,7 +929,7 @@ namespace form {
                     // TYPE_CAMPAIGN is wrapped by CreateCheckVersion instead of being opened
                     // directly.
                     if (num == TYPE_CAMPAIGN) {
-                        form = this.CreateCheckVersion(form);
+                        form = CreateCheckVersion(form);
                     }
                     this.dialog_ = form;
                 }

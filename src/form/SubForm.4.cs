@@ -113,11 +113,8 @@ namespace form
 
 		private float camY_;
 
-		public XInt value1_;
 
-		public XInt value2_;
 
-		private sbyte isBase_;
 
 		private void DrawPrizonCrewList(bririlin.unity.ui.Graphics g)
 		{

@@ -186,7 +186,7 @@ namespace form
 					}
 					else if (kind == TYPE_CITY_SIZE_UP)
 					{
-						g.DrawString(this.apdat_.campaignLog_.Count + "件", 240f, (float)y, 4);
+						g.DrawString(apdat_.campaignLog_.Count + "件", 240f, (float)y, 4);
 					}
 					else if (kind == TYPE_RANK_UP)
 					{
@@ -330,10 +330,10 @@ namespace form
 				g.DrawString("← Lv" + value1_ + " 進化" + evolution + "→", 120f, 2f, 2);
 				int line = 0;
 				int top = 20;
-				for (int row = this.scrollValue_; row < this.scrollValue_ + 8 && row < this.apdat_.enemyModelList_.Length; row++)
+				for (int row = this.scrollValue_; row < this.scrollValue_ + 8 && row < apdat_.enemyModelList_.Length; row++)
 				{
 					int y = top + line * 15;
-					EnemyModel enemyModel = this.apdat_.enemyModelList_[row];
+					EnemyModel enemyModel = apdat_.enemyModelList_[row];
 					g.DrawString("ID" + (enemyModel.sortID_ + 1) + ":" + enemyModel.name_, 20f, y);
 					g.DrawString(EnemyModel.SIZE_STR[enemyModel.size_], 240f, y, 4);
 					if (this.focus_ == row)
@@ -346,7 +346,7 @@ namespace form
 				// TYPE_WHARF_SHOP_BAR, so focus_ must be a valid enemyModelList_ index.
 				for (int box = 0; box < 3; box++)
 				{
-					EnemyModel focusModel = this.apdat_.enemyModelList_[this.focus_];
+					EnemyModel focusModel = apdat_.enemyModelList_[this.focus_];
 					this.DrawDebugEggShopBox(g, focusModel, TYPE_MEDAL_SHOP + box * TYPE_WHARF_SHOP_BAR, 160, box);
 				}
 			}
@@ -583,25 +583,25 @@ namespace form
 			}
 			else if (processStep_ == 14)
 			{
-				this.apdat_.DrawVerticalScroll(g, 0, TYPE_QUEST_CLEAR, 3, 176, this.scrollValue_, this.apdat_.medalList_.Length - 1, 11);
+				apdat_.DrawVerticalScroll(g, 0, TYPE_QUEST_CLEAR, 3, 176, this.scrollValue_, apdat_.medalList_.Length - 1, 11);
 				g.SetColor(255, 255, 255);
 				int line = 0;
 				int top = 20;
-				for (int row = this.scrollValue_; row < this.scrollValue_ + 11 && row < this.apdat_.medalList_.Length; row++)
+				for (int row = this.scrollValue_; row < this.scrollValue_ + 11 && row < apdat_.medalList_.Length; row++)
 				{
 					int y = top + line * 15;
-					g.DrawString(this.apdat_.medalList_[row].name_, 20f, (float)y);
+					g.DrawString(apdat_.medalList_[row].name_, 20f, (float)y);
 					string status = "　　　";
 					// Rows whose IsListUp returns true show a sale tag, and other rows show
 					// full-width spaces in its place.
-					if (this.apdat_.medalList_[row].IsListUp())
+					if (apdat_.medalList_[row].IsListUp())
 					{
 						status = "販売中";
 					}
 					g.DrawString(string.Concat(new object[]
 					{
 						"← ",
-						this.apdat_.medalList_[row].buyCount_,
+						apdat_.medalList_[row].buyCount_,
 						"回 → ",
 						status
 					}), 240f, (float)y, 4);

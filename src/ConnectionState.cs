@@ -1,0 +1,6 @@
+public enum ConnectionState
+{
+	Connected,
+	ConnectFailed,
+	NotConnect,
+}

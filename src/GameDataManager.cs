@@ -1,0 +1,4 @@
+public class GameDataManager
+{
+	public ActorData MActorData { get; set; }
+}

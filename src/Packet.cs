@@ -1,0 +1,4 @@
+public class Packet
+{
+	public object m_object;
+}

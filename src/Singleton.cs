@@ -1,0 +1,4 @@
+public class Singleton<T>
+{
+	public static T Instance { get; }
+}

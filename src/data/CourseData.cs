@@ -1,0 +1,7 @@
+namespace data
+{
+	public class CourseData
+	{
+		public bririlin.unity.secure.XInt clearNum_;
+	}
+}

@@ -1,0 +1,7 @@
+namespace data
+{
+	public class DeckObjModel
+	{
+		public int type_;
+	}
+}

@@ -1,0 +1,7 @@
+namespace data
+{
+	public class SearchEvent
+	{
+		public bririlin.unity.secure.XInt exeNum_;
+	}
+}

@@ -1,0 +1,8 @@
+namespace data
+{
+	public class WeeklyBonus
+	{
+		public string explain_;
+		public string name_;
+	}
+}

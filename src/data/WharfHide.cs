@@ -1,0 +1,7 @@
+namespace data
+{
+	public class WharfHide
+	{
+		public int open_;
+	}
+}

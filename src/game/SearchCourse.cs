@@ -1,0 +1,7 @@
+namespace game
+{
+	public class SearchCourse
+	{
+		public game.FieldBase battle_;
+	}
+}

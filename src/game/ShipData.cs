@@ -1,0 +1,7 @@
+namespace game
+{
+	public class ShipData
+	{
+		public string name_;
+	}
+}

@@ -1,0 +1,6 @@
+namespace game.map
+{
+	public class ChipBase
+	{
+	}
+}

@@ -1,0 +1,7 @@
+namespace sound
+{
+	public class Sound
+	{
+		public string GetName() { throw new System.NotImplementedException(); }
+	}
+}

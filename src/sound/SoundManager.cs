@@ -1,0 +1,7 @@
+namespace sound
+{
+	public class SoundManager
+	{
+		public sound.Sound[] sound;
+	}
+}

@@ -1,0 +1,4 @@
+namespace system
+{
+	public delegate void SentHighScore();
+}

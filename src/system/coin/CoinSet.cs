@@ -1,0 +1,9 @@
+namespace system.coin
+{
+	public class CoinSet
+	{
+		public int ItemId { get; set; }
+		public int Num { get; set; }
+		public int RemainDays { get; set; }
+	}
+}

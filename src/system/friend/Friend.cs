@@ -1,0 +1,7 @@
+namespace system.friend
+{
+	public class Friend
+	{
+		public string friendId_;
+	}
+}

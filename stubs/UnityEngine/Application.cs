@@ -1,0 +1,7 @@
+namespace UnityEngine
+{
+	public class Application
+	{
+		public static UnityEngine.RuntimePlatform platform;
+	}
+}

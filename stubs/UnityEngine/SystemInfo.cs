@@ -1,0 +1,7 @@
+namespace UnityEngine
+{
+	public class SystemInfo
+	{
+		public static string deviceUniqueIdentifier;
+	}
+}

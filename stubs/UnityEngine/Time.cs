@@ -1,0 +1,8 @@
+namespace UnityEngine
+{
+	public class Time
+	{
+		public static float deltaTime;
+		public static float time;
+	}
+}

@@ -1,0 +1,7 @@
+namespace bririlin.unity.secure
+{
+	public class XLong
+	{
+		public void Set(int p0) { throw new System.NotImplementedException(); }
+	}
+}

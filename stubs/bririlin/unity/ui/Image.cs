@@ -1,0 +1,6 @@
+namespace bririlin.unity.ui
+{
+	public class Image
+	{
+	}
+}

@@ -1,0 +1,7 @@
+namespace bririlin.unity.ui
+{
+	public class OffScreen
+	{
+		public bririlin.unity.ui.Image Image { get; set; }
+	}
+}

@@ -1,0 +1,6 @@
+namespace bririlin.unity.util
+{
+	public class FastVector
+	{
+	}
+}

@@ -1,0 +1,7 @@
+namespace bririlin.unity.util
+{
+	public class StringEx
+	{
+		public static int Length(string p0) { throw new System.NotImplementedException(); }
+	}
+}

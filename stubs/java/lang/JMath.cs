@@ -1,0 +1,7 @@
+namespace java.lang
+{
+	public class JMath
+	{
+		public static int Abs(int p0) { throw new System.NotImplementedException(); }
+	}
+}

@@ -1,0 +1,6 @@
+namespace java.util
+{
+	public class JDate
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace system.billing
+{
+	public class ApplyTask
+	{
+	}
+}

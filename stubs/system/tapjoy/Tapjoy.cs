@@ -1,0 +1,11 @@
+namespace system.tapjoy
+{
+	public class Tapjoy
+	{
+		public enum OfferState
+		{
+			Completed,
+			Failed,
+		}
+	}
+}
