@@ -1,7 +1,11 @@
+// Stand-in for java.lang.System: the clock.
 namespace java.lang
 {
 	public class JSystem
 	{
-		public static long CurrentTimeMillis() { throw new System.NotImplementedException(); }
+		public static long CurrentTimeMillis()
+		{
+			return System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+		}
 	}
 }

@@ -1,9 +1,25 @@
+// Stand-in for java.util.Vector<T>: a typed list.
+using System.Collections.Generic;
+
 namespace java.util
 {
 	public class Vector<T>
 	{
-		public void Add(T p0) { throw new System.NotImplementedException(); }
-		public T ElementAt(int p0) { throw new System.NotImplementedException(); }
-		public int Size() { throw new System.NotImplementedException(); }
+		private List<T> list_ = new List<T>();
+
+		public void Add(T element)
+		{
+			list_.Add(element);
+		}
+
+		public T ElementAt(int index)
+		{
+			return list_[index];
+		}
+
+		public int Size()
+		{
+			return list_.Count;
+		}
 	}
 }
