@@ -1,11 +1,13 @@
+// Stand-in for the bririlin framework's build configuration; DEBUG is on when env GAME_DEBUG is "1".
 namespace bririlin.common.cfg
 {
 	public class Config
 	{
-		public const int APPLI_TYPE = 9096;
-		public const bool DEBUG = false;
-		public const bool DEBUG_CMD = false;
+		// 3 would be the iOS build; this is the Android one.
+		public const int APPLI_TYPE = 1;
+		public static readonly bool DEBUG = System.Environment.GetEnvironmentVariable("GAME_DEBUG") == "1";
+		public static readonly bool DEBUG_CMD = DEBUG;
 		public const string PID = "PID";
-		public const bool PRINT = false;
+		public static readonly bool PRINT = DEBUG;
 	}
 }

@@ -1,8 +1,16 @@
+// Stand-in for the bririlin framework's native device plugin: a desktop with no ad-tracking limit.
 namespace bririlin.unity.native
 {
 	public class BririlinPlugin
 	{
-		public static bool IsTapjoyRestriction() { throw new System.NotImplementedException(); }
-		public static bool IsWeakDrawDevice() { throw new System.NotImplementedException(); }
+		public static bool IsTapjoyRestriction()
+		{
+			return false;
+		}
+
+		public static bool IsWeakDrawDevice()
+		{
+			return false;
+		}
 	}
 }

@@ -1,8 +1,25 @@
+// Stand-in for the bririlin framework's TouchOption: extra margins around a touch area.
 namespace bririlin.unity.ui
 {
 	public class TouchOption
 	{
-		public static bririlin.unity.ui.TouchOption Create() { throw new System.NotImplementedException(); }
-		public bririlin.unity.ui.TouchOption Margin(int p0, int p1, int p2, int p3) { throw new System.NotImplementedException(); }
+		public int left_;
+		public int top_;
+		public int right_;
+		public int bottom_;
+
+		public static bririlin.unity.ui.TouchOption Create()
+		{
+			return new TouchOption();
+		}
+
+		public bririlin.unity.ui.TouchOption Margin(int left, int top, int right, int bottom)
+		{
+			left_ = left;
+			top_ = top;
+			right_ = right;
+			bottom_ = bottom;
+			return this;
+		}
 	}
 }

@@ -1,9 +1,21 @@
+// Stand-in for the bririlin framework's Language: the game runs in Japanese, so texts stay as written.
 namespace bririlin.unity.util
 {
 	public class Language
 	{
-		public static string GetLanguageCode() { throw new System.NotImplementedException(); }
-		public static bool Japanese() { throw new System.NotImplementedException(); }
-		public static string TranslateText(string p0, bool p1) { throw new System.NotImplementedException(); }
+		public static string GetLanguageCode()
+		{
+			return "ja";
+		}
+
+		public static bool Japanese()
+		{
+			return true;
+		}
+
+		public static string TranslateText(string text, bool cache)
+		{
+			return text;
+		}
 	}
 }

@@ -1,7 +1,16 @@
+// Stand-in for the bririlin framework's StringEx: null-safe string helpers.
 namespace bririlin.unity.util
 {
 	public class StringEx
 	{
-		public static int Length(string p0) { throw new System.NotImplementedException(); }
+		// A null string has length 0.
+		public static int Length(string text)
+		{
+			if (text == null)
+			{
+				return 0;
+			}
+			return text.Length;
+		}
 	}
 }
