@@ -2,6 +2,16 @@ namespace sound
 {
 	public class Sound
 	{
-		public string GetName() { throw new System.NotImplementedException(); }
+		private string name_;
+
+		public Sound(string name)
+		{
+			name_ = name;
+		}
+
+		public string GetName()
+		{
+			return name_;
+		}
 	}
 }

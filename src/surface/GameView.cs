@@ -1,13 +1,57 @@
+using System.Collections.Generic;
+
 namespace surface
 {
 	public class GameView
 	{
-		public surface.TouchEffect AddEffect(int p0, int p1, int p2, int p3, object p4) { throw new System.NotImplementedException(); }
-		public static void AddTouch(bririlin.unity.ui.Graphics p0, int p1, int p2, int p3, bririlin.unity.io.Seb p4, int p5, int p6, bririlin.unity.ui.TouchOption p7) { throw new System.NotImplementedException(); }
-		public static void AddTouch(bririlin.unity.ui.Graphics p0, int p1, int p2, int p3, int p4, int p5, int p6) { throw new System.NotImplementedException(); }
-		public static void AddTouch(bririlin.unity.ui.Graphics p0, int p1, int p2, int p3, int p4, int p5) { throw new System.NotImplementedException(); }
-		public static void AddTouch(int p0) { throw new System.NotImplementedException(); }
-		public int GetGameHeight() { throw new System.NotImplementedException(); }
-		public int GetGameWidth() { throw new System.NotImplementedException(); }
+		// The view is the 240 x 240 layout on this port; all views share the size.
+		public static int gameWidth_ = cfg.MyConfig.SCREEN_WIDTH;
+		public static int gameHeight_ = cfg.MyConfig.SCREEN_HEIGHT;
+
+		// Touch areas registered while drawing, {kind, x, y, w, h, code} in view coordinates; kind 4 with no
+		// rectangle is the whole view. The host clears the list before each frame.
+		public static List<int[]> touches_ = new List<int[]>();
+
+		public List<TouchEffect> effects_ = new List<TouchEffect>();
+
+		// life -1 keeps the effect until it is removed.
+		public TouchEffect AddEffect(int type, int x, int y, int life, object obj)
+		{
+			TouchEffect eff = new TouchEffect(type, x, y, life, obj);
+			effects_.Add(eff);
+			return eff;
+		}
+
+		// The area is the sprite's frame at (x, y), widened by the option's margins.
+		public static void AddTouch(bririlin.unity.ui.Graphics g, int kind, int x, int y, bririlin.unity.io.Seb seb, int frame, int code, bririlin.unity.ui.TouchOption option)
+		{
+			int[] sprite = seb.GetSprite(frame, 0);
+			AddTouch(g, kind, x - option.left_, y - option.top_, sprite[4] + option.left_ + option.right_, sprite[5] + option.top_ + option.bottom_, code);
+		}
+
+		public static void AddTouch(bririlin.unity.ui.Graphics g, int kind, int x, int y, int w, int h, int code)
+		{
+			touches_.Add(new int[] { kind, x + g.GetOriginX(), y + g.GetOriginY(), w, h, code });
+		}
+
+		public static void AddTouch(bririlin.unity.ui.Graphics g, int kind, int x, int y, int w, int h)
+		{
+			AddTouch(g, kind, x, y, w, h, 0);
+		}
+
+		public static void AddTouch(int kind)
+		{
+			touches_.Add(new int[] { kind, 0, 0, gameWidth_, gameHeight_, 0 });
+		}
+
+		public int GetGameHeight()
+		{
+			return gameHeight_;
+		}
+
+		public int GetGameWidth()
+		{
+			return gameWidth_;
+		}
 	}
 }

@@ -2,6 +2,10 @@ namespace system
 {
 	public class BririlinText
 	{
-		public static string LT(string p0) { throw new System.NotImplementedException(); }
+		// The framework's own texts, translated like the game's.
+		public static string LT(string text)
+		{
+			return bririlin.unity.util.Language.TranslateText(text, true);
+		}
 	}
 }

@@ -1,8 +1,23 @@
+using System.Collections.Generic;
+
 namespace system.coin
 {
+	// The coin sets the player has bought. Purchases add to the list; the billing stand-in answers unpaid, so it
+	// only holds what the host or a test puts in it.
 	public class MyCoin
 	{
-		public System.Collections.Generic.List<system.coin.CoinSet> GetCoinList() { throw new System.NotImplementedException(); }
-		public static system.coin.MyCoin GetInstance() { throw new System.NotImplementedException(); }
+		private static MyCoin instance_ = new MyCoin();
+
+		private List<CoinSet> coinList_ = new List<CoinSet>();
+
+		public static MyCoin GetInstance()
+		{
+			return instance_;
+		}
+
+		public List<CoinSet> GetCoinList()
+		{
+			return coinList_;
+		}
 	}
 }
