@@ -2,9 +2,12 @@ namespace game
 {
 	public class Cheer
 	{
-		public string effectName_;
-		public string name_;
-		public int nameColor_;
 		public int type_;
+		public string name_;
+		public string effectName_;
+		// 0 red effect name, otherwise blue.
+		public int nameColor_;
+		// Command points the cheer costs.
+		public int point_;
 	}
 }

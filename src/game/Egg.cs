@@ -2,6 +2,14 @@ namespace game
 {
 	public class Egg
 	{
-		public static game.Egg CreateEgg(int p0) { throw new System.NotImplementedException(); }
+		// 0..4; the hatched monster gets this rank.
+		public int rank_;
+
+		public static Egg CreateEgg(int rank)
+		{
+			Egg egg = new Egg();
+			egg.rank_ = rank;
+			return egg;
+		}
 	}
 }

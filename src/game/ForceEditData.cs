@@ -2,7 +2,23 @@ namespace game
 {
 	public class ForceEditData
 	{
-		public static game.ForceEditData GetInstance() { throw new System.NotImplementedException(); }
-		public void Init() { throw new System.NotImplementedException(); }
+		static ForceEditData instance_;
+
+		// The quest force being edited, Humans in order.
+		public java.util.Vector force_ = new java.util.Vector();
+
+		public static ForceEditData GetInstance()
+		{
+			if (instance_ == null)
+			{
+				instance_ = new ForceEditData();
+			}
+			return instance_;
+		}
+
+		public void Init()
+		{
+			force_ = form.MyFormBase.apdat_.player_.GetSearceForce(true);
+		}
 	}
 }

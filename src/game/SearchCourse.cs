@@ -2,6 +2,7 @@ namespace game
 {
 	public class SearchCourse
 	{
-		public game.FieldBase battle_;
+		// The battle on the course, null between battles.
+		public FieldBase battle_;
 	}
 }

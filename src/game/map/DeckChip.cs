@@ -1,11 +1,34 @@
 namespace game.map
 {
-	public class DeckChip : game.map.ChipBase
+	public class DeckChip : ChipBase
 	{
-		public game.map.DeckChip building_;
-		public int GetAX() { throw new System.NotImplementedException(); }
-		public int GetAY() { throw new System.NotImplementedException(); }
-		public data.DeckObjModel GetModel() { throw new System.NotImplementedException(); }
-		public bool IsBuildParentChip() { throw new System.NotImplementedException(); }
+		// The object's chip, on the chip an object stands on.
+		public DeckChip building_;
+		public data.DeckObjModel model_;
+
+		public DeckChip(DeckMap map, int ax, int ay) : base(map, ax, ay)
+		{
+		}
+
+		// Puts a deck object here; types 0 and 1 lead below deck.
+		public void Build(data.DeckObjModel model)
+		{
+			model_ = model;
+			building_ = this;
+			if (model.type_ == 0 || model.type_ == 1)
+			{
+				((DeckMap)map_).doorChips_.AddElement(this);
+			}
+		}
+
+		public data.DeckObjModel GetModel()
+		{
+			return model_;
+		}
+
+		public bool IsBuildParentChip()
+		{
+			return building_ == this;
+		}
 	}
 }

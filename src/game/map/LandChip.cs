@@ -1,11 +1,28 @@
 namespace game.map
 {
-	public class LandChip : game.map.ChipBase
+	public class LandChip : ChipBase
 	{
-		public game.map.LandArea GetArea() { throw new System.NotImplementedException(); }
-		public int GetAX() { throw new System.NotImplementedException(); }
-		public int GetAY() { throw new System.NotImplementedException(); }
-		public game.City GetCity() { throw new System.NotImplementedException(); }
-		public game.City GetEnemyPirate() { throw new System.NotImplementedException(); }
+		public LandArea area_;
+		public game.City city_;
+		public game.City pirate_;
+
+		public LandChip(LandMap map, int ax, int ay) : base(map, ax, ay)
+		{
+		}
+
+		public LandArea GetArea()
+		{
+			return area_;
+		}
+
+		public game.City GetCity()
+		{
+			return city_;
+		}
+
+		public game.City GetEnemyPirate()
+		{
+			return pirate_;
+		}
 	}
 }

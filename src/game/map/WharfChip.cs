@@ -1,8 +1,21 @@
 namespace game.map
 {
-	public class WharfChip : game.map.ChipBase
+	public class WharfChip : ChipBase
 	{
-		public game.map.WharfArea GetArea() { throw new System.NotImplementedException(); }
-		public bool IsOpenArea() { throw new System.NotImplementedException(); }
+		public WharfArea area_;
+
+		public WharfChip(WharfMap map, int ax, int ay) : base(map, ax, ay)
+		{
+		}
+
+		public WharfArea GetArea()
+		{
+			return area_;
+		}
+
+		public bool IsOpenArea()
+		{
+			return area_ != null && area_.open_ != 0;
+		}
 	}
 }
