@@ -1,4 +1,4 @@
 public class GameDataManager
 {
-	public ActorData MActorData { get; set; }
+	public ActorData MActorData { get; set; } = new ActorData();
 }

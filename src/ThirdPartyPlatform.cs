@@ -1,14 +1,26 @@
 public class ThirdPartyPlatform
 {
-	public static string ChannelId { get; set; }
+	public static string ChannelId { get; set; } = "lordalix_in";
 	public static bool IsInputActivtionCode { get; set; }
 	public static bool isUseTapJoyMovie;
-	public static string LoginAdress { get; set; }
+	// The login/game server: this machine unless set, port from env GAME_LOGIN_PORT (default 9100).
+	public static string LoginAdress { get; set; } = "127.0.0.1";
+	public static int LoginPort { get; set; } = ReadLoginPort();
 	public static int MovieADShow { get; set; }
 	public static bool needActivtionCode;
-	public static string PlatformName { get; set; }
-	public static string SDKVersion { get; set; }
-	public static string SessionId { get; set; }
+	public static string PlatformName { get; set; } = "lordalix";
+	public static string SDKVersion { get; set; } = "1.0";
+	public static string SessionId { get; set; } = string.Empty;
 	public static long UserUniqId { get; set; }
 	public static bool useSDKLogin;
+
+	private static int ReadLoginPort()
+	{
+		int port;
+		if (int.TryParse(System.Environment.GetEnvironmentVariable("GAME_LOGIN_PORT"), out port))
+		{
+			return port;
+		}
+		return 9100;
+	}
 }
