@@ -185,9 +185,17 @@ namespace game
 			staminaExAdd_ = System.Math.Max(0, staminaExAdd_ + add);
 		}
 
+		// The backend's clock; 0 when it cannot be fetched.
 		public static int GetServerTime()
 		{
-			return (int)(JSystem.CurrentTimeMillis() / 1000);
+			try
+			{
+				return system.BririlinService.GetInstance().GetServerTime();
+			}
+			catch (System.Exception)
+			{
+				return 0;
+			}
 		}
 
 		// Game time in seconds: the clock set to the server's, plus the debug shift.
