@@ -1,9 +1,18 @@
+using System.Collections.Generic;
+
 namespace data
 {
+	// One campaign report: when, and per campaign {campaign index, the player's count, the friends' count}.
 	public class CampaignLog
 	{
-		public string GetTime() { throw new System.NotImplementedException(); }
-		public System.Collections.Generic.List<int[]> log_;
+		// Seconds since 1970.
+		public long time_;
 		public string timeZone_;
+		public List<int[]> log_ = new List<int[]>();
+
+		public string GetTime()
+		{
+			return ext.util.Lib.GetRealTimeStr(time_);
+		}
 	}
 }

@@ -2,10 +2,14 @@ namespace data
 {
 	public class EnemyModel
 	{
-		public string name_;
-		public int newFind_;
-		public int size_;
+		// Names of the sizes, by size_.
 		public static string[] SIZE_STR;
+
+		public string name_;
+		// Place in the picture book.
 		public int sortID_;
+		public int size_;
+		// 1 once the monster has been found.
+		public int newFind_;
 	}
 }

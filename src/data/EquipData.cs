@@ -1,21 +1,75 @@
+using form;
+
 namespace data
 {
-	public class EquipData : data.BaseDataExt
+	public class EquipData : BaseDataExt
 	{
-		public int class_;
+		// weight_ levels: light, middle, heavy. A job carries up to its weight_ level.
+		public const int WEIGHT_LIGHT = 0;
+		public const int WEIGHT_HEAVY = 2;
+		public const int PARAM_NUM = 6;
+
+		// Names of the classes (slots): weapon, shield, armour, accessory.
 		public static string[] classList;
-		public void DrawIcon(bririlin.unity.ui.Graphics p0, int p1, int p2, bool p3) { throw new System.NotImplementedException(); }
-		public int find_;
-		public long GetLv() { throw new System.NotImplementedException(); }
-		public int GetNum() { throw new System.NotImplementedException(); }
-		public int GetParam(int p0, data.Job p1, game.Crew p2) { throw new System.NotImplementedException(); }
-		public string GetShieldDamageCutRatioText() { throw new System.NotImplementedException(); }
-		public string GetShieldExplain() { throw new System.NotImplementedException(); }
-		public static string GetWeaponTypeExplain(int p0) { throw new System.NotImplementedException(); }
-		public int id_;
-		public string name_;
+		// Explanations of the weapon types, by weaponType_.
+		public static string[] weaponTypeExplain_;
+
+		public int class_;
+		// Weapons only: the weapon type, -1 for the other classes.
+		public int weaponType_;
 		public int weight_;
-		public const int WEIGHT_HEAVY = 9089;
-		public const int WEIGHT_LIGHT = 9088;
+		public int lv_;
+		// 1 until the equipment has been seen.
+		public int find_ = 1;
+		// HP, SP, attack, defence, speed, luck.
+		public int[] param_ = new int[PARAM_NUM];
+		// Shields: the chance to guard and the damage cut then, in percent.
+		public int guard_;
+		public int cut_;
+
+		public long GetLv()
+		{
+			return lv_;
+		}
+
+		// Each level adds a tenth; a job good with the weapon adds half, a poor one halves it.
+		public int GetParam(int no, Job job, game.Crew crew)
+		{
+			int value = param_[no] + param_[no] * lv_ / 10;
+			if (job == null)
+			{
+				return value;
+			}
+			int compat = job.WeaponCompatibility(this, crew as game.Character);
+			if (compat == 2)
+			{
+				return value + value / 2;
+			}
+			if (compat == 0)
+			{
+				return value / 2;
+			}
+			return value;
+		}
+
+		public string GetShieldDamageCutRatioText()
+		{
+			return MyFormBase.LT("ダメージ <0>% カット", cut_);
+		}
+
+		public string GetShieldExplain()
+		{
+			return MyFormBase.LT("<0>% の確率で攻撃を防ぐ", guard_);
+		}
+
+		public static string GetWeaponTypeExplain(int type)
+		{
+			return weaponTypeExplain_[type];
+		}
+
+		public override string GetTypeName()
+		{
+			return classList[class_];
+		}
 	}
 }

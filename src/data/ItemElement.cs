@@ -1,8 +1,9 @@
 namespace data
 {
+	// A material and, by level, the item ids it analyses into.
 	public class ItemElement
 	{
-		public int[] items_;
 		public string name_;
+		public int[] items_;
 	}
 }

@@ -1,9 +1,16 @@
 namespace data
 {
+	// A good of the medal shop.
 	public class MedalItem
 	{
-		public int buyCount_;
-		public bool IsListUp() { throw new System.NotImplementedException(); }
 		public string name_;
+		public int buyCount_;
+		// How often it can be bought, 0 without limit.
+		public int buyMax_;
+
+		public bool IsListUp()
+		{
+			return buyMax_ == 0 || buyCount_ < buyMax_;
+		}
 	}
 }

@@ -2,9 +2,16 @@ namespace data
 {
 	public class Prize
 	{
-		public string GetName() { throw new System.NotImplementedException(); }
 		public int id_;
-		public sbyte isGet_;
+		public string name_;
+		// {type, value, value}: 0 money {0, amount}, 1 item {1, id, count}, 2 equipment {2, id, count},
+		// 3 medals {3, amount}, 4 research points {4, amount}, 5 treasure {5, treasure id}.
 		public int[] prize_;
+		public sbyte isGet_;
+
+		public string GetName()
+		{
+			return name_;
+		}
 	}
 }

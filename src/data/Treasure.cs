@@ -2,7 +2,8 @@ namespace data
 {
 	public class Treasure
 	{
-		public int isGet_;
 		public string name_;
+		// 1 once the treasure is held.
+		public int isGet_;
 	}
 }

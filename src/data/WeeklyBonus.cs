@@ -2,7 +2,7 @@ namespace data
 {
 	public class WeeklyBonus
 	{
-		public string explain_;
 		public string name_;
+		public string explain_;
 	}
 }

@@ -9,7 +9,7 @@ namespace form
 	public partial class GameForm : MyFormBase
 	{
 		// Width of the map select window; as a literal it is also the screen type Key() opens on a deck object.
-		public const int MAP_SELECT_W = 120;
+		public const int MAP_SELECT_W = 80;
 		const int MAP_CHANGE_FRAME = 10;
 
 		// 0 normal, 1 build, 2 remove, 3 map select, 4 cannot build, 5 road run, 6 replace, 7 log, 8 block remove.
@@ -146,8 +146,7 @@ namespace form
 					left = GetStorey() == 2 ? 27 : 28;
 				}
 			}
-			softLabel_[0] = left;
-			softLabel_[1] = right;
+			apdat_.SetSoftLabel(left, right);
 		}
 
 		public int GetScale()

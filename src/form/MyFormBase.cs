@@ -12,13 +12,6 @@ namespace form
 		const int MINI_BOX_H = 20;
 
 		public static main.AppData apdat_;
-		// AppData does not declare canvas_, formMan_, view_ and SetSoftLabel yet (COMMON contract): the start-up
-		// code sets these, and AppData.IsPushSoftLabel reads softLabel_ {left, right}. Once AppData has them,
-		// these lines go and the uses below read apdat_'s.
-		public static Canvas appCanvas_;
-		public static bririlin.unity.form.FormManager appFormMan_;
-		public static surface.GameView appView_;
-		public static int[] softLabel_ = new int[2];
 		public Canvas canvas_;
 		public surface.GameView view_;
 
@@ -29,8 +22,8 @@ namespace form
 
 		public MyFormBase(int id) : base(id)
 		{
-			canvas_ = appCanvas_;
-			view_ = appView_;
+			canvas_ = apdat_.canvas_;
+			view_ = apdat_.view_;
 		}
 
 		public bool Push(bririlin.unity.form.FormBase form)
@@ -38,9 +31,9 @@ namespace form
 			if (form.GetId() == 4)
 			{
 				((SubForm)form).parent_ = this;
-				((SubForm)form).formMan_ = appFormMan_;
+				((SubForm)form).formMan_ = apdat_.formMan_;
 			}
-			appFormMan_.Push(form);
+			apdat_.formMan_.Push(form);
 			return true;
 		}
 
@@ -53,7 +46,7 @@ namespace form
 		// Returns false, as Process does when the form ends.
 		public bool Pop()
 		{
-			appFormMan_.Remove(this);
+			apdat_.formMan_.Remove(this);
 			return false;
 		}
 

@@ -1,315 +1,661 @@
+using bririlin.unity.form;
+using bririlin.unity.io;
+using bririlin.unity.secure;
+using bririlin.unity.ui;
+using bririlin.unity.util;
+using game;
+using java.lang;
+using java.util;
+using main;
+
 namespace form
 {
 	public partial class SubForm
 	{
-			public static form.SubForm CreateBuildInfo(game.map.ShipInChip p0) { throw new System.NotImplementedException(); }
-			public static form.SubForm CreateBuildWharfBlock(game.map.WharfArea p0) { throw new System.NotImplementedException(); }
-			public static form.SubForm CreateCityInfo(game.City p0) { throw new System.NotImplementedException(); }
-			public static form.SubForm CreateFriendParamPursuit(game.Human p0) { throw new System.NotImplementedException(); }
-			public static form.SubForm CreateLandSearchArea(game.map.LandChip p0) { throw new System.NotImplementedException(); }
-			public static form.SubForm CreateNetBattleEntrance(game.map.LandChip p0) { throw new System.NotImplementedException(); }
-			public static form.SubForm CreatePirateShip(game.map.LandChip p0) { throw new System.NotImplementedException(); }
-			public static form.SubForm CreateWharfQuest(game.map.WharfArea p0) { throw new System.NotImplementedException(); }
-			public static form.SubForm CreateWharfShopSelect(game.map.WharfArea p0) { throw new System.NotImplementedException(); }
-			public void Finish() { throw new System.NotImplementedException(); }
-			public void Update() { throw new System.NotImplementedException(); }
-			public bool IsMenu() { throw new System.NotImplementedException(); }
-			public bool Pop() { throw new System.NotImplementedException(); }
-			public form.SubForm CreateChatView() { throw new System.NotImplementedException(); }
-			public form.SubForm CreateFriendGoodBye() { throw new System.NotImplementedException(); }
-			public form.SubForm CreateFriendList() { throw new System.NotImplementedException(); }
-			public form.SubForm CreateFriendParamDetail(int p0, java.util.Vector p1, int p2) { throw new System.NotImplementedException(); }
-			public form.SubForm CreateItemList(int p0) { throw new System.NotImplementedException(); }
-			public form.SubForm CreateShowPrizeTermList() { throw new System.NotImplementedException(); }
-			public form.SubForm CreateTapjoy() { throw new System.NotImplementedException(); }
-			public int[] DrawWindow(bririlin.unity.ui.Graphics p0, int p1, int p2, string p3, int p4, int p5, int p6, int p7) { throw new System.NotImplementedException(); }
-			public void DrawAddShipSize(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawAllSignal(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawBarSelectNewCrew(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawBattleOption(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawBuild(bririlin.unity.ui.Graphics p0, bool p1) { throw new System.NotImplementedException(); }
-			public void DrawBuildInfo(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawBuildWharfBlock(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawCampaign(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawCampaignFriend(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawCheerCmdChange(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawCheerCmdLvUp(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawCityInfo(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawCitySizeUp(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawConfig(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawDecideNewFriend(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawDepartureEvent(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawEditForce(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawEditQuestForce(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawEggHatchingEvent(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawEggInItem(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawEggInItemList(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawEggList(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawFinalEvo(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawFinalEvoExe(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawFinalEvoList(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawFreeEditForce(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawFriendList(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawGetEvent(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawGetOldCrew(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawGetServerTime(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawGetTapJoy(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawGoodBye(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawHideAreaOpen(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawInfo(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawInstallBonus(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawItemList(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawJobChange(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawJobMaster(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawLandSearchArea(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawLogPage(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawLoginBonus(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawLose(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawLottery(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawLowCostDialog(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawMail(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawMainMenu(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawMainSubMenu(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawMedalHistory(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawMedalHistory2(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawMedalShop(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawMenu(bririlin.unity.ui.Graphics p0, int p1) { throw new System.NotImplementedException(); }
-			public void DrawMonsterLottery(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawMoveCamera(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawNetBattleBonus(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawNetBattleData(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawNetBattleEntrance(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawNetBattleItemList(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawNetBattleStart(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawNewGame(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawNewGameThread(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawNews(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawOpenLandArea(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawOpenLandMap(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawOpenQuest(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawPictureBook(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawPictureBookDetail(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawPirateShip(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawPrizeTermList(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawQuestBattle(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawQuestBattleList(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawQuestClear(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawRankUp(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawRestore(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawRoyalFamily(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawSail(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawSelectCannon(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawSetSkill(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawShipGetEvent(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawSofukoShop(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawStartGame(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawSugoroku(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawSugorokuItem(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawSugorokuStageSelect(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawSurveyClear(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawTalk(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawTeamGetExp(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawTreasureList(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawTreasureLvUpDialog(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawTreasurePrize(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawUpdateInfo(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawUseDrugItem(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawVisitCityEvent(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawWeb(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawWharfBlockLvLimit(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawWharfBuildEnd(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawWharfDestSelect(bririlin.unity.ui.Graphics p0, bool p1) { throw new System.NotImplementedException(); }
-			public void DrawWharfQuest(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawWharfShopBar(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawWharfShopEgg(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawWharfShopItem(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawWharfShopSelect(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawWharfSmith(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void DrawWharfSmith2(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void F_DrawZhouBian(bririlin.unity.ui.Graphics p0) { throw new System.NotImplementedException(); }
-			public void SetSoftLabel(int p0, int p1) { throw new System.NotImplementedException(); }
-			public void SlipScrollControl(int p0, int p1, int p2) { throw new System.NotImplementedException(); }
-			public bool dialogKiyaku_;
-			public bool forceDraw_;
-			public bool untilActiveHide_;
-			public bririlin.unity.form.FormManager formMan_;
-			public bririlin.unity.io.ResourceManager resEvent_;
-			public const int TYPE_ADD_SHIP_SIZE = 9008;
-			public const int TYPE_AGREE_TO_HIGH_SCORE = 9069;
-			public const int TYPE_ALL_SIGNAL = 9112;
-			public const int TYPE_AUTO_SAVE = 9042;
-			public const int TYPE_BAN_OFF = 9068;
-			public const int TYPE_BUILD_INFO = 9006;
-			public const int TYPE_BUILD_WHARF_BLOCK = 9009;
-			public const int TYPE_CAMERA_MOVE_TO_EVENT = 9052;
-			public const int TYPE_CAMPAIGN = 9047;
-			public const int TYPE_CAMPAIGN_FRIEND = 9120;
-			public const int TYPE_CHEER_CMD_CHANGE = 9123;
-			public const int TYPE_CITY_SIZE_UP = 9014;
-			public const int TYPE_DEBUG = 9019;
-			public const int TYPE_EDIT_QUEST_FORCE = 9114;
-			public const int TYPE_EGG_HATCHIN_EVENT = 9029;
-			public const int TYPE_EGG_IN_ITEM = 9028;
-			public const int TYPE_EGG_IN_ITEM_LIST = 9049;
-			public const int TYPE_EGG_LIST = 9107;
-			public const int TYPE_FINAL_EVO_EXE = 9056;
-			public const int TYPE_FINAL_EVO_LIST = 9057;
-			public const int TYPE_FREE_EDIT_FORCE = 9054;
-			public const int TYPE_GET_TAP_JOY = 9065;
-			public const int TYPE_GOOD_BYE = 9017;
-			public const int TYPE_INFO = 9102;
-			public const int TYPE_INFORMATION = 9003;
-			public const int TYPE_INSTALL_BONUS = 9109;
-			public const int TYPE_JOB_CHANGE = 9018;
-			public const int TYPE_JOB_MASTER = 9033;
-			public const int TYPE_LOG_PAGE = 9108;
-			public const int TYPE_LOSE = 9007;
-			public const int TYPE_LOW_COST_DIALOG = 9020;
-			public const int TYPE_MEDAL_BANK = 9116;
-			public const int TYPE_MEDAL_HISTORY = 9046;
-			public const int TYPE_MIGRATION = 9128;
-			public const int TYPE_MIGRATION_STATE = 9067;
-			public const int TYPE_MONSTER_LOTTERY = 9125;
-			public const int TYPE_MOVE_CAMERA = 9103;
-			public const int TYPE_NET_BATTLE = 9115;
-			public const int TYPE_NET_BATTLE_BONUS = 9121;
-			public const int TYPE_NET_BATTLE_ENTRANCE = 9113;
-			public const int TYPE_NET_BATTLE_GET_CREW = 9051;
-			public const int TYPE_NET_BATTLE_ITEM_LIST = 9055;
-			public const int TYPE_NET_BATTLE_RANK = 9053;
-			public const int TYPE_NEW_GAME_THREAD = 9127;
-			public const int TYPE_OPEN_LAND_AREA = 9016;
-			public const int TYPE_OPEN_LAND_MAP = 9012;
-			public const int TYPE_OPEN_MAIL = 9031;
-			public const int TYPE_PICTURE_BOOK_DETAIL = 9117;
-			public const int TYPE_PRIZON_CREW_LIST = 9005;
-			public const int TYPE_QUEST_BATTLE = 9122;
-			public const int TYPE_QUEST_BATTLE_LIST = 9059;
-			public const int TYPE_RANK_UP = 9015;
-			public const int TYPE_RESTORE = 9126;
-			public const int TYPE_SELECT_CANNON = 9111;
-			public const int TYPE_SOFUKO_SHOP = 9035;
-			public const int TYPE_START_GAME = 9013;
-			public const int TYPE_SUGOROKU = 9104;
-			public const int TYPE_SUGOROKU_ITEM = 9105;
-			public const int TYPE_SUGOROKU_STAGE_SELECT = 9118;
-			public const int TYPE_SURVEY_CLEAR = 9110;
-			public const int TYPE_TEAM_GET_EXP = 9032;
-			public const int TYPE_TREASURE_LV_UP_DIALOG = 9004;
-			public const int TYPE_UPDATE_INFO = 9124;
-			public const int TYPE_WEB = 9119;
-			public const int TYPE_WHARF_BLOCK_LV_LIMIT = 9011;
-			public const int TYPE_WHARF_SHOP_EGG = 9106;
-			public const int TYPE_WHARF_SHOP_SELECT = 9010;
-			public form.MyFormBase parent_;
-			public form.SubForm dialog_;
-			public int result_;
-			public int saveState_;
-			public int type_;
-			public int x_;
-			public int y_;
-			public string[] selectButtons_;
-			public float GetSideViewRatio() { throw new System.NotImplementedException(); }
-			public string LF(string p0) { throw new System.NotImplementedException(); }
-			public void AddTouchShortcut(bririlin.unity.ui.Graphics p0, int p1, int p2, int p3, int p4, int p5) { throw new System.NotImplementedException(); }
-			public void AddTouchSlipClick(bririlin.unity.ui.Graphics p0, int p1, int p2, int p3, int p4, int p5, bool p6) { throw new System.NotImplementedException(); }
-			public void AddTouchSlipScroll(bririlin.unity.ui.Graphics p0, int p1, int p2, int p3, int p4, int p5, int p6, int p7) { throw new System.NotImplementedException(); }
-			public void DrawCommand(bririlin.unity.ui.Graphics p0, string p1, int p2, int p3, int p4, bool p5, bool p6, int[] p7) { throw new System.NotImplementedException(); }
-			public void DrawEquipBox(bririlin.unity.ui.Graphics p0, int p1, int p2) { throw new System.NotImplementedException(); }
-			public void DrawJobExSkillBox(bririlin.unity.ui.Graphics p0, game.Character p1, int p2, int p3) { throw new System.NotImplementedException(); }
-			public void DrawLRArrow(bririlin.unity.ui.Graphics p0, int p1, int p2, int p3, bool p4) { throw new System.NotImplementedException(); }
-			public void DrawParamBox(bririlin.unity.ui.Graphics p0, game.Human p1, int p2, int p3, int[] p4, int p5) { throw new System.NotImplementedException(); }
-			public void DrawScroll(bririlin.unity.ui.Graphics p0, int p1, int p2, int p3, int p4, int p5) { throw new System.NotImplementedException(); }
-			public void DrawSkillBox(bririlin.unity.ui.Graphics p0, int p1, int p2) { throw new System.NotImplementedException(); }
-			public void DrawSlipScroll(bririlin.unity.ui.Graphics p0, int p1, int p2, int p3, int p4, int p5) { throw new System.NotImplementedException(); }
-			public void DrawSubCommand(bririlin.unity.ui.Graphics p0, java.util.Vector p1, int p2, int p3, java.util.Vector p4, int p5, bool p6) { throw new System.NotImplementedException(); }
-			public void DrawSubCommandCheckBox(bririlin.unity.ui.Graphics p0, string p1, game.Human p2, int p3, int p4) { throw new System.NotImplementedException(); }
-			public void DrawUseItemNumBox(bririlin.unity.ui.Graphics p0, int p1, int p2, data.ItemData p3) { throw new System.NotImplementedException(); }
-			public void DrawWindow(bririlin.unity.ui.Graphics p0, int p1, int p2, int p3, int p4, string p5, int p6, int p7, bool p8, bool p9, bool p10) { throw new System.NotImplementedException(); }
-			public void DrawWindowSubFrame(bririlin.unity.ui.Graphics p0, int p1, int p2, int p3, int p4) { throw new System.NotImplementedException(); }
-			public void FillCommandArea(bririlin.unity.ui.Graphics p0, bool p1, int p2, int p3, int p4, int p5, bool p6, int[] p7) { throw new System.NotImplementedException(); }
-			public void SelectBox(bririlin.unity.ui.Graphics p0, string p1, int p2, string p3) { throw new System.NotImplementedException(); }
-			public const int LIST_WINDOW_H = 9071;
-			public int _t;
-			public int focus_;
-			public int humanCharaIndex_;
-			public int pagesNum_;
-			public int select2_;
-			public int selectX_;
-			public int tab_;
-			public int[] list1_;
-			public int[] list2_;
-			public java.util.Vector ary2_;
-			public object object_;
-			public form.SubForm CreateFriendParamNewCrew(java.util.Vector p0) { throw new System.NotImplementedException(); }
-			public void DrawWindow(bririlin.unity.ui.Graphics p0, int p1, int p2, int p3, int p4, string p5) { throw new System.NotImplementedException(); }
-			public void FillCommandArea(bririlin.unity.ui.Graphics p0, bool p1, int p2, int p3, int p4, int p5, int[] p6) { throw new System.NotImplementedException(); }
-			public void SetEvent(int p0) { throw new System.NotImplementedException(); }
-			public void DrawConnect(bririlin.unity.ui.Graphics p0, string p1, int p2) { throw new System.NotImplementedException(); }
-			public void DrawDebugEggShopBox(bririlin.unity.ui.Graphics p0, data.EnemyModel p1, int p2, int p3, int p4) { throw new System.NotImplementedException(); }
-			public void DrawTreasureBox(bririlin.unity.ui.Graphics p0, data.Treasure p1, int p2, int p3) { throw new System.NotImplementedException(); }
-			public form.app.IApplication app_;
-			public java.util.Vector ary3_;
-			public form.SubForm CreateAppliEnd() { throw new System.NotImplementedException(); }
-			public form.SubForm CreateChallengeBattle(game.NetBattleData p0) { throw new System.NotImplementedException(); }
-			public form.SubForm CreateRankingBattle(string p0) { throw new System.NotImplementedException(); }
-			public void AddTouchSlipClick(bririlin.unity.ui.Graphics p0, int p1, int p2, int p3, int p4, int p5) { throw new System.NotImplementedException(); }
-			public void DrawCharBox(bririlin.unity.ui.Graphics p0, game.Crew p1, int p2, int p3, int p4, int p5) { throw new System.NotImplementedException(); }
-			public void FadeEffect(bririlin.unity.ui.Graphics p0, bool p1, int p2) { throw new System.NotImplementedException(); }
-			public bririlin.unity.form.FormBase nextForm_;
-			public const int CRT_WIDTH = 9072;
-			public game.NetBattleData netBattleData_;
-			public game.map.MapBase map_;
-			public int endX_;
-			public int endY_;
-			public int fadeFrame_;
-			public int orgScale_;
-			public int scaleFrame_;
-			public int selectY_;
-			public int threadState_;
-			public java.lang.JThread th_;
-			public string networkErr_;
-			public form.SubForm CretateGetEvent(int[] p0, bool p1, int p2) { throw new System.NotImplementedException(); }
-			public int ScrollControl(int p0, int p1, int p2) { throw new System.NotImplementedException(); }
-			public void DrawParamBox(bririlin.unity.ui.Graphics p0, game.Crew p1, int p2, int p3, int[] p4, int p5, bool p6) { throw new System.NotImplementedException(); }
-			public void NetBattleThreadProcess() { throw new System.NotImplementedException(); }
-			public void ReloadFriendData(bool p0) { throw new System.NotImplementedException(); }
-			public void ScrollControl(int p0, int p1) { throw new System.NotImplementedException(); }
-			public void ScrollUpdate(int p0, int p1, int p2) { throw new System.NotImplementedException(); }
-			public void ThreadStart(int p0, bririlin.unity.secure.XString p1) { throw new System.NotImplementedException(); }
-			public bool networkInfo_;
-			public bool takeData_;
-			public const int WNDRET_BOX_BOTTOM = 9073;
-			public const int WNDRET_BOX_LEFT = 9074;
-			public const int WNDRET_BOX_RIGHT = 9075;
-			public const int WNDRET_BOX_TOP = 9077;
-			public const int WNDRET_BOX_WIDTH = 9076;
-			public int serverTime_;
-			public int thMode_;
-			public int weeklyBonusFocus_;
-			public object thResult_;
-			public string text2_;
-			public string thArguments_;
-			public system.SentHighScore sentHighScore_;
-			public system.billing.ApplyTask task_;
-			public system.friend.Friend netBattleWinFriend_;
-			public bool IsNetBattle() { throw new System.NotImplementedException(); }
-			public form.SubForm CreateNetBattleData(int p0) { throw new System.NotImplementedException(); }
-			public int[] DrawSubCommandBox(bririlin.unity.ui.Graphics p0, string p1, string[] p2, int p3, int p4) { throw new System.NotImplementedException(); }
-			public void DrawBattleCommandTelop(bririlin.unity.ui.Graphics p0, game.FieldBase p1) { throw new System.NotImplementedException(); }
-			public void DrawFighterBox(bririlin.unity.ui.Graphics p0, game.SearchFighter p1, int p2, int p3) { throw new System.NotImplementedException(); }
-			public void DrawWinLoseBox(bririlin.unity.ui.Graphics p0, int p1, int p2, bool p3) { throw new System.NotImplementedException(); }
-			public void SetPictureBook() { throw new System.NotImplementedException(); }
-			public bririlin.unity.ui.OffScreen offScreen_;
-			public game.FieldBase netBattle_;
-			public game.Human leftHuman_;
-			public game.Human rightHuman_;
-			public int darkFadeStep_;
-			public form.SubForm MakeTalkForm(int p0, int p1, int p2, string p3, string p4) { throw new System.NotImplementedException(); }
-			public void AddShipInMap() { throw new System.NotImplementedException(); }
-			public void ScrollUpdate(int p0, int p1) { throw new System.NotImplementedException(); }
-			public int darkFadeFrame_;
-			public int eventType_;
-			public int[] eventAnim_;
+		// Screen types in the order of the _draw dispatch; where a name also stands for a plain number
+		// in the drawing code (a colour, a size, 60 seconds, 100 percent), that number is its value.
+		public const int TYPE_INFORMATION = 36;
+		public const int TYPE_TREASURE_LV_UP_DIALOG = 35;
+		public const int TYPE_PRIZON_CREW_LIST = 38;
+		public const int TYPE_BUILD_INFO = 40;
+		public const int TYPE_LOSE = 42;
+		public const int TYPE_ADD_SHIP_SIZE = 43;
+		public const int TYPE_BUILD_WHARF_BLOCK = 46;
+		public const int TYPE_WHARF_SHOP_SELECT = 47;
+		public const int TYPE_WHARF_BLOCK_LV_LIMIT = 49;
+		public const int TYPE_OPEN_LAND_MAP = 55;
+		public const int TYPE_START_GAME = 57;
+		public const int TYPE_CITY_SIZE_UP = 58;
+		public const int TYPE_RANK_UP = 59;
+		public const int TYPE_OPEN_LAND_AREA = 60;
+		public const int TYPE_GOOD_BYE = 61;
+		public const int TYPE_JOB_CHANGE = 63;
+		public const int TYPE_DEBUG = 65;
+		public const int TYPE_LOW_COST_DIALOG = 66;
+		public const int TYPE_INFO = 67;
+		public const int TYPE_MOVE_CAMERA = 68;
+		public const int TYPE_SUGOROKU = 69;
+		public const int TYPE_SUGOROKU_ITEM = 70;
+		public const int TYPE_WHARF_SHOP_EGG = 71;
+		public const int TYPE_EGG_LIST = 72;
+		public const int TYPE_LOG_PAGE = 73;
+		public const int TYPE_EGG_IN_ITEM = 74;
+		public const int TYPE_EGG_HATCHIN_EVENT = 75;
+		public const int TYPE_INSTALL_BONUS = 76;
+		public const int TYPE_TEAM_GET_EXP = 78;
+		public const int TYPE_JOB_MASTER = 79;
+		public const int TYPE_SURVEY_CLEAR = 82;
+		public const int TYPE_SOFUKO_SHOP = 84;
+		public const int TYPE_SELECT_CANNON = 85;
+		public const int TYPE_ALL_SIGNAL = 86;
+		public const int TYPE_NET_BATTLE_ENTRANCE = 88;
+		public const int TYPE_EDIT_QUEST_FORCE = 90;
+		public const int TYPE_NET_BATTLE = 91;
+		public const int TYPE_MEDAL_BANK = 93;
+		public const int TYPE_AUTO_SAVE = 95;
+		public const int TYPE_PICTURE_BOOK_DETAIL = 97;
+		public const int TYPE_SUGOROKU_STAGE_SELECT = 98;
+		public const int TYPE_WEB = 99;
+		public const int TYPE_MEDAL_HISTORY = 100;
+		public const int TYPE_CAMPAIGN = 101;
+		public const int TYPE_CAMPAIGN_FRIEND = 102;
+		public const int TYPE_EGG_IN_ITEM_LIST = 103;
+		public const int TYPE_NET_BATTLE_BONUS = 104;
+		public const int TYPE_NET_BATTLE_GET_CREW = 105;
+		public const int TYPE_CAMERA_MOVE_TO_EVENT = 107;
+		public const int TYPE_NET_BATTLE_RANK = 108;
+		public const int TYPE_FREE_EDIT_FORCE = 109;
+		public const int TYPE_NET_BATTLE_ITEM_LIST = 110;
+		public const int TYPE_FINAL_EVO_EXE = 112;
+		public const int TYPE_FINAL_EVO_LIST = 113;
+		public const int TYPE_QUEST_BATTLE = 116;
+		public const int TYPE_QUEST_BATTLE_LIST = 117;
+		public const int TYPE_CHEER_CMD_CHANGE = 119;
+		public const int TYPE_UPDATE_INFO = 121;
+		public const int TYPE_MONSTER_LOTTERY = 122;
+		public const int TYPE_RESTORE = 124;
+		public const int TYPE_NEW_GAME_THREAD = 125;
+		public const int TYPE_GET_TAP_JOY = 126;
+		public const int TYPE_MIGRATION = 127;
+		public const int TYPE_MIGRATION_STATE = 130;
+		public const int TYPE_BAN_OFF = 131;
+		public const int TYPE_AGREE_TO_HIGH_SCORE = 132;
+		// The port's mail screen came last, after the original 133 types.
+		public const int TYPE_OPEN_MAIL = 133;
+
+		public const int LIST_WINDOW_H = 181;
+		public const int CRT_WIDTH = 240;
+
+		// Indexes of the box edges that the int[] DrawWindow returns.
+		public const int WNDRET_BOX_LEFT = 0;
+		public const int WNDRET_BOX_TOP = 1;
+		public const int WNDRET_BOX_RIGHT = 2;
+		public const int WNDRET_BOX_BOTTOM = 3;
+		public const int WNDRET_BOX_WIDTH = 4;
+
+		public bool dialogKiyaku_;
+		public bool forceDraw_;
+		public bool untilActiveHide_;
+		public bool networkInfo_;
+		public bool takeData_;
+		public FormManager formMan_;
+		public FormBase nextForm_;
+		public ResourceManager resEvent_;
+		public MyFormBase parent_;
+		public SubForm dialog_;
+		// -1 until a choice is made, so a dialog closed with the back key answers no button.
+		public int result_ = -1;
+		public int saveState_;
+		public int type_;
+		public int x_;
+		public int y_;
+		public string[] selectButtons_;
+		public int _t;
+		public int focus_;
+		public int humanCharaIndex_;
+		public int pagesNum_;
+		public int select2_;
+		public int selectX_;
+		public int selectY_;
+		public int tab_;
+		public int[] list1_;
+		public int[] list2_;
+		public Vector ary2_;
+		public Vector ary3_;
+		public object object_;
+		public form.app.IApplication app_;
+		public game.NetBattleData netBattleData_;
+		public game.map.MapBase map_;
+		public int endX_;
+		public int endY_;
+		public int fadeFrame_;
+		public int orgScale_;
+		public int scaleFrame_;
+		public int threadState_;
+		public JThread th_;
+		public string networkErr_;
+		public int serverTime_;
+		public int thMode_;
+		public int weeklyBonusFocus_;
+		public object thResult_;
+		public string text2_;
+		public string thArguments_;
+		public system.SentHighScore sentHighScore_;
+		public system.billing.ApplyTask task_;
+		public system.friend.Friend netBattleWinFriend_;
+		public OffScreen offScreen_;
+		public game.FieldBase netBattle_;
+		public Human leftHuman_;
+		public Human rightHuman_;
+		public int darkFadeStep_;
+		public int darkFadeFrame_;
+		public int eventType_;
+		public int[] eventAnim_;
+		private bool started_;
+
+		public override void Draw(Graphics g)
+		{
+			g.SetOrigin(0, 0);
+			g.ClearClip();
+			_draw(g, true);
+		}
+
+		// One frame as the top form: the form shows from now on, its soft keys come from configData_
+		// ({left, right, -, menu}), its Init runs once, then its Pro.
+		public override bool Process()
+		{
+			untilActiveHide_ = false;
+			if (type_ < configData_.Length)
+			{
+				SetSoftLabel(configData_[type_][0], configData_[type_][1]);
+			}
+			if (!started_)
+			{
+				started_ = true;
+				Init();
+			}
+			loopCounter_++;
+			return Pro();
+		}
+
+		// One frame of a form that another form holds instead of the stack (the game screen's log page).
+		public void Update()
+		{
+			loopCounter_++;
+			Pro();
+		}
+
+		public void Finish()
+		{
+			Pop();
+		}
+
+		// The parent reads result_ after this.
+		public new bool Pop()
+		{
+			return base.Pop();
+		}
+
+		public new bool IsMenu()
+		{
+			return type_ < configData_.Length && configData_[type_][3] == 1;
+		}
+
+		private void Init()
+		{
+			if (type_ == 30) InitMainSubMenu();
+			else if (type_ == TYPE_DECIDE_NEW_FRIEND) InitDecideNewFriend();
+			else if (type_ == TYPE_CAMERA_MOVE_TO_EVENT) InitCameraMoveToEvent();
+			else if (type_ == TYPE_CHECK_VERSION) InitCheckVersion();
+			else if (type_ == TYPE_FREE_EDIT_FORCE) InitFreeEditForce();
+			else if (type_ == TYPE_NET_BATTLE_RANK) InitNetBattleRank();
+			else if (type_ == TYPE_AGREE_TO_HIGH_SCORE) InitAgreeToHighScore();
+			else if (type_ == TYPE_BAN_OFF) InitBanOff();
+			else if (type_ == TYPE_DEBUG_CAMPAIGN_LOG) InitDebugCampaignLog();
+			else if (type_ == TYPE_MIGRATION_STATE) InitMigrationState();
+			else if (type_ == TYPE_MOVIE_STAMINA) InitMovieStamina();
+			else if (type_ == TYPE_AUTO_SAVE) InitAutoSave();
+			else if (type_ == TYPE_MEDAL_BANK) InitMedalBank();
+			else if (type_ == TYPE_NET_BATTLE_RESULT) InitNetBattleResult();
+			else if (type_ == TYPE_NET_RANK_UP) InitNetRankUp();
+			else if (type_ == TYPE_PICTURE_BOOK) InitPictureBook();
+		}
+
+		private bool Pro()
+		{
+			if (type_ == 1 || type_ == 6 || type_ == 11) return ProDialog();
+			if (type_ == 8)
+			{
+				// MakeWait: the form waits wait_ frames, then closes.
+				if (0 < (int)wait_)
+				{
+					wait_--;
+					return true;
+				}
+				return Pop();
+			}
+			if (type_ == 30)
+			{
+				// The sub menu only names the form a choice opens; it is pushed here.
+				bool stay = ProMainSubMenu();
+				if (dialog_ != null)
+				{
+					Push(dialog_);
+				}
+				return stay;
+			}
+			if (type_ == TYPE_DECIDE_NEW_FRIEND) return ProDecideNewFriend();
+			if (type_ == TYPE_CAMERA_MOVE_TO_EVENT) return ProCameraMoveToEvent();
+			if (type_ == TYPE_CHECK_VERSION) return ProCheckVersion();
+			if (type_ == TYPE_NET_BATTLE_GET_CREW) return ProNetBattleGetCrew();
+			if (type_ == TYPE_NET_BATTLE_RANK) return ProNetBattleRank();
+			if (type_ == TYPE_AGREE_TO_HIGH_SCORE) return ProAgreeToHighScore();
+			if (type_ == TYPE_BAN_OFF) return ProBanOff();
+			if (type_ == TYPE_DEBUG_CAMPAIGN_LOG) return ProDebugCampaignLog();
+			if (type_ == TYPE_MIGRATION_STATE) return ProMigrationState();
+			if (type_ == TYPE_MOVIE_STAMINA) return ProMovieStamina();
+			if (type_ == TYPE_AUTO_SAVE) return ProAutoSave();
+			if (type_ == TYPE_MEDAL_BANK) return ProMedalBank();
+			if (type_ == TYPE_NET_BATTLE_RESULT) return ProNetBattleResult();
+			if (type_ == TYPE_NET_RANK_UP) return ProNetRankUp();
+			if (type_ == TYPE_DEBUG) return ProDebug();
+			if (type_ == 22 || type_ == TYPE_NET_BATTLE_DATA || type_ == TYPE_NEW_GAME_THREAD || type_ == TYPE_RESTORE || type_ == TYPE_CAMPAIGN) return ProThread();
+			return ProPlain();
+		}
+
+		// The forms whose work is Run: start it, wait for it, then close (the campaign list stays).
+		private bool ProThread()
+		{
+			if (processStep_ == 0)
+			{
+				processStep_ = 1;
+				th_ = new JThread(this);
+				th_.Start();
+				return true;
+			}
+			if (processStep_ == 2)
+			{
+				return ProPlain();
+			}
+			if (th_ != null)
+			{
+				return true;
+			}
+			if (threadState_ == 3)
+			{
+				Pop();
+				return Push(MakeDialog(LT("通信に失敗しました")));
+			}
+			result_ = 0;
+			if (type_ == TYPE_CAMPAIGN)
+			{
+				processStep_ = 2;
+				return true;
+			}
+			Pop();
+			// A ranking battle hands its data back to the ranking form; a searched opponent is fought at once.
+			if (type_ == TYPE_NET_BATTLE_DATA && text2_ == null)
+			{
+				return Push(CreateChallengeBattle(netBattleData_));
+			}
+			return false;
+		}
+
+		// The plain screen: the cursor moves over its rows; select answers the row in result_, back closes.
+		private bool ProPlain()
+		{
+			int num = PlainRowNum(type_ == 2 ? MAIN_MENU_LIST : null);
+			if (0 < num)
+			{
+				ScrollControl(num, PLAIN_ROWS);
+			}
+			if (canvas_.CheckKeyPulse(0x100000))
+			{
+				result_ = select_;
+				return Pop();
+			}
+			if (MyFormBase.apdat_.IsPushSoftLabel(3))
+			{
+				return Pop();
+			}
+			return true;
+		}
+
+		public void SetSoftLabel(int left, int right)
+		{
+			MyFormBase.apdat_.SetSoftLabel(left, right);
+		}
+
+		// Moves cursor up or down (wrapping) and keeps it inside the visible rows.
+		public int ScrollControl(int size, int visible, int cursor)
+		{
+			if (size <= 0)
+			{
+				return 0;
+			}
+			if (canvas_.CheckKeyRepeat(0x20000))
+			{
+				cursor = (cursor - 1 + size) % size;
+			}
+			else if (canvas_.CheckKeyRepeat(0x80000))
+			{
+				cursor = (cursor + 1) % size;
+			}
+			ScrollUpdate(size, visible, cursor);
+			return cursor;
+		}
+
+		public void ScrollControl(int size, int visible)
+		{
+			select_ = ScrollControl(size, visible, select_);
+		}
+
+		public void ScrollUpdate(int size, int visible, int cursor)
+		{
+			if (cursor < scrollValue_)
+			{
+				scrollValue_ = cursor;
+			}
+			else if (scrollValue_ + visible <= cursor)
+			{
+				scrollValue_ = cursor - visible + 1;
+			}
+			scrollValue_ = System.Math.Max(0, System.Math.Min(scrollValue_, size - visible));
+		}
+
+		public void ScrollUpdate(int size, int visible)
+		{
+			ScrollUpdate(size, visible, select_);
+		}
+
+		// The slip lists draw their rows camY_ pixels up.
+		public void SlipScrollControl(int size, int visible, int rowH)
+		{
+			ScrollControl(size, visible);
+			camY_ = scrollValue_ * rowH;
+		}
+
+		public void ThreadStart(int mode, XString arguments)
+		{
+			thMode_ = mode;
+			thArguments_ = arguments == null ? null : arguments.Get();
+			threadState_ = 1;
+			th_ = new JThread(this);
+			th_.Start();
+		}
+
+		// The opponent of a net battle: the player named by text2_ (a ranking battle), or else another
+		// player of the same net rank. No opponent fails the thread.
+		public void NetBattleThreadProcess()
+		{
+			system.BririlinService ks = system.BririlinService.GetInstance();
+			if (!ks.IsLogin())
+			{
+				ks.ConnectLogin(true, false);
+			}
+			threadState_ = 1;
+			netBattleData_ = null;
+			string cond = "pid=" + bririlin.common.cfg.Config.PID + ", ban=0, is_alive=1, reg_friend=1, d0=1, pkgid=" + ks.GetPackageId();
+			cond += text2_ != null ? ", friendid=" + text2_ : ", v0=" + MyFormBase.apdat_.player_.netManager_.netBattleRank_;
+			bririlin.unity.system.GameDataRecord[][] gdr = ks.ConnectGameDataRanking(ks.GetFriendId(), "friendid, v0, v1, v2, v3, v4, t_user.name", cond, "v8", "10", false, "DESC");
+			for (int i = 0; i < gdr[0].Length && netBattleData_ == null; i++)
+			{
+				bririlin.unity.system.GameDataRecord r = gdr[0][i];
+				if (ks.GetFriendId().Equals(string.Empty + r.GetFriendId()))
+				{
+					continue;
+				}
+				game.NetBattleData data = new game.NetBattleData();
+				data.friendId_ = string.Empty + r.GetFriendId();
+				data.name_ = ext.util.Lib.ConvBlockWord(r.GetString("t_user.name"));
+				data.rank_ = r.GetValue("v0");
+				data.win_ = r.GetValue("v1") + r.GetValue("v3");
+				data.lose_ = r.GetValue("v2") + r.GetValue("v4");
+				netBattleData_ = data;
+			}
+			if (netBattleData_ == null)
+			{
+				throw new System.Exception("no net battle opponent");
+			}
+			threadState_ = 2;
+		}
+
+		// The friends of the campaign screen, read again only when asked or not read yet.
+		public void ReloadFriendData(bool reload)
+		{
+			threadState_ = 1;
+			if (!reload && ary1_ != null)
+			{
+				return;
+			}
+			Vector list = system.friend.ui.FriendData.GetInstance().CgiGetFriendList();
+			ary1_ = new Vector();
+			for (int i = 0; i < list.Size(); i++)
+			{
+				system.friend.Friend friend = (system.friend.Friend)list.ElementAt(i);
+				ary1_.Add(new object[] { "ID " + friend.friendId_, friend });
+			}
+		}
+
+		public bool IsNetBattle()
+		{
+			return netBattleData_ != null;
+		}
+
+		// Event art n is "imgNN.inf", read from record 22 + n (set 2 is record 24, as the sub menu reads it).
+		public void SetEvent(int no)
+		{
+			if (resEvent_ != null)
+			{
+				resEvent_.Dispose();
+			}
+			resEvent_ = new ResourceManager("img" + StringUtil.FormatString(no + string.Empty, 2, '0') + ".inf", "seb.inf", null, null, null, null, null);
+			resEvent_.Load(RecordStore.ReadRecord(1, 22 + no), 3);
+		}
+
+		public void SetPictureBook()
+		{
+			ary1_ = new Vector();
+			data.EnemyModel[] models = MyFormBase.apdat_.enemyModelList_;
+			for (int i = 0; i < models.Length; i++)
+			{
+				ary1_.Add(new object[] { models[i].name_, models[i] });
+			}
+		}
+
+		// The debug menu's extension: one more storey under the ship, as big as the lowest one.
+		public void AddShipInMap()
+		{
+			Ship ship = MyFormBase.apdat_.player_.currentShip_.GetShip();
+			int n = ship.inMap_.Length;
+			game.map.ShipInMap last = ship.inMap_[n - 1];
+			game.map.ShipInMap[] maps = new game.map.ShipInMap[n + 1];
+			System.Array.Copy(ship.inMap_, maps, n);
+			maps[n] = new game.map.ShipInMap(n, last.mapchips_[0].Length, last.mapchips_.Length);
+			ship.inMap_ = maps;
+		}
+
+		// Layouts ("size,dx,dy") are written for the Japanese text and stand as they are.
+		public string LF(string layout)
+		{
+			return layout;
+		}
+
+		// How much of the view the 240-high game screen fills when the view is taller; 0 when it fills it.
+		public float GetSideViewRatio()
+		{
+			int h = surface.GameView.gameHeight_;
+			if (h <= 240)
+			{
+				return 0f;
+			}
+			return 240f / h;
+		}
+
+		private static Vector CrewHumans()
+		{
+			Vector ary = new Vector();
+			Vector humans = MyFormBase.apdat_.humans_[0];
+			for (int i = 0; i < humans.Size(); i++)
+			{
+				Human human = (Human)humans.ElementAt(i);
+				if (human.crew_ is Character)
+				{
+					ary.Add(human);
+				}
+			}
+			return ary;
+		}
+
+		private static SubForm Create(int type, object obj)
+		{
+			SubForm form = new SubForm(type);
+			form.object_ = obj;
+			return form;
+		}
+
+		public static SubForm CreateBuildInfo(game.map.ShipInChip building) { return Create(TYPE_BUILD_INFO, building); }
+		public static SubForm CreateBuildWharfBlock(game.map.WharfArea area) { return Create(TYPE_BUILD_WHARF_BLOCK, area); }
+		// A null city is the player's base.
+		public static SubForm CreateCityInfo(City city) { return Create(20, city); }
+		public static SubForm CreateLandSearchArea(game.map.LandChip chip) { return Create(27, chip); }
+		public static SubForm CreateNetBattleEntrance(game.map.LandChip chip) { return Create(TYPE_NET_BATTLE_ENTRANCE, chip); }
+		public static SubForm CreatePirateShip(game.map.LandChip chip) { return Create(TYPE_PIRATE_SHIP, chip); }
+		public static SubForm CreateWharfQuest(game.map.WharfArea area) { return Create(TYPE_WHARF_QUEST, area); }
+		public static SubForm CreateWharfShopSelect(game.map.WharfArea area) { return Create(TYPE_WHARF_SHOP_SELECT, area); }
+
+		// The crew parameter screen (type 16): mode 0 a new crew member, 1 equipment, 2 items, 3 a crew
+		// member followed on the map; list holds Humans and index picks the one shown.
+		public SubForm CreateFriendParamDetail(int mode, Vector list, int index)
+		{
+			return MakeFriendParam(mode, list, index);
+		}
+
+		public SubForm CreateFriendParamNewCrew(Vector list)
+		{
+			return MakeFriendParam(0, list, 0);
+		}
+
+		public static SubForm CreateFriendParamPursuit(Human human)
+		{
+			Vector list = new Vector();
+			list.Add(human);
+			return MakeFriendParam(3, list, 0);
+		}
+
+		private static SubForm MakeFriendParam(int mode, Vector list, int index)
+		{
+			SubForm form = new SubForm(16);
+			form.mode_ = mode;
+			form.ary1_ = list;
+			form.value1_ = (XInt)index;
+			form.humanCharaIndex_ = -1;
+			form.resEvent_ = new ResourceManager("face.inf", "seb.inf", null, null, null, null, null);
+			return form;
+		}
+
+		public SubForm CreateFriendList()
+		{
+			SubForm form = new SubForm(15);
+			form.ary1_ = CrewHumans();
+			return form;
+		}
+
+		public SubForm CreateFriendGoodBye()
+		{
+			SubForm form = new SubForm(TYPE_GOOD_BYE);
+			form.ary1_ = CrewHumans();
+			return form;
+		}
+
+		// kind 0 lists the equipment held, 1 the items, 2 the items for a power-up.
+		public SubForm CreateItemList(int kind)
+		{
+			SubForm form = new SubForm(29);
+			form.mode_ = kind;
+			form.ary1_ = new Vector();
+			data.BaseDataExt[] list = kind == 0 ? (data.BaseDataExt[])MyFormBase.apdat_.equipList_ : MyFormBase.apdat_.itemList_;
+			for (int i = 0; i < list.Length; i++)
+			{
+				if (0 < list[i].GetNum())
+				{
+					form.ary1_.Add(list[i]);
+				}
+			}
+			return form;
+		}
+
+		public SubForm CreateShowPrizeTermList()
+		{
+			SubForm form = new SubForm(TYPE_PRIZE_TERM_LIST);
+			form.ary1_ = new Vector();
+			data.Prize[] prizes = MyFormBase.apdat_.prizeList_;
+			for (int i = 0; i < prizes.Length; i++)
+			{
+				form.ary1_.Add(new object[] { prizes[i].GetName() + (prizes[i].isGet_ != 0 ? LT(" 済") : string.Empty), prizes[i] });
+			}
+			return form;
+		}
+
+		public SubForm CreateChatView()
+		{
+			SubForm form = new SubForm(TYPE_WEB);
+			form.text_ = LT("チャット");
+			return form;
+		}
+
+		public SubForm CreateTapjoy()
+		{
+			return new SubForm(TYPE_GET_TAP_JOY);
+		}
+
+		public SubForm CreateAppliEnd()
+		{
+			return MakeDialog(LT("アプリを終了して<br>最新版に更新して下さい"));
+		}
+
+		public SubForm CreateChallengeBattle(game.NetBattleData data)
+		{
+			SubForm form = new SubForm(TYPE_NET_BATTLE_START);
+			form.netBattleData_ = data;
+			return form;
+		}
+
+		// Reads the player friendId; ProNetBattleRank takes result_ and netBattleData_ from it.
+		public SubForm CreateRankingBattle(string friendId)
+		{
+			SubForm form = new SubForm(TYPE_NET_BATTLE_DATA);
+			form.text2_ = friendId;
+			return form;
+		}
+
+		public SubForm CreateNetBattleData(int mode)
+		{
+			SubForm form = new SubForm(TYPE_NET_BATTLE_DATA);
+			form.mode_ = mode;
+			return form;
+		}
+
+		// args {kind, id, count} of what was got.
+		public SubForm CretateGetEvent(int[] args, bool jingle, int num)
+		{
+			SubForm form = new SubForm(TYPE_GET_EVENT);
+			form.list1_ = args;
+			form.value1_ = (XInt)(jingle ? 1 : 0);
+			form.value2_ = (XInt)num;
+			return form;
+		}
+
+		// Talk talkNo of talkList_ by name at (x, y), its placeholders filled from rep.
+		public SubForm MakeTalkForm(int talkNo, int x, int y, string rep, string name)
+		{
+			SubForm form = new SubForm(0, x, y);
+			form.value1_ = (XInt)talkNo;
+			object talk = MyFormBase.apdat_.talkList_[talkNo];
+			string[] lines = talk as string[];
+			form.text_ = MyFormBase.apdat_.Replace(lines != null ? string.Join("<br>", lines) : string.Empty + talk, rep);
+			form.text2_ = name;
+			return form;
+		}
 	}
 }

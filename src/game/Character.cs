@@ -36,6 +36,8 @@ namespace game
 			type_ = 0;
 			model_ = model;
 			modelID_ = System.Array.IndexOf(MyFormBase.apdat_.charList_, model);
+			jobID_ = model.jobID_;
+			gender_ = model.gender_;
 			lv_.Set(lv);
 			exp_.Set(GetLvExp(lv).Get());
 		}
