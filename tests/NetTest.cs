@@ -92,7 +92,7 @@ public class NetTest : IDisposable
 		{
 			HeartBeatInterval();
 		}
-		Assert.Equal(6, server_.heartBeats_);
+		Pump(() => server_.heartBeats_ == 6);
 		Pump(() => server_.reconnects_ == 1 && net_.HasEnterGS);
 		server_.silent_ = false;
 		HeartBeatInterval();

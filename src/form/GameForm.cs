@@ -11,6 +11,8 @@ namespace form
 		// Width of the map select window; as a literal it is also the screen type Key() opens on a deck object.
 		public const int MAP_SELECT_W = 80;
 		const int MAP_CHANGE_FRAME = 10;
+		// The soft label of the main menu (form type 2).
+		const int MENU_LABEL = 2;
 
 		// 0 normal, 1 build, 2 remove, 3 map select, 4 cannot build, 5 road run, 6 replace, 7 log, 8 block remove.
 		public int state_;
@@ -54,11 +56,20 @@ namespace form
 			{
 				mapChangeFrame_--;
 			}
+			// The labels of a form that closed above give way to this screen's.
+			SetStateSoftLabel();
+			// The menu soft key of the normal state opens the main menu.
+			if (state_ == 0 && apdat_.IsPushSoftLabel(MENU_LABEL))
+			{
+				return Push(new SubForm(2));
+			}
 			return Key();
 		}
 
 		public override void Draw(Graphics g)
 		{
+			g.SetOrigin(0, 0);
+			g.ClearClip();
 			if (offscreen_ == null)
 			{
 				offscreen_ = new OffScreen(surface.GameView.gameWidth_, surface.GameView.gameHeight_);
@@ -126,7 +137,7 @@ namespace form
 		public void SetStateSoftLabel()
 		{
 			int left = 0;
-			int right = 0;
+			int right = state_ == 0 ? MENU_LABEL : 0;
 			if (state_ == 3)
 			{
 				left = 27;

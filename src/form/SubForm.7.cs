@@ -224,6 +224,7 @@ namespace form
 		private bool Pro()
 		{
 			if (type_ == 1 || type_ == 6 || type_ == 11) return ProDialog();
+			if (type_ == 2) return ProMainMenu();
 			if (type_ == 8)
 			{
 				// MakeWait: the form waits wait_ frames, then closes.
@@ -241,6 +242,10 @@ namespace form
 				if (dialog_ != null)
 				{
 					Push(dialog_);
+				}
+				else if (MyFormBase.apdat_.IsPushSoftLabel(3))
+				{
+					return Pop();
 				}
 				return stay;
 			}
@@ -301,9 +306,30 @@ namespace form
 			return false;
 		}
 
+		// An entry's ints are {form type or sub-menu mode, 1 for a form type, its place, 0}; the menu stays below.
+		private bool ProMainMenu()
+		{
+			ScrollControl(MAIN_MENU_LIST.Length, PLAIN_ROWS);
+			if (canvas_.CheckKeyPulse(0x100000))
+			{
+				int[] args = (int[])MAIN_MENU_LIST[select_][1];
+				return Push(args[1] == 1 ? new SubForm(args[0]) : CreateMainSubMenu(args[0]));
+			}
+			if (MyFormBase.apdat_.IsPushSoftLabel(3))
+			{
+				return Pop();
+			}
+			return true;
+		}
+
 		// The plain screen: the cursor moves over its rows; select answers the row in result_, back closes.
 		private bool ProPlain()
 		{
+			if (MyFormBase.apdat_.softLabel_[1] == 0)
+			{
+				// No screen traps the player: back is always on the right soft key.
+				SetSoftLabel(MyFormBase.apdat_.softLabel_[0], 3);
+			}
 			int num = PlainRowNum(type_ == 2 ? MAIN_MENU_LIST : null);
 			if (0 < num)
 			{

@@ -107,12 +107,64 @@ namespace main
 			resGame_ = new ResourceManager("game", null, null, null, null, null, null);
 			resWindow_ = new ResourceManager("window", null, null, null, null, null, null);
 			LoadTables();
-			player_ = new Player();
 			humans_ = new Vector[] { new Vector(), new Vector() };
+			NewGame();
 			save_ = new SaveData(32, 8, 4);
 			sysSave_ = new SaveData(32, 8, 10);
 			Load(RECORD_SYSTEM);
 			Load(RECORD_GAME);
+		}
+
+		// The plainest new game: a ship of two storeys moored at the wharf, the island with the base, a city,
+		// a cleared search area, an enemy pirate and the net battle point, three crew and a monster, stocks.
+		void NewGame()
+		{
+			Player p = new Player();
+			player_ = p;
+			p.AddMoney(0, 100000);
+			p.AddResearchPoint(0, 1, 50);
+			Ship ship = new Ship(2, 6, 4);
+			ship.inMap_[0].mapchips_[1][1].Build(ship.inMap_[0], 2, 0);
+			ship.inMap_[0].mapchips_[1][2].Build(ship.inMap_[0], 1, 0);
+			ship.inMap_[0].mapchips_[2][1].Build(ship.inMap_[0], 3, 0);
+			ship.inMap_[1].mapchips_[1][1].Build(ship.inMap_[1], 4, 0);
+			ship.deck_.mapchips_[0][0].Build(deckObjList_[0]);
+			p.currentShip_ = new PlayerShip(ship);
+			p.wharfMap_ = new WharfMap(6, 6);
+			for (int i = 0; i < 4; i++)
+			{
+				WharfArea area = new WharfArea();
+				area.x_ = i % 2 * 3;
+				area.y_ = i / 2 * 3;
+				area.blockID_ = i;
+				area.open_ = 1;
+				p.wharfMap_.AddArea(area);
+			}
+			p.wharf_ = (WharfArea)p.wharfMap_.areas_.ElementAt(0);
+			LandMap land = new LandMap(8, 8);
+			land.basePos_ = new int[] { 1, 1 };
+			land.mapchips_[1][5].city_ = cityList_[1];
+			land.mapchips_[4][2].area_ = landAreaList_[1];
+			landAreaList_[1].clear_ = 1;
+			land.mapchips_[6][6].pirate_ = new City();
+			land.piratePos_ = new int[][] { new int[] { 6, 6 } };
+			p.landMap_ = land;
+			p.netManager_.netBattlePos_ = new int[] { 3, 6 };
+			for (int i = 0; i < charList_.Length; i++)
+			{
+				p.AddWharfCrew(new Character(charList_[i], 5));
+			}
+			p.AddWharfCrew(new Monster(enemyModelList_[0], 3, 1));
+			for (int i = 0; i < itemList_.Length; i++)
+			{
+				itemList_[i].Add(5);
+			}
+			for (int i = 0; i < equipList_.Length; i++)
+			{
+				equipList_[i].Add(2);
+			}
+			p.UpdataMapInfo();
+			p.SetShipStorey(1);
 		}
 
 		public static AppData GetInstance()
