@@ -10,10 +10,6 @@ namespace game
 		// Pirate ships: 1 while the ship is out at sea to be fought.
 		public int destroy_;
 
-		public Ship()
-		{
-		}
-
 		public Ship(int storeys, int w, int h)
 		{
 			inMap_ = new ShipInMap[storeys];
