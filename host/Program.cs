@@ -24,12 +24,14 @@ public class Program
 	// "wait N" runs N empty frames.
 	public static void Play(TextReader input, TextWriter output)
 	{
+		Application.quit_ = false;
 		IApplication app = new IApplication();
 		app.Start();
 		Frame(app, 0);
 		Print(app, output);
 		string line;
-		while ((line = input.ReadLine()) != null)
+		// Application.Quit ends the game, as Unity stops the player.
+		while (!Application.quit_ && (line = input.ReadLine()) != null)
 		{
 			line = line.Trim();
 			if (line.StartsWith("text "))

@@ -13,6 +13,8 @@ namespace form
 		const int MAP_CHANGE_FRAME = 10;
 		// The soft label of the main menu (form type 2).
 		const int MENU_LABEL = 2;
+		// Frames a popup shows after the last one came.
+		const int POPUP_FRAME = 60;
 
 		// 0 normal, 1 build, 2 remove, 3 map select, 4 cannot build, 5 road run, 6 replace, 7 log, 8 block remove.
 		public int state_;
@@ -44,6 +46,8 @@ namespace form
 		int mapChangeFrame_;
 		// The map layer, drawn again after ResetOffscreen.
 		OffScreen offscreen_;
+		int popupNum_;
+		int popupFrame_;
 
 		public override bool Process()
 		{
@@ -56,12 +60,27 @@ namespace form
 			{
 				mapChangeFrame_--;
 			}
+			if (popupNum_ != apdat_.popup_.Size())
+			{
+				popupNum_ = apdat_.popup_.Size();
+				popupFrame_ = POPUP_FRAME;
+			}
+			else if (0 < popupFrame_ && --popupFrame_ == 0)
+			{
+				apdat_.RemoveAllPopup();
+				popupNum_ = 0;
+			}
 			// The labels of a form that closed above give way to this screen's.
 			SetStateSoftLabel();
 			// The menu soft key of the normal state opens the main menu.
 			if (state_ == 0 && apdat_.IsPushSoftLabel(MENU_LABEL))
 			{
 				return Push(new SubForm(2));
+			}
+			// In a debug build '#' (unused by Key() here) opens the tester's screen.
+			if (state_ == 0 && bririlin.common.cfg.Config.DEBUG && canvas_.CheckKeyPulse(2048))
+			{
+				return Push(SubForm.CreateDebug());
 			}
 			return Key();
 		}
@@ -83,11 +102,20 @@ namespace form
 				int h = MapBase.CHIP_H * scale_ / 100;
 				g.SetColor(255, 255, 255);
 				g.DrawRect(p[0] - w / 2, p[1] - h / 2, w, h);
-				g.DrawString(GetMapName(GetStorey()) + " " + chip.GetAX() + "," + chip.GetAY(), 4, 4);
+				// A storey cell names what stands on it.
+				string on = chip is ShipInChip && ((ShipInChip)chip).modelID_ != 0 ? " " + ((ShipInChip)chip).GetModel().name_ : string.Empty;
+				g.DrawString(GetMapName(GetStorey()) + " " + chip.GetAX() + "," + chip.GetAY() + on, 4, 4);
 			}
 			if (0 < mapChangeFrame_)
 			{
 				FillFullAlpha(g);
+			}
+			int[] at = apdat_.popupPos_;
+			for (int i = 0; i < apdat_.popup_.Size(); i++)
+			{
+				int x = at[0] == -1 ? surface.GameView.gameWidth_ / 2 : at[0];
+				int y = at[1] == -1 ? surface.GameView.gameHeight_ / 2 : at[1];
+				g.DrawString2((string)apdat_.popup_.ElementAt(i), x, y + i * 16, Graphics.HCENTER);
 			}
 			if (state_ == 3 && mapSelectDialog_ != null)
 			{

@@ -66,9 +66,13 @@ namespace form
 			return Language.TranslateText(key, true);
 		}
 
-		// value fills <0>; tab-separated values fill <0>, <1>, ...
+		// value fills <0>; tab-separated values fill <0>, <1>, ... An empty key shows the value as it is.
 		public static string LT(string key, string value)
 		{
+			if (key.Length == 0)
+			{
+				return value;
+			}
 			return StringUtil.Replace(LT(key), value);
 		}
 

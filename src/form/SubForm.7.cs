@@ -82,6 +82,8 @@ namespace form
 		public const int TYPE_AGREE_TO_HIGH_SCORE = 132;
 		// The port's mail screen came last, after the original 133 types.
 		public const int TYPE_OPEN_MAIL = 133;
+		// The server-time fetch before the campaign (ProGetTimeToCampaign) had no number of its own.
+		public const int TYPE_GET_TIME_TO_CAMPAIGN = 134;
 
 		public const int LIST_WINDOW_H = 181;
 		public const int CRT_WIDTH = 240;
@@ -123,7 +125,7 @@ namespace form
 		public Vector ary2_;
 		public Vector ary3_;
 		public object object_;
-		public form.app.IApplication app_;
+		public form.app.IApplication app_ = form.app.IApplication.GetCurrentApp();
 		public game.NetBattleData netBattleData_;
 		public game.map.MapBase map_;
 		public int endX_;
@@ -158,6 +160,18 @@ namespace form
 			g.SetOrigin(0, 0);
 			g.ClearClip();
 			_draw(g, true);
+			if (type_ == 3 && !untilActiveHide_ && MyFormBase.apdat_.IsTopForm(this))
+			{
+				DrawEvent(g);
+			}
+		}
+
+		// The event message (MakeEvent), which _draw only lets through when on top: its text in a window.
+		private void DrawEvent(Graphics g)
+		{
+			int[] box = DrawWindow(g, 210, 100, string.Empty, 8, 4, 8, WNDFLAG_BOX);
+			g.SetOrigin((view_.GetGameWidth() - 240) / 2, (view_.GetGameHeight() - 240) / 2);
+			TextLayout.Draw(g, eventText_, box[WNDRET_BOX_LEFT] + 6, box[WNDRET_BOX_TOP] + 6, box[WNDRET_BOX_WIDTH] - 12, box[WNDRET_BOX_BOTTOM] - box[WNDRET_BOX_TOP] - 12, AppData.COLOR_FONT_BLACK, 6, 0);
 		}
 
 		// One frame as the top form: the form shows from now on, its soft keys come from configData_
@@ -204,6 +218,7 @@ namespace form
 		private void Init()
 		{
 			if (type_ == 30) InitMainSubMenu();
+			else if (type_ == 14) InitBuild();
 			else if (type_ == TYPE_DECIDE_NEW_FRIEND) InitDecideNewFriend();
 			else if (type_ == TYPE_CAMERA_MOVE_TO_EVENT) InitCameraMoveToEvent();
 			else if (type_ == TYPE_CHECK_VERSION) InitCheckVersion();
@@ -219,12 +234,26 @@ namespace form
 			else if (type_ == TYPE_NET_BATTLE_RESULT) InitNetBattleResult();
 			else if (type_ == TYPE_NET_RANK_UP) InitNetRankUp();
 			else if (type_ == TYPE_PICTURE_BOOK) InitPictureBook();
+			else if (type_ == TYPE_PRIZON_CREW_LIST) InitPrizonCrewList();
+			else if (type_ == TYPE_MIGRATION) InitMigration();
+			else if (type_ == 4 || type_ == TYPE_MEDAL_SHOP || type_ == TYPE_NET_BATTLE_ENTRANCE) InitBackendRow();
 		}
 
 		private bool Pro()
 		{
-			if (type_ == 1 || type_ == 6 || type_ == 11) return ProDialog();
+			if (type_ == 1 || type_ == 6) return ProDialog();
+			if (type_ == 11)
+			{
+				// The site that the first button opens is reported as a site click.
+				ProDialog();
+				if (result_ == 0)
+				{
+					OnClick();
+				}
+				return true;
+			}
 			if (type_ == 2) return ProMainMenu();
+			if (type_ == 14) return ProBuild();
 			if (type_ == 8)
 			{
 				// MakeWait: the form waits wait_ frames, then closes.
@@ -237,6 +266,17 @@ namespace form
 			}
 			if (type_ == 30)
 			{
+				// A yes to the quit or return-to-title confirmation is read before the sub menu forgets its dialog;
+				// the title is the game's start, from its save.
+				if (dialog_ != null && dialog_.result_ == 0 && dialog_.dialogId_ == 1)
+				{
+					UnityEngine.Application.Quit();
+				}
+				else if (dialog_ != null && dialog_.result_ == 0 && dialog_.dialogId_ == 2)
+				{
+					app_.Start();
+					return false;
+				}
 				// The sub menu only names the form a choice opens; it is pushed here.
 				bool stay = ProMainSubMenu();
 				if (dialog_ != null)
@@ -247,9 +287,44 @@ namespace form
 				{
 					return Pop();
 				}
+				if (!stay && parent_ is SubForm)
+				{
+					// The log page and the map select are the game screen's: the main menu closes too.
+					((SubForm)parent_).Pop();
+				}
 				return stay;
 			}
-			if (type_ == TYPE_DECIDE_NEW_FRIEND) return ProDecideNewFriend();
+			if (type_ == 16) return ProFriendParamDetail();
+			if (type_ == TYPE_DECIDE_NEW_FRIEND)
+			{
+				// A rename through the text panel is announced.
+				string name = crew_.GetName();
+				bool stay = ProDecideNewFriend();
+				if ((mode_ == 0 || mode_ == 8) && stay && crew_.GetName() != name)
+				{
+					return Push(CreateNameChange(crew_, name, crew_.GetName()));
+				}
+				return stay;
+			}
+			if (type_ == TYPE_PRIZON_CREW_LIST) return ProPrizonCrewList();
+			if (type_ == TYPE_NET_BATTLE) return ProNetBattle();
+			if (type_ == TYPE_NET_BATTLE_START || type_ == TYPE_PIRATE_SHIP)
+			{
+				// The start screen leads into the battle, the pirate ship into the fight with it.
+				bool stay = ProPlain();
+				return result_ == 0 ? Push(CreateNetBattle(netBattleData_)) : stay;
+			}
+			if (type_ == 17 && canvas_.CheckKeyPulse(0x100000))
+			{
+				// The battle members are edited freely.
+				Pop();
+				return Push(CreateFreeEditForce(true));
+			}
+			if (type_ == TYPE_MEDAL_SHOP && loopCounter_ == 1 && 0 < MyFormBase.apdat_.player_.medalBank_.Get())
+			{
+				// The medal shop opens with the medals kept in the bank.
+				return Push(new SubForm(TYPE_MEDAL_BANK));
+			}
 			if (type_ == TYPE_CAMERA_MOVE_TO_EVENT) return ProCameraMoveToEvent();
 			if (type_ == TYPE_CHECK_VERSION) return ProCheckVersion();
 			if (type_ == TYPE_NET_BATTLE_GET_CREW) return ProNetBattleGetCrew();
@@ -264,6 +339,14 @@ namespace form
 			if (type_ == TYPE_NET_BATTLE_RESULT) return ProNetBattleResult();
 			if (type_ == TYPE_NET_RANK_UP) return ProNetRankUp();
 			if (type_ == TYPE_DEBUG) return ProDebug();
+			if (type_ == TYPE_GET_TIME_TO_CAMPAIGN) return ProGetTimeToCampaign();
+			if (NeedsServerTime())
+			{
+				Pop();
+				return Push(new SubForm(TYPE_GET_TIME_TO_CAMPAIGN));
+			}
+			if (type_ == TYPE_MIGRATION) return ProMigration();
+			if (type_ == 4 || type_ == TYPE_MEDAL_SHOP || type_ == TYPE_NET_BATTLE_ENTRANCE) return ProBackendRow();
 			if (type_ == 22 || type_ == TYPE_NET_BATTLE_DATA || type_ == TYPE_NEW_GAME_THREAD || type_ == TYPE_RESTORE || type_ == TYPE_CAMPAIGN) return ProThread();
 			return ProPlain();
 		}
@@ -286,10 +369,12 @@ namespace form
 			{
 				return true;
 			}
-			if (threadState_ == 3)
+			// The time fetch swallows its failure, so its error text is still with Http.
+			if (threadState_ == 3 || (type_ == 22 && !networkInfo_))
 			{
+				string text = threadState_ == 3 ? networkErr_ : Http.PopErrorText();
 				Pop();
-				return Push(MakeDialog(LT("通信に失敗しました")));
+				return Push(MakeDialog(text != null ? text : LT("通信に失敗しました")));
 			}
 			result_ = 0;
 			if (type_ == TYPE_CAMPAIGN)
@@ -322,6 +407,57 @@ namespace form
 			return true;
 		}
 
+		// The build list: the models that go on a ship storey (not the bare floor), then the remove and replace
+		// modes. Each row is {text, {game screen state, model or -1}}; roads are laid in runs (state 5).
+		private void InitBuild()
+		{
+			ary1_ = new Vector();
+			if (MyFormBase.apdat_.player_.currentShip_ == null)
+			{
+				return;
+			}
+			data.ShipInChipModel[] models = MyFormBase.apdat_.shipInChipModel_;
+			for (int i = 1; i < models.Length; i++)
+			{
+				string text = models[i].name_ + " " + models[i].buildCost_.Get() + "G";
+				if (models[i].noNumLimit_ == 1)
+				{
+					text += LT(" 残り<0>", (long)models[i].GetNum());
+				}
+				ary1_.Add(new object[] { text, new int[] { models[i].type_ == 0 ? 5 : 1, i } });
+			}
+			ary1_.Add(new object[] { "撤去", new int[] { 2, -1 } });
+			ary1_.Add(new object[] { "入れ替え", new int[] { 6, -1 } });
+			ary1_.Add(new object[] { "まとめて撤去", new int[] { 8, -1 } });
+		}
+
+		// Select puts the game screen in the row's mode on a ship storey, and closes the list and the menu under it.
+		private bool ProBuild()
+		{
+			if (!canvas_.CheckKeyPulse(0x100000) || ary1_.Size() == 0)
+			{
+				return ProPlain();
+			}
+			int[] mode = (int[])((object[])ary1_.ElementAt(select_))[1];
+			GameForm game = MyFormBase.apdat_.frmGame_;
+			if (mode[1] != -1)
+			{
+				game.buildNo_ = mode[1];
+			}
+			if (MyFormBase.apdat_.player_.GetCurrentMap().baseType_ != 1)
+			{
+				MyFormBase.apdat_.player_.SetShipStorey(2);
+				game.InitMapChangeEffect();
+				game.ResetOffscreen();
+			}
+			game.ChangeState(mode[0]);
+			if (parent_ is SubForm)
+			{
+				((SubForm)parent_).Pop();
+			}
+			return Pop();
+		}
+
 		// The plain screen: the cursor moves over its rows; select answers the row in result_, back closes.
 		private bool ProPlain()
 		{
@@ -343,6 +479,46 @@ namespace form
 			if (MyFormBase.apdat_.IsPushSoftLabel(3))
 			{
 				return Pop();
+			}
+			return true;
+		}
+
+		// The crew parameter screen: up/down turn between the strength and the knowledge page (mode 1: go over
+		// the equipment classes), left/right go through the crews. A new crew member's buttons join the battle
+		// members or close; select turns a followed crew member to its equipment page and back.
+		private bool ProFriendParamDetail()
+		{
+			if (MyFormBase.apdat_.IsPushSoftLabel(3))
+			{
+				return Pop();
+			}
+			int dx = canvas_.CheckKeyRepeat(0x40000) ? 1 : canvas_.CheckKeyRepeat(0x10000) ? -1 : 0;
+			int dy = canvas_.CheckKeyRepeat(0x80000) ? 1 : canvas_.CheckKeyRepeat(0x20000) ? -1 : 0;
+			if (humanCharaIndex_ == -1)
+			{
+				selectX_ = (selectX_ + dx + 2) % 2;
+				if (canvas_.CheckKeyPulse(0x100000))
+				{
+					Pop();
+					return selectX_ == 0 ? Push(CreateFreeEditForce(true)) : false;
+				}
+			}
+			else
+			{
+				value1_ = (XInt)(((int)value1_ + dx + ary1_.Size()) % ary1_.Size());
+			}
+			if (mode_ == 1)
+			{
+				value2_ = (XInt)(((int)value2_ + dy + data.EquipData.classList.Length) % data.EquipData.classList.Length);
+			}
+			else
+			{
+				select_ = (select_ + dy + 2) % 2;
+			}
+			if (mode_ == 3 && canvas_.CheckKeyPulse(0x100000))
+			{
+				page_ = (page_ + 1) % 2;
+				select_ = 0;
 			}
 			return true;
 		}
@@ -446,6 +622,204 @@ namespace form
 			threadState_ = 2;
 		}
 
+		// The prisoners of the ship's prisons, rows {prisoner, its prison, {check}}. At the base wharf
+		// (isBase_ 0) a prisoner is settled for its bounty, away from it only let go.
+		private void InitPrizonCrewList()
+		{
+			ary1_ = new Vector();
+			PlayerShip ship = MyFormBase.apdat_.player_.currentShip_;
+			if (ship == null)
+			{
+				return;
+			}
+			isBase_ = (sbyte)(ship.state_ == 3 ? 0 : 1);
+			game.map.ShipInMap[] maps = ship.GetShip().inMap_;
+			for (int i = 0; i < maps.Length; i++)
+			{
+				for (int j = 0; j < maps[i].prisonChips_.Size(); j++)
+				{
+					game.map.ShipInChip chip = maps[i].prisonChips_.ElementAt(j);
+					for (int k = 0; k < chip.captureCrew_.Size(); k++)
+					{
+						ary1_.Add(new object[] { chip.captureCrew_.ElementAt(k), chip, new sbyte[1] });
+					}
+				}
+			}
+		}
+
+		// As the bounty list: a prisoner is chosen, then recruited or settled; soft label 19 switches the
+		// right-hand column.
+		private bool ProPrizonCrewList()
+		{
+			Player player = MyFormBase.apdat_.player_;
+			if (processStep_ == 0)
+			{
+				SetSoftLabel(19, 3);
+				SlipScrollControl(ary1_.Size(), 5, 24);
+				if (canvas_.CheckKeyPulse(0x100000) && 0 < ary1_.Size())
+				{
+					value1_ = (XInt)0;
+					processStep_ = 1;
+				}
+				else if (MyFormBase.apdat_.IsPushSoftLabel(3))
+				{
+					return Pop();
+				}
+				else if (MyFormBase.apdat_.IsPushSoftLabel(19))
+				{
+					value2_ = (XInt)(((int)value2_ + 1) % 3);
+				}
+				return true;
+			}
+			if (dialog_ != null)
+			{
+				int answer = dialog_.result_;
+				dialog_ = null;
+				processStep_ = 0;
+				return answer == 0 ? Push(CreateFriendGoodBye()) : true;
+			}
+			SetSoftLabel(0, 3);
+			if (canvas_.CheckKeyRepeat(0x20000) || canvas_.CheckKeyRepeat(0x80000))
+			{
+				value1_ = (XInt)(((int)value1_ + 1) % 2);
+				return true;
+			}
+			if (MyFormBase.apdat_.IsPushSoftLabel(3))
+			{
+				processStep_ = 0;
+				return true;
+			}
+			if (!canvas_.CheckKeyPulse(0x100000))
+			{
+				return true;
+			}
+			object[] row = (object[])ary1_.ElementAt(select_);
+			Character crew = (Character)row[0];
+			if ((int)value1_ == 0)
+			{
+				if (!player.IsCrewAddCheck())
+				{
+					dialog_ = MakeDialog(Language.TranslateText("これ以上船員を増やせません\n船員と別れますか", true), BUTTONSTR_HAI_IIE);
+					return Push(dialog_);
+				}
+				processStep_ = 0;
+				if (player.GetMoney() < crew.GetPrizeFriendPrice())
+				{
+					MyFormBase.apdat_.eventList_[107].ExeEvent();
+					return true;
+				}
+				if (player.GetResearchPoint(1) < crew.GetFriendMedalCost())
+				{
+					return Push(Player.CreateLowCostDialog(2, crew.GetFriendMedalCost()));
+				}
+				player.AddMoney(2, -crew.GetPrizeFriendPrice());
+				player.AddResearchPoint(0, 1, -crew.GetFriendMedalCost());
+				((game.map.ShipInChip)row[1]).captureCrew_.RemoveElement(crew);
+				Pop();
+				return Push(CreateDecideNewFriend(crew));
+			}
+			if (isBase_ == 0)
+			{
+				player.AddMoney(2, crew.GetPrizePrice());
+			}
+			((game.map.ShipInChip)row[1]).captureCrew_.RemoveElement(crew);
+			InitPrizonCrewList();
+			select_ = 0;
+			scrollValue_ = 0;
+			camY_ = 0;
+			processStep_ = 0;
+			return true;
+		}
+
+		// The net battle: the player's force against the opponent's crew of its rank. Without an opponent it
+		// is the battle with a pirate ship.
+		public static SubForm CreateNetBattle(game.NetBattleData opponent)
+		{
+			SubForm form = new SubForm(TYPE_NET_BATTLE);
+			form.netBattleData_ = opponent;
+			form.offScreen_ = new OffScreen(240, 130);
+			FieldBase battle = new FieldBase();
+			battle.battleTime_ = 300;
+			battle.shipData_ = new ShipData();
+			battle.shipData_.name_ = LT("海賊船");
+			Vector force = MyFormBase.apdat_.player_.GetSearceForce(false);
+			for (int i = 0; i < force.Size(); i++)
+			{
+				AddFighter(battle, 0, (Human)force.ElementAt(i));
+			}
+			data.CharModel[] models = MyFormBase.apdat_.charList_;
+			for (int i = 0; i < models.Length; i++)
+			{
+				AddFighter(battle, 1, new Human(new Character(models[i], opponent == null ? 1 : opponent.rank_), -1));
+			}
+			form.netBattle_ = battle;
+			return form;
+		}
+
+		private static void AddFighter(FieldBase battle, int side, Human human)
+		{
+			SearchFighter fighter = new SearchFighter();
+			fighter.human_ = human;
+			human.crew_.battleHP_ = human.crew_.GetParam(0);
+			battle.force_[side].AddElement(fighter);
+		}
+
+		// The battle opens through a dark fade and lasts until its time (hundredths of a second) runs out;
+		// then select shows the result: a win when the standing crew outrank the opponent's. A won net
+		// battle offers the beaten crew as bounties and may raise the net rank.
+		private bool ProNetBattle()
+		{
+			DarkFadePro();
+			if (netBattle_.IsBattleState())
+			{
+				netBattle_.battleTime_ = System.Math.Max(0, netBattle_.battleTime_ - 3);
+				return true;
+			}
+			if (!canvas_.CheckKeyPulse(0x100000))
+			{
+				return true;
+			}
+			int[] lv = new int[2];
+			for (int side = 0; side < 2; side++)
+			{
+				for (int i = 0; i < netBattle_.force_[side].Size(); i++)
+				{
+					Crew crew = ((SearchFighter)netBattle_.force_[side].ElementAt(i)).human_.crew_;
+					lv[side] += crew.IsDead() ? 0 : crew.GetLv();
+				}
+			}
+			bool win = lv[1] < lv[0];
+			object[] bonus = win ? new object[] { new int[] { 3, 1000, 0 }, new int[] { 0, 1, 1 } } : null;
+			Pop();
+			if (!IsNetBattle())
+			{
+				return Push(CreateFriendBattleResult(win, bonus));
+			}
+			NetBattleManager net = MyFormBase.apdat_.player_.netManager_;
+			if (!win)
+			{
+				net.lose_++;
+				return Push(CreateNetBattleResult(false, null));
+			}
+			net.win_++;
+			net.netBattleExp_++;
+			if (NetBattleManager.RANK_UP_EXP <= net.netBattleExp_)
+			{
+				Push(new SubForm(TYPE_NET_RANK_UP));
+			}
+			Push(CreateNetBattleResult(true, bonus));
+			SubForm bounty = new SubForm(TYPE_NET_BATTLE_GET_CREW);
+			bounty.ary1_ = new Vector();
+			for (int i = 0; i < netBattle_.force_[1].Size(); i++)
+			{
+				Crew crew = ((SearchFighter)netBattle_.force_[1].ElementAt(i)).human_.crew_;
+				// A recruit comes aboard as a new crew member, not as the opponent's.
+				crew.human_ = null;
+				bounty.ary1_.Add(crew);
+			}
+			return Push(bounty);
+		}
+
 		// The friends of the campaign screen, read again only when asked or not read yet.
 		public void ReloadFriendData(bool reload)
 		{
@@ -540,6 +914,77 @@ namespace form
 			return form;
 		}
 
+		// The tester's menu: a label and {the menu number ProDebug acts on}. DrawDebug shows the egg rank on
+		// row 18 by position, so the value-only row TYPE_START_GAME stands where the empty number 15 would be.
+		private static readonly object[][] DEBUG_MENU_LIST = new object[][]
+		{
+			new object[] { "お金", new int[] { 0 } },
+			new object[] { "研究ﾎﾟｲﾝﾄ", new int[] { 1 } },
+			new object[] { "ﾒﾀﾞﾙ", new int[] { 2 } },
+			new object[] { "ｱｲﾃﾑ全て+99", new int[] { 3 } },
+			new object[] { "装備全て+5", new int[] { 4 } },
+			new object[] { "勢力", new int[] { 5 } },
+			new object[] { "ﾏｯﾌﾟﾁｯﾌﾟ全て+5", new int[] { 6 } },
+			new object[] { "桟橋ﾁｯﾌﾟ全て+5", new int[] { 7 } },
+			new object[] { "船の速度", new int[] { 8 } },
+			new object[] { "知識を最大に", new int[] { 9 } },
+			new object[] { "ｽﾀﾐﾅ最大", new int[] { 10 } },
+			new object[] { "ｽﾀﾐﾅ回復", new int[] { 11 } },
+			new object[] { "ｽﾀﾐﾅﾗﾝｸ", new int[] { 12 } },
+			new object[] { "船を増築", new int[] { 13 } },
+			new object[] { "ﾌﾞﾘﾘﾝﾎﾟｲﾝﾄ", new int[] { 14 } },
+			new object[] { "解析ｱｯﾌﾟ", new int[] { TYPE_START_GAME } },
+			new object[] { "ｽﾀﾐﾅを0に", new int[] { 16 } },
+			new object[] { "時間を進める", new int[] { 17 } },
+			new object[] { "たまごを倉庫へ", new int[] { 18 } },
+			new object[] { "全員の職業", new int[] { 19 } },
+			new object[] { "商人の時間ﾘｾｯﾄ", new int[] { 20 } },
+			new object[] { "全ﾊﾟﾗﾒｰﾀ+9999", new int[] { 21 } },
+			new object[] { "桟橋ﾌﾞﾛｯｸ数", new int[] { 23 } },
+			new object[] { "ﾏｯﾌﾟﾁｯﾌﾟ数", new int[] { 24 } },
+			new object[] { "ｱｲﾃﾑ数", new int[] { 25 } },
+			new object[] { "装備数", new int[] { 26 } },
+			new object[] { "たまご屋にﾓﾝｽﾀｰ", new int[] { 27 } },
+			new object[] { "解析ｱｲﾃﾑ追加", new int[] { 28 } },
+			new object[] { "職業を全て発見", new int[] { 29 } },
+			new object[] { "鍛冶経験", new int[] { 30 } },
+			new object[] { "ｽｺﾞﾛｸ回数復活", new int[] { 31 } },
+			new object[] { "ｽｺﾞﾛｸﾃﾞｰﾀ消去", new int[] { 32 } },
+			new object[] { "定期購読", new int[] { 33 } },
+			new object[] { "広告ｵﾌ", new int[] { TYPE_PRIZE_TERM_LIST } },
+			new object[] { "船増築予定+1", new int[] { TYPE_TREASURE_LV_UP_DIALOG } },
+			new object[] { "ｷｬﾝﾍﾟｰﾝ数", new int[] { TYPE_INFORMATION } },
+			new object[] { "BGM", new int[] { TYPE_LOGIN_BONUS } },
+			new object[] { "SE", new int[] { TYPE_PRIZON_CREW_LIST } },
+			new object[] { "ｽｺﾞﾛｸｱｲﾃﾑ", new int[] { TYPE_DECIDE_NEW_FRIEND } },
+			new object[] { "仲間を作成", new int[] { TYPE_BUILD_INFO } },
+			new object[] { "海賊船を復活", new int[] { TYPE_QUEST_CLEAR } },
+			new object[] { "対戦ﾗﾝｸ", new int[] { TYPE_LOSE } },
+			new object[] { "海域ｲﾍﾞﾝﾄ回数", new int[] { TYPE_ADD_SHIP_SIZE } },
+			new object[] { "褒美の取得", new int[] { TYPE_VISIT_CITY_EVENT } },
+			new object[] { "ｲﾍﾞﾝﾄ回数", new int[] { TYPE_MEDAL_SHOP } },
+			new object[] { "時間をずらす", new int[] { TYPE_BUILD_WHARF_BLOCK } },
+			new object[] { "難易度", new int[] { TYPE_WHARF_SHOP_SELECT } },
+			new object[] { "ﾒﾀﾞﾙ購入数", new int[] { TYPE_WHARF_BUILD_END } },
+			new object[] { "週のﾘｾｯﾄ日", new int[] { TYPE_WHARF_BLOCK_LV_LIMIT } },
+			new object[] { "ｸｴｽﾄｸﾘｱ数を0に", new int[] { TYPE_WHARF_SHOP_BAR } },
+			new object[] { "ｸｴｽﾄｲﾍﾞﾝﾄ初期化", new int[] { TYPE_WHARF_QUEST } },
+			new object[] { "会話", new int[] { 52 } },
+			new object[] { "画面の向き", new int[] { TYPE_WHARF_SMITH } },
+			new object[] { "+200時間", new int[] { TYPE_OPEN_QUEST } },
+			new object[] { "ｲﾍﾞﾝﾄ実行", new int[] { TYPE_OPEN_LAND_MAP } },
+			new object[] { "待ち時間消去", new int[] { TYPE_GET_EVENT } },
+			new object[] { "ｷｬﾝﾍﾟｰﾝﾛｸﾞ", new int[] { TYPE_CITY_SIZE_UP } },
+			new object[] { "吹き出し", new int[] { TYPE_RANK_UP } },
+			new object[] { "ｺｲﾝ一覧", new int[] { TYPE_OPEN_LAND_AREA } },
+			new object[] { "ｷｬﾗ", new int[] { TYPE_GOOD_BYE } },
+			new object[] { "褒美の表示", new int[] { TYPE_SET_SKILL } },
+			new object[] { "ﾁｰﾄｶｳﾝﾄﾘｾｯﾄ", new int[] { TYPE_JOB_CHANGE } },
+			new object[] { "解像度", new int[] { TYPE_USE_DRUG_ITEM } },
+			new object[] { "BANにする", new int[] { TYPE_DEBUG } }
+		};
+
+		public static SubForm CreateDebug() { return Create(TYPE_DEBUG, DEBUG_MENU_LIST); }
 		public static SubForm CreateBuildInfo(game.map.ShipInChip building) { return Create(TYPE_BUILD_INFO, building); }
 		public static SubForm CreateBuildWharfBlock(game.map.WharfArea area) { return Create(TYPE_BUILD_WHARF_BLOCK, area); }
 		// A null city is the player's base.
@@ -575,7 +1020,8 @@ namespace form
 			form.mode_ = mode;
 			form.ary1_ = list;
 			form.value1_ = (XInt)index;
-			form.humanCharaIndex_ = -1;
+			// -1 marks a new crew member, asked whether it joins the battle.
+			form.humanCharaIndex_ = mode == 0 ? -1 : index;
 			form.resEvent_ = new ResourceManager("face.inf", "seb.inf", null, null, null, null, null);
 			return form;
 		}

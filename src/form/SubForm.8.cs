@@ -481,7 +481,37 @@ namespace form
 		public void DrawPrizeTermList(Graphics g) { DrawPlain(g, "ごほうび条件"); }
 		public void DrawTreasureLvUpDialog(Graphics g) { DrawPlain(g, "秘宝レベルアップ"); }
 		public void DrawLoginBonus(Graphics g) { DrawPlain(g, "ログインボーナス"); }
-		public void DrawDecideNewFriend(Graphics g) { DrawPlain(g, "新しい仲間"); }
+		// The new (mode 0) or returning (mode 8) crew member with the naming hint, its name and the choices;
+		// an announcement shows its text, mode 3 three lines a page.
+		public void DrawDecideNewFriend(Graphics g)
+		{
+			bool join = mode_ == 0 || mode_ == 8;
+			DrawPlain(g, join ? "新しい仲間" : "お知らせ");
+			g.SetColor(AppData.COLOR_FONT_BLACK);
+			if (mode_ == 3)
+			{
+				for (int i = page_ * 3; i < page_ * 3 + 3 && i < textAry_.Length; i++)
+				{
+					g.DrawString(textAry_[i], LIST_WINDOW_W / 2, 64 + (i - page_ * 3) * 18, 2);
+				}
+				return;
+			}
+			if (!join)
+			{
+				TextLayout.Draw(g, eventText_, 12, 64, LIST_WINDOW_W - 24, 80, AppData.COLOR_FONT_BLACK, 4, Graphics.HCENTER);
+				return;
+			}
+			g.DrawString(crew_.GetName() + " Lv" + crew_.GetLv() + " " + crew_.GetJobName(), LIST_WINDOW_W / 2, 64, 2);
+			if (mode_ == 8)
+			{
+				g.DrawString(LT("メダル <0>枚で呼び戻します", (long)((Character)crew_).GetOldCrewCost()), LIST_WINDOW_W / 2, 82, 2);
+			}
+			if (processStep_ == 1)
+			{
+				DrawCommand(g, LT("決定"), LIST_WINDOW_W / 2, 104, 2, select_ == 0, select_ == 0, Camera(0x20000));
+				DrawCommand(g, LT("名前を変える"), LIST_WINDOW_W / 2, 126, 2, select_ == 1, select_ == 1, Camera(0x20001));
+			}
+		}
 		public void DrawBuildInfo(Graphics g) { DrawPlain(g, "施設情報"); }
 		public void DrawQuestClear(Graphics g) { DrawPlain(g, "クエストクリア"); }
 		public void DrawLose(Graphics g) { DrawPlain(g, "敗北"); }

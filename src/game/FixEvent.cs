@@ -17,6 +17,7 @@ namespace game
 			return 0 < (int)exeNum_;
 		}
 
+		// Runs the moves, then shows the event's message.
 		public void ExeEvent()
 		{
 			if (oneLimit_ != 0 && CheckEvent())
@@ -36,6 +37,10 @@ namespace game
 				{
 					apdat.landAreaList_[value].show_ = 1;
 				}
+			}
+			if (id_ < main.AppData.eventMsgs_.Length && main.AppData.eventMsgs_[id_] != null)
+			{
+				apdat.PushForm(form.SubForm.MakeEvent(id_, apdat.player_.saveName_));
 			}
 		}
 	}

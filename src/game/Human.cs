@@ -4,8 +4,7 @@ namespace game
 {
 	public class Human
 	{
-		// Head height above the feet, and body width, in map pixels.
-		public const int HEIGHT = 30;
+		// Body width in map pixels.
 		public const int WIDTH = 20;
 
 		public int id_;
@@ -28,13 +27,13 @@ namespace game
 			crew.human_ = this;
 		}
 
-		// Stands the human at the centre of a cell.
+		// Stands the human in the front half of a cell, so that the cell's centre points at its body.
 		public void SetMap(MapBase map, int cx, int cy)
 		{
 			map_ = map;
 			int[] c = map.GetCellCenter(cx, cy);
 			x_ = c[0];
-			y_ = c[1];
+			y_ = c[1] + MapBase.CHIP_H / 4;
 		}
 
 		public int[] GetDrawPos()
@@ -42,9 +41,10 @@ namespace game
 			return new int[] { x_, y_ };
 		}
 
+		// {feet above the ground (crews here always stand), body width}.
 		public int[] GetHeight()
 		{
-			return new int[] { HEIGHT, WIDTH };
+			return new int[] { 0, WIDTH };
 		}
 
 		public bool IsForce()

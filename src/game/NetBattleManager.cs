@@ -6,6 +6,8 @@ namespace game
 {
 	public class NetBattleManager
 	{
+		// Net battle wins that raise the net rank.
+		public const int RANK_UP_EXP = 3;
 		public int netBattleRank_ = 1;
 		public int netBattleExp_;
 		// Start of the next bonus week, in seconds.

@@ -546,7 +546,8 @@ namespace game
 			}
 		}
 
-		// Takes the crew on (humans_[0]) and stands it on the deck, or the wharf without a ship.
+		// Takes the crew on (humans_[0]) and stands it on the deck, or on the wharf while moored or without a
+		// ship, each crew on its own cell of the second row.
 		public void AddWharfCrew(Crew crew)
 		{
 			Vector crews = MyFormBase.apdat_.humans_[0];
@@ -564,10 +565,10 @@ namespace game
 			{
 				crews.AddElement(human);
 			}
-			MapBase map = currentShip_ != null ? (MapBase)currentShip_.GetShip().deck_ : wharfMap_;
+			MapBase map = currentShip_ != null && currentShip_.state_ != 3 ? (MapBase)currentShip_.GetShip().deck_ : wharfMap_;
 			if (map != null)
 			{
-				human.SetMap(map, 0, 0);
+				human.SetMap(map, crews.IndexOf(human) % 4, 1);
 			}
 			SetMyRoom(human);
 		}

@@ -111,6 +111,8 @@ namespace main
 			NewGame();
 			save_ = new SaveData(32, 8, 4);
 			sysSave_ = new SaveData(32, 8, 10);
+			// On iPhone the high score is sent once the player has agreed to it (ints[31] 0).
+			sysSave_.ints[31] = 1;
 			Load(RECORD_SYSTEM);
 			Load(RECORD_GAME);
 		}
@@ -121,13 +123,23 @@ namespace main
 		{
 			Player p = new Player();
 			player_ = p;
+			// The captain's name, as the friend data names the crew.
+			p.saveName_ = system.friend.ui.FriendData.GetInstance().friSave_.strs[0].Get();
 			p.AddMoney(0, 100000);
 			p.AddResearchPoint(0, 1, 50);
+			// An hour of high speed to start with.
+			p.highSpeedTime_.Set(3600);
 			Ship ship = new Ship(2, 6, 4);
 			ship.inMap_[0].mapchips_[1][1].Build(ship.inMap_[0], 2, 0);
 			ship.inMap_[0].mapchips_[1][2].Build(ship.inMap_[0], 1, 0);
 			ship.inMap_[0].mapchips_[2][1].Build(ship.inMap_[0], 3, 0);
 			ship.inMap_[1].mapchips_[1][1].Build(ship.inMap_[1], 4, 0);
+			// Two captured pirates in the prison, the second a master of one job.
+			Character prisoner = new Character(charList_[2], 30);
+			ship.inMap_[1].mapchips_[1][1].captureCrew_.Add(prisoner);
+			prisoner = new Character(charList_[0], 20);
+			prisoner.masterJob_.AddElement(1);
+			ship.inMap_[1].mapchips_[1][1].captureCrew_.Add(prisoner);
 			ship.deck_.mapchips_[0][0].Build(deckObjList_[0]);
 			p.currentShip_ = new PlayerShip(ship);
 			p.wharfMap_ = new WharfMap(6, 6);
@@ -140,6 +152,13 @@ namespace main
 				area.open_ = 1;
 				p.wharfMap_.AddArea(area);
 			}
+			// Rubble in the far corner: the event and quest block.
+			WharfArea rubble = new WharfArea();
+			rubble.x_ = 5;
+			rubble.y_ = 5;
+			rubble.blockID_ = 4;
+			rubble.open_ = 1;
+			p.wharfMap_.AddArea(rubble);
 			p.wharf_ = (WharfArea)p.wharfMap_.areas_.ElementAt(0);
 			LandMap land = new LandMap(8, 8);
 			land.basePos_ = new int[] { 1, 1 };
@@ -150,6 +169,11 @@ namespace main
 			land.piratePos_ = new int[][] { new int[] { 6, 6 } };
 			p.landMap_ = land;
 			p.netManager_.netBattlePos_ = new int[] { 3, 6 };
+			Cheer cheer = new Cheer();
+			cheer.name_ = "突撃";
+			cheer.effectName_ = "攻撃UP";
+			cheer.point_ = 2;
+			p.cheers_.Add(cheer);
 			for (int i = 0; i < charList_.Length; i++)
 			{
 				p.AddWharfCrew(new Character(charList_[i], 5));
@@ -586,7 +610,7 @@ namespace main
 		}
 
 		// Forms pushed from here go over the game screen, as if it pushed them.
-		void PushForm(FormBase f)
+		public void PushForm(FormBase f)
 		{
 			if (frmGame_ != null)
 			{
@@ -802,18 +826,13 @@ namespace main
 			return StringUtil.Replace(text, arg);
 		}
 
-		// Runs the event and shows its message.
+		// Runs the event, which shows its message.
 		public void StartEvent(int eventID)
 		{
 			FixEvent ev = eventList_[eventID];
-			if (ev == null || (ev.oneLimit_ != 0 && ev.CheckEvent()))
+			if (ev != null)
 			{
-				return;
-			}
-			ev.ExeEvent();
-			if (eventMsgs_[eventID] != null)
-			{
-				PushForm(form.SubForm.MakeEvent(eventID, player_.saveName_));
+				ev.ExeEvent();
 			}
 		}
 
@@ -978,10 +997,11 @@ namespace main
 			long[] p = Longs(map, "player.values");
 			if (8 <= p.Length)
 			{
-				player_.AddMoney(0, p[0]);
-				player_.AddResearchPoint(0, 0, (int)p[1]);
-				player_.AddResearchPoint(0, 1, (int)p[2]);
-				player_.AddBririlinPoint((int)p[3]);
+				// The saved values take the place of the new game's.
+				player_.AddMoney(0, p[0] - player_.GetMoney());
+				player_.AddResearchPoint(0, 0, (int)p[1] - player_.GetResearchPoint(0));
+				player_.AddResearchPoint(0, 1, (int)p[2] - player_.GetResearchPoint(1));
+				player_.AddBririlinPoint((int)p[3] - player_.GetBririlinPoint());
 				player_.medalBank_.Set((int)p[4]);
 				player_.worldPow_.Set((int)p[5]);
 				player_.SetStaminaRank((int)p[7]);

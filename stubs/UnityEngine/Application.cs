@@ -1,9 +1,17 @@
-// Stand-in for the Unity engine's Application class: the platform comes from env GAME_PLATFORM.
+// Stand-in for the Unity engine's Application class: the platform comes from env GAME_PLATFORM; Quit tells the host to stop.
 namespace UnityEngine
 {
 	public class Application
 	{
 		public static RuntimePlatform platform = ReadPlatform();
+		// Set by Quit; the host runs no frame after it.
+		public static bool quit_;
+
+		public static void Quit()
+		{
+			quit_ = true;
+			Debug.Log("Application.Quit");
+		}
 
 		private static RuntimePlatform ReadPlatform()
 		{

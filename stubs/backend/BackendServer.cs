@@ -156,7 +156,7 @@ namespace stubs.backend
 				}
 				if (op == "siteclick")
 				{
-					File.AppendAllText(Path.Combine(dir_, "siteclick.txt"), Get(req, "pid") + " " + Get(req, "buttonid") + " " + Get(req, "isclick") + "\n");
+					File.AppendAllText(Path.Combine(dir_, "siteclick.txt"), Get(req, "pid") + " " + Get(req, "channel") + " " + Get(req, "roleid") + " " + Get(req, "buttonid") + " " + Get(req, "isclick") + "\n");
 					return Line("ok", 1);
 				}
 				if (op == "login")

@@ -21,10 +21,11 @@ namespace stubs.server
 		public bool rejectReconnect_;
 		public List<string> codes_ = new List<string>();
 
-		// What arrived, for tests: each header as it came (encrypted after enter), heartbeats and reconnects answered or not.
+		// What arrived, for tests: each header as it came (encrypted after enter), heartbeats and reconnects answered or not, redeem codes.
 		public List<byte[]> headers_ = new List<byte[]>();
 		public int heartBeats_;
 		public int reconnects_;
+		public List<string> redeemCodes_ = new List<string>();
 
 		private TcpListener listener_;
 		private List<TcpClient> clients_ = new List<TcpClient>();
@@ -273,6 +274,7 @@ namespace stubs.server
 				case NetProtocol.DUIHUANMA:
 				{
 					string code = r.ReadString();
+					redeemCodes_.Add(code);
 					bool ok = con.crypt_ != null && codes_.Contains(code) && !con.player_.redeemed_.Contains(code);
 					if (ok)
 					{

@@ -1,0 +1,366 @@
+using System;
+using System.IO;
+using Assets.MonkeyScript;
+using bririlin.unity.form;
+using bririlin.unity.ui;
+using form;
+using form.app;
+using game;
+using java.lang;
+using java.util;
+using stubs.server;
+using UnityEngine;
+using Xunit;
+
+// The message dialog, the main sub menu, the event and wait forms and the crew detail, driven through the game.
+public class SubFormScreenTest
+{
+	const int LEFT = 0x10000, UP = 0x20000, RIGHT = 0x40000, DOWN = 0x80000, SELECT = 0x100000, SOFT2 = 0x400000;
+	IApplication app_ = new IApplication();
+
+	public SubFormScreenTest()
+	{
+		Environment.SetEnvironmentVariable("GAME_DATA_DIR", Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N")));
+		Application.quit_ = false;
+		Canvas.LastUrl = null;
+		MonkeyGameLog.DuihuanmaGet = 0;
+		app_.Start();
+		app_.Update();
+	}
+
+	void Key(int bits)
+	{
+		Input.SetKeyBits(bits);
+		app_.Update();
+		Input.SetKeyBits(0);
+		app_.Update();
+	}
+
+	static FormBase Top()
+	{
+		return MyFormBase.apdat_.formMan_.GetTopForm();
+	}
+
+	static string Drawn()
+	{
+		return string.Join("\n", MyFormBase.apdat_.formMan_.GetGraphics().Drawn());
+	}
+
+	SubForm Open(SubForm form)
+	{
+		MyFormBase.apdat_.frmGame_.Push(form);
+		app_.Update();
+		return form;
+	}
+
+	// The main menu and over it its sub menu of mode, as the main menu opens it, after one frame.
+	SubForm OpenSubMenu(int mode)
+	{
+		FormManager forms = MyFormBase.apdat_.formMan_;
+		while (!(forms.GetTopForm() is GameForm))
+		{
+			forms.Remove(forms.GetTopForm());
+		}
+		SubForm main = new SubForm(2);
+		MyFormBase.apdat_.frmGame_.Push(main);
+		SubForm menu = new SubForm(30);
+		menu.mode_ = mode;
+		main.Push(menu);
+		app_.Update();
+		return menu;
+	}
+
+	// Selects the row labelled label (row: in place of the list) and answers the form on top after it.
+	FormBase Choose(int mode, string label, object[] row)
+	{
+		SubForm menu = OpenSubMenu(mode);
+		if (row != null)
+		{
+			menu.ary1_ = new Vector();
+			menu.ary1_.Add(row);
+		}
+		int at = 0;
+		while (label != (string)((object[])menu.ary1_.ElementAt(at))[0])
+		{
+			at++;
+		}
+		for (int i = 0; i < at; i++)
+		{
+			Key(DOWN);
+		}
+		Key(SELECT);
+		return Top();
+	}
+
+	static string Rows(int mode)
+	{
+		SubForm menu = new SubForm(30);
+		menu.mode_ = mode;
+		menu.Process();
+		string rows = string.Empty;
+		for (int i = 0; i < menu.ary1_.Size(); i++)
+		{
+			rows += ((object[])menu.ary1_.ElementAt(i))[0] + ",";
+		}
+		return rows;
+	}
+
+	static SubForm Next(FormBase form, int type)
+	{
+		SubForm check = (SubForm)form;
+		Assert.Equal(type, check.type_);
+		return (SubForm)check.nextForm_;
+	}
+
+	[Fact]
+	public void DialogButtonsWrapAnswerAndBack()
+	{
+		SubForm one = Open(SubForm.MakeDialog("one"));
+		Assert.Single(one.selectButtons_);
+		Key(RIGHT);
+		Key(SELECT);
+		Assert.Equal(0, one.result_);
+		Assert.IsType<GameForm>(Top());
+
+		SubForm three = Open(SubForm.MakeDialog("three", "A\tB\tC"));
+		Assert.Contains("three", Drawn());
+		Assert.Contains("C", Drawn());
+		Key(LEFT);
+		Key(SELECT);
+		Assert.Equal(2, three.result_);
+		Assert.IsType<GameForm>(Top());
+		three = Open(SubForm.MakeDialog("three", "A\tB\tC"));
+		Key(RIGHT);
+		Key(RIGHT);
+		Key(RIGHT);
+		Key(RIGHT);
+		Key(SELECT);
+		Assert.Equal(1, three.result_);
+
+		// Back (soft label 3) closes without an answer.
+		SubForm two = Open(SubForm.MakeDialog("two", SubForm.BUTTONSTR_HAI_IIE, 1));
+		Assert.Equal(3, MyFormBase.apdat_.softLabel_[1]);
+		Key(SOFT2);
+		Assert.Equal(-1, two.result_);
+		Assert.IsType<GameForm>(Top());
+
+		// Only the first button of the site question opens the site.
+		Open(SubForm.MakeNoMymenu("site"));
+		Key(RIGHT);
+		Key(SELECT);
+		Assert.Null(Canvas.LastUrl);
+		Open(SubForm.MakeNoMymenu("site"));
+		Key(SELECT);
+		Assert.Equal(GameDefines.URL_SITE, Canvas.LastUrl);
+	}
+
+	[Fact]
+	public void QuitAndTitleQuestionsReadTheAnswer()
+	{
+		SubForm menu = OpenSubMenu(0);
+		Key(UP);
+		Key(SELECT);
+		SubForm dialog = (SubForm)Top();
+		Assert.Equal(1, dialog.dialogId_);
+		Assert.Contains("ゲームを終了します", Drawn());
+		// It starts on no.
+		Key(SELECT);
+		Assert.Equal(1, dialog.result_);
+		Assert.Same(menu, Top());
+		Assert.False(Application.quit_);
+		Key(SELECT);
+		Key(LEFT);
+		Key(SELECT);
+		Assert.True(Application.quit_);
+
+		main.AppData before = MyFormBase.apdat_;
+		Choose(0, "タイトルへ", new object[] { "タイトルへ", new JInteger(-3), new int[1] });
+		Assert.Equal(2, ((SubForm)Top()).dialogId_);
+		Key(LEFT);
+		Key(SELECT);
+		Assert.NotSame(before, MyFormBase.apdat_);
+		Assert.IsType<GameForm>(Top());
+	}
+
+	[Fact]
+	public void SubMenuListsFollowTheShipAndTheMonsters()
+	{
+		Assert.Equal("キャンペーン,兑换码,フレンド,フレンド募集チャット,遊び方,解析ログ,確保者ﾘｽﾄ,船の情報,島情報,育てたﾓﾝｽﾀｰ図鑑,ごほうび条件,設定を変更,ﾒﾀﾞﾙ購入履歴,更新情報,ゲーム終了,", Rows(0));
+		Assert.Equal("戦闘メンバー,仲間リスト,パワーアップ,号令,装備を変える,おわかれする,", Rows(2));
+		Assert.Equal("入手した秘宝,オススメショップ,メダルをゲット,アイテムをみる,装備品をみる,", Rows(3));
+		Player player = MyFormBase.apdat_.player_;
+		player.currentShip_ = null;
+		player.farmMonsters_ = new Vector<object[]>();
+		Vector humans = MyFormBase.apdat_.humans_[0];
+		for (int i = humans.Size() - 1; 0 <= i; i--)
+		{
+			if (((Human)humans.ElementAt(i)).crew_ is Monster)
+			{
+				humans.RemoveElement(humans.ElementAt(i));
+			}
+		}
+		Assert.Equal("キャンペーン,兑换码,フレンド,フレンド募集チャット,遊び方,ごほうび条件,設定を変更,ﾒﾀﾞﾙ購入履歴,更新情報,ゲーム終了,", Rows(0));
+		Assert.Equal("戦闘メンバー,仲間リスト,パワーアップ,装備を変える,おわかれする,", Rows(2));
+	}
+
+	[Fact]
+	public void SubMenuRowsOpenTheirScreens()
+	{
+		Assert.Equal(SubForm.TYPE_CAMPAIGN, Next(Choose(0, "キャンペーン", null), SubForm.TYPE_CHECK_VERSION).type_);
+		Assert.Contains("フレンドID", Next(Choose(0, "フレンド", null), SubForm.TYPE_CHECK_VERSION).text_);
+		Assert.Equal(8, ((SubForm)Choose(0, "遊び方", null)).nextForm_.GetId());
+		Assert.Equal(5, ((SubForm)Choose(3, "オススメショップ", null)).nextForm_.GetId());
+		Assert.Equal(SubForm.TYPE_PRIZE_TERM_LIST, ((SubForm)Choose(0, "ごほうび条件", null)).type_);
+		Assert.Equal(30, ((SubForm)Choose(0, "フレンド募集チャット", null)).type_);
+		Assert.Contains("lobi", Canvas.LastUrl);
+		Assert.Equal("チャット", ((SubForm)Choose(0, "chat", new object[] { "chat", new JInteger(-8), new int[1] })).text_);
+		Assert.Equal(SubForm.TYPE_GET_TAP_JOY, ((SubForm)Choose(0, "tapjoy", new object[] { "tapjoy", new JInteger(-10), new int[1] })).type_);
+		Assert.Equal(30, ((SubForm)Choose(0, "logout", new object[] { "logout", new JInteger(-19), new int[1] })).type_);
+		Assert.DoesNotContain("DoChannelLogout ", TalkingDataGA.calls_);
+
+		// The log page is the game screen's: both menus close.
+		Assert.IsType<GameForm>(Choose(0, "解析ログ", null));
+		Assert.Equal(7, MyFormBase.apdat_.frmGame_.state_);
+		Assert.Contains("解析ログ", Drawn());
+		Key(SOFT2);
+		Assert.Equal(0, MyFormBase.apdat_.frmGame_.state_);
+
+		// At the base wharf the city info is the base's (null), in a city that city's.
+		Assert.Null(((SubForm)Choose(0, "島情報", null)).object_);
+		PlayerShip ship = MyFormBase.apdat_.player_.currentShip_;
+		ship.GoCity(MyFormBase.apdat_.cityList_[1]);
+		Assert.Same(ship.GetCity(), ((SubForm)Choose(0, "島情報", null)).object_);
+
+		Assert.Equal(15, ((SubForm)Choose(2, "仲間リスト", null)).type_);
+		Assert.Equal(SubForm.TYPE_GOOD_BYE, ((SubForm)Choose(2, "おわかれする", null)).type_);
+		Assert.Equal(2, ((SubForm)Choose(2, "パワーアップ", null)).mode_);
+		Assert.Equal(1, ((SubForm)Choose(3, "アイテムをみる", null)).mode_);
+		Assert.Equal(0, ((SubForm)Choose(3, "装備品をみる", null)).mode_);
+		// The equipment of group 0's characters, not its monster.
+		SubForm detail = (SubForm)Choose(2, "装備を変える", null);
+		Assert.Equal(16, detail.type_);
+		Assert.Equal(1, detail.mode_);
+		Assert.Equal(MyFormBase.apdat_.humans_[0].Size() - 1, detail.ary1_.Size());
+	}
+
+	[Fact]
+	public void MapSubMenuHandsTheMapSelectToTheGameScreen()
+	{
+		OpenSubMenu(1);
+		GameForm game = MyFormBase.apdat_.frmGame_;
+		Assert.Equal(3, game.state_);
+		for (int i = 0; i < 12; i++)
+		{
+			app_.Update();
+		}
+		Key(SELECT);
+		Assert.Same(game, Top());
+		Key(UP);
+		Key(SELECT);
+		Assert.Equal(0, game.state_);
+		Assert.Equal(2, MyFormBase.apdat_.player_.GetCurrentMap().baseType_);
+	}
+
+	[Fact]
+	public void RedeemCodeIsSentOnceWithoutBackspacesAndNeverEmpty()
+	{
+		LoginServer server = new LoginServer();
+		ThirdPartyPlatform.LoginAdress = "127.0.0.1";
+		ThirdPartyPlatform.LoginPort = server.Start(0);
+		try
+		{
+			GSNetManager net = Singleton<Globals>.Instance.MGSNetManager;
+			Pump(() => net.HasEnterGS);
+			panel.MainPanel.typedLine_ = "AB\bC";
+			Choose(0, "兑换码", null);
+			Assert.Equal(-1, MonkeyGameLog.DuihuanmaGet);
+			// No second panel until the server answered.
+			panel.MainPanel.typedLine_ = "XYZ";
+			Choose(0, "兑换码", null);
+			Assert.Equal("XYZ", panel.MainPanel.typedLine_);
+			Pump(() => MonkeyGameLog.DuihuanmaGet == 0);
+			Assert.Equal(new string[] { "ABC" }, server.redeemCodes_.ToArray());
+
+			panel.MainPanel.typedLine_ = "\b\b";
+			Choose(0, "兑换码", null);
+			Assert.Null(panel.MainPanel.typedLine_);
+			Assert.Equal(0, MonkeyGameLog.DuihuanmaGet);
+			Pump(() => 1 < server.redeemCodes_.Count);
+			Assert.Single(server.redeemCodes_);
+		}
+		finally
+		{
+			server.Stop();
+		}
+	}
+
+	void Pump(Func<bool> done)
+	{
+		for (int i = 0; i < 100 && !done(); i++)
+		{
+			app_.FixedUpdate();
+			System.Threading.Thread.Sleep(20);
+		}
+	}
+
+	[Fact]
+	public void EventFillsItsMessageAndWaitHoldsTheScreen()
+	{
+		Open(SubForm.MakeEvent(181, "Bob"));
+		Assert.Contains("Bob船長、", Drawn());
+		Assert.Contains("新しい海域", Drawn());
+		Key(SELECT);
+		Assert.IsType<GameForm>(Top());
+		// The game's own events name the captain.
+		MyFormBase.apdat_.StartEvent(181);
+		app_.Update();
+		Assert.Contains(MyFormBase.apdat_.player_.saveName_ + "船長、", Drawn());
+		Key(SELECT);
+
+		// A wait over a screen shows that screen and takes no keys, then closes.
+		Open(SubForm.MakeDialog("under"));
+		SubForm wait = SubForm.MakeWait(3);
+		wait.waitArg_ = 1;
+		Open(wait);
+		Assert.Contains("under", Drawn());
+		Key(SELECT);
+		Assert.Same(wait, Top());
+		app_.Update();
+		Assert.IsType<SubForm>(Top());
+		Assert.Equal(1, ((SubForm)Top()).type_);
+	}
+
+	[Fact]
+	public void CrewDetailTurnsBetweenStrengthKnowledgeAndEquipment()
+	{
+		SubForm equip = (SubForm)Choose(2, "装備を変える", null);
+		Vector crews = equip.ary1_;
+		Assert.Contains("1/3", Drawn());
+		Key(LEFT);
+		Assert.Contains("3/3", Drawn());
+		Assert.Contains("装飾品", Drawn());
+
+		SubForm detail = Open(SubForm.CreateFriendParamPursuit((Human)crews.ElementAt(0)));
+		Assert.Contains("職業", Drawn());
+		Key(DOWN);
+		Assert.Contains("知識の状態", Drawn());
+		Key(UP);
+		Key(SELECT);
+		Assert.Contains("装飾品", Drawn());
+		Assert.DoesNotContain("職業", Drawn());
+		Key(SOFT2);
+		Assert.Same(equip, Top());
+
+		// A new crew member closes, or joins the battle members.
+		Vector one = new Vector();
+		one.Add(crews.ElementAt(0));
+		Open(detail.CreateFriendParamNewCrew(one));
+		Assert.Contains("戦闘に参加", Drawn());
+		Key(RIGHT);
+		Key(SELECT);
+		Assert.Same(equip, Top());
+		Open(detail.CreateFriendParamNewCrew(one));
+		Key(SELECT);
+		Assert.Equal(SubForm.TYPE_FREE_EDIT_FORCE, ((SubForm)Top()).type_);
+	}
+}
