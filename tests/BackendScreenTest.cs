@@ -10,7 +10,7 @@ using Xunit;
 // The screens that talk to the backend, run through the game's own classes against a backend stand-in.
 public class BackendScreenTest : IDisposable
 {
-	const int UP = 0x20000, RIGHT = 0x40000, DOWN = 0x80000, SELECT = 0x100000, SOFT2 = 0x400000;
+	const int RIGHT = 0x40000, DOWN = 0x80000, SELECT = 0x100000, SOFT2 = 0x400000;
 
 	stubs.backend.BackendServer server_;
 	IApplication app_;
