@@ -9,41 +9,15 @@ using UnityEngine;
 using Xunit;
 
 // GameForm.Key's jobs, played through the start behaviour with key bits on the new game.
-public class GameKeyTest
+public class GameKeyTest : GamePlay
 {
 	const int L = 0x10000, U = 0x20000, R = 0x40000, D = 0x80000, SEL = 0x100000, S1 = 0x200000, S2 = 0x400000;
-	IApplication app_ = new IApplication();
-	AppData ap_;
 	GameForm game_;
 
 	public GameKeyTest()
 	{
-		Environment.SetEnvironmentVariable("GAME_DATA_DIR", Path.Combine(Path.GetTempPath(), "keyjobs-" + Guid.NewGuid().ToString("N")));
-		GameDefines.ISForShenHe = false;
-		app_.Start();
-		ap_ = MyFormBase.apdat_;
 		game_ = ap_.frmGame_;
-		Press(0);
 	}
-
-	// Each key is held for a frame and let go for one, as the host does.
-	void Press(params int[] keys)
-	{
-		foreach (int k in keys)
-		{
-			Input.SetKeyBits(k);
-			app_.Update();
-			Input.SetKeyBits(0);
-			app_.Update();
-		}
-	}
-
-	void Wait(int frames)
-	{
-		for (int i = 0; i < frames; i++) app_.Update();
-	}
-
-	SubForm Top() { return ap_.formMan_.GetTopForm() as SubForm; }
 	int TopType() { return Top() == null ? -1 : Top().type_; }
 
 	// Opens the top form with select at cell x,y and answers its type; back closes it.

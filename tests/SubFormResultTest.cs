@@ -13,37 +13,16 @@ using Xunit;
 
 // Prisoners and bounties, the new-crew form and its announcements, battles and their results, the medal bank,
 // net rank up, auto save, the camera move to an event and the site-click report, through the game's classes.
-public class SubFormResultTest
+public class SubFormResultTest : GamePlay
 {
 	const int UP = 0x20000, DOWN = 0x80000, SEL = 0x100000, SOFT1 = 0x200000;
-	IApplication app_ = new IApplication();
-	AppData ap_;
 	Player p_;
-	string dir_ = Path.Combine(Path.GetTempPath(), "subresult-" + Guid.NewGuid().ToString("N"));
 
 	public SubFormResultTest()
 	{
-		Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir_);
-		GameDefines.ISForShenHe = false;
-		app_.Start();
-		ap_ = MyFormBase.apdat_;
 		p_ = ap_.player_;
-		Press(0);
 	}
 
-	void Press(params int[] keys)
-	{
-		foreach (int k in keys)
-		{
-			Input.SetKeyBits(k);
-			app_.Update();
-			Input.SetKeyBits(0);
-			app_.Update();
-		}
-	}
-
-	void Wait(int frames) { for (int i = 0; i < frames; i++) app_.Update(); }
-	SubForm Top() { return ap_.formMan_.GetTopForm() as SubForm; }
 	string Drawn() { return string.Join("\n", ap_.formMan_.GetGraphics().Drawn()); }
 	bool Saved() { return File.Exists(Path.Combine(dir_, "record0_0.dat")); }
 
