@@ -462,4 +462,71 @@ public class BackendScreenTest : IDisposable
 			Environment.SetEnvironmentVariable("GAME_MOVIE_AD_STATE", null);
 		}
 	}
+
+	[Fact]
+	public void NetBattleStartFindsTheOpponentAsANewFriendOnlyWhenNotAlreadyOne()
+	{
+		Start();
+		string rival = AddPlayer(1, 900);
+		Open(new SubForm(SubForm.TYPE_NET_BATTLE_ENTRANCE));
+		Key(SELECT);
+		string screen = Key(SELECT);
+		SubForm start = (SubForm)Ap().formMan_.GetTopForm();
+		Assert.Equal(SubForm.TYPE_NET_BATTLE_START, start.type_);
+		Assert.Equal(rival, start.netBattleWinFriend_.friendId_);
+		Assert.Contains("フレンドID:" + rival, screen);
+		Key(SOFT2);
+		server_.Handle("friend_add", stubs.backend.BackendServer.Parse("fid=" + rival + "\ntarget=" + system.BririlinService.GetInstance().GetFriendId(), '\n'));
+		Key(SELECT);
+		screen = Key(SELECT);
+		start = (SubForm)Ap().formMan_.GetTopForm();
+		Assert.Equal(SubForm.TYPE_NET_BATTLE_START, start.type_);
+		Assert.Null(start.netBattleWinFriend_);
+		Assert.DoesNotContain("フレンドID", screen);
+
+		// Unreachable: no new friend, and the battle still starts.
+		Key(SOFT2);
+		Down();
+		start = new SubForm(SubForm.TYPE_NET_BATTLE_START);
+		start.netBattleData_ = new game.NetBattleData();
+		start.netBattleData_.friendId_ = "10009";
+		Open(start);
+		Assert.Null(start.netBattleWinFriend_);
+		Key(SELECT);
+		Assert.Equal(SubForm.TYPE_NET_BATTLE, Top());
+	}
+
+	[Fact]
+	public void NewGameRegistersWithTheBackendAndDropsTheSaveWhenItFails()
+	{
+		Start();
+		system.BririlinService s = system.BririlinService.GetInstance();
+		string old = s.GetFriendId(), url = cfg.MyConfig.BACKEND_URL;
+		SetData(old, "set.v8=700");
+		Ap().player_.AddMoney(0, 4321);
+		Ap().SaveGame();
+		long money = Ap().player_.GetMoney();
+		Open(new SubForm(4));
+		Key(DOWN);
+		Assert.Contains("データを引き継ぎますか", Key(SELECT));
+		Down();
+		main.AppData before = Ap();
+		string screen = Key(SELECT);
+		Assert.Contains("通信エラー", screen);
+		Assert.Null(before.save_);
+		Assert.NotSame(before, Ap());
+		Assert.Equal(money, Ap().player_.GetMoney());
+		Assert.Equal(old, s.GetFriendId());
+
+		Key(SELECT);
+		cfg.MyConfig.BACKEND_URL = url;
+		Open(new SubForm(4));
+		Key(DOWN);
+		Key(SELECT);
+		Key(SELECT);
+		Assert.Equal(-1, Top());
+		Assert.NotEqual(old, s.GetFriendId());
+		Assert.Equal("700", Data("v8"));
+		Assert.NotEqual(money, Ap().player_.GetMoney());
+	}
 }

@@ -310,7 +310,14 @@ namespace form
 			if (type_ == TYPE_NET_BATTLE) return ProNetBattle();
 			if (type_ == TYPE_NET_BATTLE_START || type_ == TYPE_PIRATE_SHIP)
 			{
-				// The start screen leads into the battle, the pirate ship into the fight with it.
+				// The start screen leads into the battle, the pirate ship into the fight with it. Meanwhile the
+				// start screen looks the opponent up as a new friend (Run); the battle does not wait for it.
+				if (type_ == TYPE_NET_BATTLE_START && processStep_ == 0)
+				{
+					processStep_ = 1;
+					th_ = new JThread(this);
+					th_.Start();
+				}
 				bool stay = ProPlain();
 				return result_ == 0 ? Push(CreateNetBattle(netBattleData_)) : stay;
 			}
@@ -347,7 +354,8 @@ namespace form
 			}
 			if (type_ == TYPE_MIGRATION) return ProMigration();
 			if (type_ == 4 || type_ == TYPE_MEDAL_SHOP || type_ == TYPE_NET_BATTLE_ENTRANCE) return ProBackendRow();
-			if (type_ == 22 || type_ == TYPE_NET_BATTLE_DATA || type_ == TYPE_NEW_GAME_THREAD || type_ == TYPE_RESTORE || type_ == TYPE_CAMPAIGN) return ProThread();
+			if (type_ == TYPE_NEW_GAME_THREAD) return ProNewGameThread();
+			if (type_ == 22 || type_ == TYPE_NET_BATTLE_DATA || type_ == TYPE_RESTORE || type_ == TYPE_CAMPAIGN) return ProThread();
 			return ProPlain();
 		}
 

@@ -559,7 +559,15 @@ namespace form
 		public void DrawAllSignal(Graphics g) { DrawPlain(g, "号令"); }
 		public void DrawNetBattleData(Graphics g) { DrawConnect(g, LT("通信中"), loopCounter_); }
 		public void DrawNetBattleEntrance(Graphics g) { DrawPlain(g, "Net対戦"); }
-		public void DrawNetBattleStart(Graphics g) { DrawPlain(g, "対戦開始"); }
+		// The opponent, with its friend id once it is found as a new friend.
+		public void DrawNetBattleStart(Graphics g)
+		{
+			if (netBattleData_ != null)
+			{
+				text_ = netBattleData_.name_ + (netBattleWinFriend_ == null ? string.Empty : "<br>" + LT("フレンドID") + ":" + netBattleWinFriend_.friendId_);
+			}
+			DrawPlain(g, "対戦開始");
+		}
 		public void DrawEditQuestForce(Graphics g) { DrawPlain(g, "クエスト編成"); }
 		public void DrawPictureBook(Graphics g) { DrawPlain(g, "育てたﾓﾝｽﾀｰ図鑑"); }
 		public void DrawPictureBookDetail(Graphics g) { DrawPlain(g, "図鑑"); }
@@ -586,7 +594,14 @@ namespace form
 		public void DrawMonsterLottery(Graphics g) { DrawPlain(g, "ﾓﾝｽﾀｰくじ"); }
 		public void DrawMedalHistory2(Graphics g) { DrawPlain(g, "ﾒﾀﾞﾙ購入履歴"); }
 		public void DrawRestore(Graphics g) { DrawConnect(g, LT("通信中"), loopCounter_); }
-		public void DrawNewGameThread(Graphics g) { DrawConnect(g, LT("通信中"), loopCounter_); }
+		public void DrawNewGameThread(Graphics g)
+		{
+			// Nothing under the question.
+			if (processStep_ == 1)
+			{
+				DrawConnect(g, LT("通信中"), loopCounter_);
+			}
+		}
 		public void DrawGetTapJoy(Graphics g) { DrawPlain(g, "メダルを獲得"); }
 	}
 }

@@ -4,9 +4,9 @@ using java.util;
 
 namespace form
 {
-	// The ways into the screens that talk to the backend: a row of the settings opens the data migration, one
-	// of the medal shop the stamina movie and one of the net battle entrance the ranking; the campaign fetches
-	// the server time first.
+	// The ways into the screens that talk to the backend: rows of the settings open the data migration and a
+	// new game, one of the medal shop the stamina movie and one of the net battle entrance the ranking; the
+	// campaign fetches the server time first.
 	public partial class SubForm
 	{
 		// The campaign opened by anything but the server-time fetch.
@@ -20,6 +20,10 @@ namespace form
 		{
 			ary1_ = new Vector();
 			ary1_.Add(type_ == 4 ? "ゲームデータの移行" : type_ == TYPE_MEDAL_SHOP ? "動画を見てスタミナ回復" : "ランキング");
+			if (type_ == 4)
+			{
+				ary1_.Add("最初から");
+			}
 		}
 
 		private bool ProBackendRow()
@@ -30,7 +34,7 @@ namespace form
 			}
 			if (type_ == 4)
 			{
-				return Push(new SubForm(TYPE_MIGRATION));
+				return Push(new SubForm(select_ == 0 ? TYPE_MIGRATION : TYPE_NEW_GAME_THREAD));
 			}
 			if (type_ == TYPE_MEDAL_SHOP)
 			{
@@ -39,6 +43,43 @@ namespace form
 			// The player's own record goes up as the high score before the ranking is read.
 			Push(new SubForm(TYPE_NET_BATTLE_RANK));
 			return Push(CreateAgreeToHighScore(SendNetBattleScore));
+		}
+
+		// A new game: asked whether the backend's records go over to it, then registered there (Run). It starts
+		// from an empty save in place of this game; when the backend fails, the saved game starts again with the error.
+		private bool ProNewGameThread()
+		{
+			if (dialog_ == null)
+			{
+				dialog_ = MakeDialog(LT("データを引き継ぎますか"), BUTTONSTR_HAI_IIE);
+				return Push(dialog_);
+			}
+			if (processStep_ == 0)
+			{
+				if (dialog_.result_ < 0)
+				{
+					return Pop();
+				}
+				dialog_.takeData_ = dialog_.result_ == 0;
+				processStep_ = 1;
+				th_ = new java.lang.JThread(this);
+				th_.Start();
+				return true;
+			}
+			if (th_ != null)
+			{
+				return true;
+			}
+			if (threadState_ != 3)
+			{
+				RecordStore.WriteRecord(0, 0, new byte[0]);
+			}
+			app_.Start();
+			if (threadState_ == 3)
+			{
+				apdat_.frmGame_.Push(MakeDialog(networkErr_ != null ? networkErr_ : LT("通信に失敗しました")));
+			}
+			return false;
 		}
 
 		// The high score: the player's net battle record as the ranking reads it (d0 marks a ranked player, v0 the
