@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using bririlin.unity.io;
 using form;
 using form.app;
@@ -23,14 +21,6 @@ public class BackendScreenTest : IDisposable
 		cfg.MyConfig.BACKEND_URL = defaultUrl_;
 	}
 
-	static int FreePort()
-	{
-		TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-		l.Start();
-		int port = ((IPEndPoint)l.LocalEndpoint).Port;
-		l.Stop();
-		return port;
-	}
 
 	static string NewDir()
 	{
@@ -40,7 +30,7 @@ public class BackendScreenTest : IDisposable
 	// A fresh backend, logged in, and a new game on a fresh save folder.
 	void Start()
 	{
-		string url = "http://127.0.0.1:" + FreePort() + "/";
+		string url = "http://127.0.0.1:" + GamePlay.FreePort() + "/";
 		server_ = new stubs.backend.BackendServer(NewDir());
 		server_.Start(url);
 		cfg.MyConfig.BACKEND_URL = url;
@@ -59,7 +49,7 @@ public class BackendScreenTest : IDisposable
 	// Nothing listens there.
 	static void Down()
 	{
-		cfg.MyConfig.BACKEND_URL = "http://127.0.0.1:" + FreePort() + "/";
+		cfg.MyConfig.BACKEND_URL = "http://127.0.0.1:" + GamePlay.FreePort() + "/";
 	}
 
 	static main.AppData Ap()

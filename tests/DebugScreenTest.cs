@@ -1,33 +1,26 @@
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using bririlin.common.cfg;
 using data;
 using form;
-using form.app;
 using game;
 using main;
 using UnityEngine;
 using Xunit;
 
 // The tester's screen (SubForm TYPE_DEBUG): '#' on the game screen opens it only while Config.DEBUG is set.
-public class DebugScreenTest : IDisposable
+public class DebugScreenTest : GamePlay, IDisposable
 {
 	const int LEFT = 0x10000, DOWN = 0x80000, RIGHT = 0x40000, SELECT = 0x100000, BACK = 0x400000, HASH = 2048;
 	bool debug_ = Config.DEBUG;
-	IApplication app_ = new IApplication();
 	AppData apdat_;
 	Player player_;
 
 	public DebugScreenTest()
 	{
-		Environment.SetEnvironmentVariable("GAME_DATA_DIR", Path.Combine(Path.GetTempPath(), "debug-test-" + Guid.NewGuid().ToString("N")));
 		Config.DEBUG = true;
-		app_.Start();
-		apdat_ = MyFormBase.apdat_;
+		apdat_ = ap_;
 		player_ = apdat_.player_;
-		Press(0);
 	}
 
 	public void Dispose()
@@ -39,12 +32,6 @@ public class DebugScreenTest : IDisposable
 	{
 		Input.SetKeyBits(bits);
 		app_.Update();
-	}
-
-	void Press(int bits)
-	{
-		Frame(bits);
-		Frame(0);
 	}
 
 	void Hold(int bits, int frames)
@@ -411,12 +398,4 @@ public class DebugScreenTest : IDisposable
 		Assert.Equal(1, TopType());
 	}
 
-	static int FreePort()
-	{
-		TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-		l.Start();
-		int port = ((IPEndPoint)l.LocalEndpoint).Port;
-		l.Stop();
-		return port;
-	}
 }

@@ -1,11 +1,7 @@
-using System;
-using System.IO;
 using form;
-using form.app;
 using game;
 using game.map;
 using main;
-using UnityEngine;
 using Xunit;
 
 // GameForm.Key's jobs, played through the start behaviour with key bits on the new game.

@@ -39,4 +39,14 @@ public class GamePlay
 	}
 
 	protected SubForm Top() { return ap_.formMan_.GetTopForm() as SubForm; }
+
+	// A loopback port nothing listens on now.
+	public static int FreePort()
+	{
+		System.Net.Sockets.TcpListener l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+		l.Start();
+		int port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
+		l.Stop();
+		return port;
+	}
 }

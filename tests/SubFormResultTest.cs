@@ -1,10 +1,6 @@
-using System;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using form;
-using form.app;
 using game;
 using java.util;
 using main;
@@ -344,12 +340,11 @@ public class SubFormResultTest : GamePlay
 	[Fact]
 	public void SiteDialogReportsTheClickFirstAsZeroThenAsOne()
 	{
-		TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-		l.Start();
-		int port = ((IPEndPoint)l.LocalEndpoint).Port;
-		l.Stop();
+		int port = FreePort();
 		string backend = Path.Combine(dir_, "backend");
-		new stubs.backend.BackendServer(backend).Start("http://127.0.0.1:" + port + "/");
+		stubs.backend.BackendServer server = new stubs.backend.BackendServer(backend);
+		server.Start("http://127.0.0.1:" + port + "/");
+		string url = cfg.MyConfig.BACKEND_URL;
 		cfg.MyConfig.BACKEND_URL = "http://127.0.0.1:" + port + "/";
 		Singleton<Globals>.Instance.MGameDataManager.MActorData.PlayerID = 77;
 		string file = Path.Combine(backend, "siteclick.txt");
@@ -363,5 +358,7 @@ public class SubFormResultTest : GamePlay
 			for (int t = 0; t < 200 && (!File.Exists(file) || File.ReadAllLines(file).Length <= i); t++) System.Threading.Thread.Sleep(50);
 			Assert.Equal(pre + (i == 0 ? first : 1), File.ReadAllLines(file)[i]);
 		}
+		server.Stop();
+		cfg.MyConfig.BACKEND_URL = url;
 	}
 }
