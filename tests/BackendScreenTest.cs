@@ -466,7 +466,6 @@ public class BackendScreenTest : IDisposable
 		Assert.Equal(rival, start.netBattleWinFriend_.friendId_);
 		Assert.Contains("フレンドID:" + rival, screen);
 		Key(SOFT2);
-		server_.Handle("friend_add", stubs.backend.BackendServer.Parse("fid=" + rival + "\ntarget=" + system.BririlinService.GetInstance().GetFriendId(), '\n'));
 		Key(SELECT);
 		screen = Key(SELECT);
 		start = (SubForm)Ap().formMan_.GetTopForm();

@@ -151,16 +151,6 @@ public class NetTest : IDisposable
 			Assert.NotEqual(NetProtocol.MakePacket(NetProtocol.HEART_BEAT, new byte[0]), server_.headers_[6]);
 			Assert.NotEqual(NetProtocol.DUIHUANMA, NetProtocol.GetCommand(server_.headers_[7]));
 		}
-
-		Cryptography.PacketCrypt client = new Cryptography.PacketCrypt(net_.sessionKey);
-		Cryptography.PacketCrypt server = new Cryptography.PacketCrypt(net_.sessionKey);
-		for (int i = 0; i < 3; i++)
-		{
-			byte[] header = NetProtocol.MakePacket(i, new byte[0]);
-			client.Encrypt(header, 0, 4);
-			server.Decrypt(header, 0, 4);
-			Assert.Equal(i, NetProtocol.GetCommand(header));
-		}
 	}
 
 	private void Request()

@@ -349,14 +349,13 @@ public class SubFormResultTest : GamePlay
 		Singleton<Globals>.Instance.MGameDataManager.MActorData.PlayerID = 77;
 		string file = Path.Combine(backend, "siteclick.txt");
 		string pre = GameDefines.GAME_ID + " " + ThirdPartyPlatform.ChannelId + " 77 0 ";
-		int first = PlayerPrefs.HasKey("isclick") ? 1 : 0;
 		for (int i = 0; i < 2; i++)
 		{
 			Open(SubForm.MakeNoMymenu("site"));
 			Press(SEL);
 			Assert.Equal(GameDefines.URL_SITE, bririlin.unity.ui.Canvas.LastUrl);
 			for (int t = 0; t < 200 && (!File.Exists(file) || File.ReadAllLines(file).Length <= i); t++) System.Threading.Thread.Sleep(50);
-			Assert.Equal(pre + (i == 0 ? first : 1), File.ReadAllLines(file)[i]);
+			Assert.Equal(pre + i, File.ReadAllLines(file)[i]);
 		}
 		server.Stop();
 		cfg.MyConfig.BACKEND_URL = url;

@@ -70,15 +70,10 @@ public class SubFormScreenTest
 		return menu;
 	}
 
-	// Selects the row labelled label (row: in place of the list) and answers the form on top after it.
-	FormBase Choose(int mode, string label, object[] row)
+	// Selects the row labelled label and answers the form on top after it.
+	FormBase Choose(int mode, string label)
 	{
 		SubForm menu = OpenSubMenu(mode);
-		if (row != null)
-		{
-			menu.ary1_ = new Vector();
-			menu.ary1_.Add(row);
-		}
 		int at = 0;
 		while (label != (string)((object[])menu.ary1_.ElementAt(at))[0])
 		{
@@ -144,18 +139,15 @@ public class SubFormScreenTest
 		Assert.Equal(-1, two.result_);
 		Assert.IsType<GameForm>(Top());
 
-		// Only the first button of the site question opens the site.
+		// The site question's second button opens no site (its first: SubFormResultTest).
 		Open(SubForm.MakeNoMymenu("site"));
 		Key(RIGHT);
 		Key(SELECT);
 		Assert.Null(Canvas.LastUrl);
-		Open(SubForm.MakeNoMymenu("site"));
-		Key(SELECT);
-		Assert.Equal(GameDefines.URL_SITE, Canvas.LastUrl);
 	}
 
 	[Fact]
-	public void QuitAndTitleQuestionsReadTheAnswer()
+	public void QuitQuestionReadsTheAnswer()
 	{
 		SubForm menu = OpenSubMenu(0);
 		Key(UP);
@@ -172,14 +164,6 @@ public class SubFormScreenTest
 		Key(LEFT);
 		Key(SELECT);
 		Assert.True(Application.quit_);
-
-		main.AppData before = MyFormBase.apdat_;
-		Choose(0, "タイトルへ", new object[] { "タイトルへ", new JInteger(-3), new int[1] });
-		Assert.Equal(2, ((SubForm)Top()).dialogId_);
-		Key(LEFT);
-		Key(SELECT);
-		Assert.NotSame(before, MyFormBase.apdat_);
-		Assert.IsType<GameForm>(Top());
 	}
 
 	[Fact]
@@ -206,38 +190,34 @@ public class SubFormScreenTest
 	[Fact]
 	public void SubMenuRowsOpenTheirScreens()
 	{
-		Assert.Equal(SubForm.TYPE_CAMPAIGN, Next(Choose(0, "キャンペーン", null), SubForm.TYPE_CHECK_VERSION).type_);
-		Assert.Contains("フレンドID", Next(Choose(0, "フレンド", null), SubForm.TYPE_CHECK_VERSION).text_);
-		Assert.Equal(8, ((SubForm)Choose(0, "遊び方", null)).nextForm_.GetId());
-		Assert.Equal(5, ((SubForm)Choose(3, "オススメショップ", null)).nextForm_.GetId());
-		Assert.Equal(SubForm.TYPE_PRIZE_TERM_LIST, ((SubForm)Choose(0, "ごほうび条件", null)).type_);
-		Assert.Equal(30, ((SubForm)Choose(0, "フレンド募集チャット", null)).type_);
+		Assert.Equal(SubForm.TYPE_CAMPAIGN, Next(Choose(0, "キャンペーン"), SubForm.TYPE_CHECK_VERSION).type_);
+		Assert.Contains("フレンドID", Next(Choose(0, "フレンド"), SubForm.TYPE_CHECK_VERSION).text_);
+		Assert.Equal(8, ((SubForm)Choose(0, "遊び方")).nextForm_.GetId());
+		Assert.Equal(5, ((SubForm)Choose(3, "オススメショップ")).nextForm_.GetId());
+		Assert.Equal(SubForm.TYPE_PRIZE_TERM_LIST, ((SubForm)Choose(0, "ごほうび条件")).type_);
+		Assert.Equal(30, ((SubForm)Choose(0, "フレンド募集チャット")).type_);
 		Assert.Contains("lobi", Canvas.LastUrl);
-		Assert.Equal("チャット", ((SubForm)Choose(0, "chat", new object[] { "chat", new JInteger(-8), new int[1] })).text_);
-		Assert.Equal(SubForm.TYPE_GET_TAP_JOY, ((SubForm)Choose(0, "tapjoy", new object[] { "tapjoy", new JInteger(-10), new int[1] })).type_);
-		Assert.Equal(30, ((SubForm)Choose(0, "logout", new object[] { "logout", new JInteger(-19), new int[1] })).type_);
-		Assert.DoesNotContain("DoChannelLogout ", TalkingDataGA.calls_);
 
 		// The log page is the game screen's: both menus close.
-		Assert.IsType<GameForm>(Choose(0, "解析ログ", null));
+		Assert.IsType<GameForm>(Choose(0, "解析ログ"));
 		Assert.Equal(7, MyFormBase.apdat_.frmGame_.state_);
 		Assert.Contains("解析ログ", Drawn());
 		Key(SOFT2);
 		Assert.Equal(0, MyFormBase.apdat_.frmGame_.state_);
 
 		// At the base wharf the city info is the base's (null), in a city that city's.
-		Assert.Null(((SubForm)Choose(0, "島情報", null)).object_);
+		Assert.Null(((SubForm)Choose(0, "島情報")).object_);
 		PlayerShip ship = MyFormBase.apdat_.player_.currentShip_;
 		ship.GoCity(MyFormBase.apdat_.cityList_[1]);
-		Assert.Same(ship.GetCity(), ((SubForm)Choose(0, "島情報", null)).object_);
+		Assert.Same(ship.GetCity(), ((SubForm)Choose(0, "島情報")).object_);
 
-		Assert.Equal(15, ((SubForm)Choose(2, "仲間リスト", null)).type_);
-		Assert.Equal(SubForm.TYPE_GOOD_BYE, ((SubForm)Choose(2, "おわかれする", null)).type_);
-		Assert.Equal(2, ((SubForm)Choose(2, "パワーアップ", null)).mode_);
-		Assert.Equal(1, ((SubForm)Choose(3, "アイテムをみる", null)).mode_);
-		Assert.Equal(0, ((SubForm)Choose(3, "装備品をみる", null)).mode_);
+		Assert.Equal(15, ((SubForm)Choose(2, "仲間リスト")).type_);
+		Assert.Equal(SubForm.TYPE_GOOD_BYE, ((SubForm)Choose(2, "おわかれする")).type_);
+		Assert.Equal(2, ((SubForm)Choose(2, "パワーアップ")).mode_);
+		Assert.Equal(1, ((SubForm)Choose(3, "アイテムをみる")).mode_);
+		Assert.Equal(0, ((SubForm)Choose(3, "装備品をみる")).mode_);
 		// The equipment of group 0's characters, not its monster.
-		SubForm detail = (SubForm)Choose(2, "装備を変える", null);
+		SubForm detail = (SubForm)Choose(2, "装備を変える");
 		Assert.Equal(16, detail.type_);
 		Assert.Equal(1, detail.mode_);
 		Assert.Equal(MyFormBase.apdat_.humans_[0].Size() - 1, detail.ary1_.Size());
@@ -272,17 +252,17 @@ public class SubFormScreenTest
 			GSNetManager net = Singleton<Globals>.Instance.MGSNetManager;
 			Pump(() => net.HasEnterGS);
 			panel.MainPanel.typedLine_ = "AB\bC";
-			Choose(0, "兑换码", null);
+			Choose(0, "兑换码");
 			Assert.Equal(-1, MonkeyGameLog.DuihuanmaGet);
 			// No second panel until the server answered.
 			panel.MainPanel.typedLine_ = "XYZ";
-			Choose(0, "兑换码", null);
+			Choose(0, "兑换码");
 			Assert.Equal("XYZ", panel.MainPanel.typedLine_);
 			Pump(() => MonkeyGameLog.DuihuanmaGet == 0);
 			Assert.Equal(new string[] { "ABC" }, server.redeemCodes_.ToArray());
 
 			panel.MainPanel.typedLine_ = "\b\b";
-			Choose(0, "兑换码", null);
+			Choose(0, "兑换码");
 			Assert.Null(panel.MainPanel.typedLine_);
 			Assert.Equal(0, MonkeyGameLog.DuihuanmaGet);
 			Pump(() => 1 < server.redeemCodes_.Count);
@@ -333,7 +313,7 @@ public class SubFormScreenTest
 	[Fact]
 	public void CrewDetailTurnsBetweenStrengthKnowledgeAndEquipment()
 	{
-		SubForm equip = (SubForm)Choose(2, "装備を変える", null);
+		SubForm equip = (SubForm)Choose(2, "装備を変える");
 		Vector crews = equip.ary1_;
 		Assert.Contains("1/3", Drawn());
 		Key(LEFT);

@@ -815,6 +815,7 @@ namespace form
 							}
 						}
 		
+						system.BririlinService.GetInstance().AddFriend(win.friendId_);
 						netBattleWinFriend_ = win;
 					}
 					catch(System.Exception)

@@ -769,13 +769,9 @@ namespace main
 			return (softLabel_[0] == no && canvas_.CheckKeyPulse(SOFT_KEY_LEFT)) || (softLabel_[1] == no && canvas_.CheckKeyPulse(SOFT_KEY_RIGHT));
 		}
 
-		// The debug setting decides when set; else a bought set with days left.
+		// A bought set with days left.
 		public bool IsSubscriptionBonus()
 		{
-			if (cfg.MyConfig.DEBUG_SUBSCRIPTION_MODE != 0)
-			{
-				return cfg.MyConfig.DEBUG_SUBSCRIPTION_MODE == 1;
-			}
 			foreach (system.coin.CoinSet set in system.coin.MyCoin.GetInstance().GetCoinList())
 			{
 				if (0 < set.RemainDays)

@@ -9,7 +9,7 @@ namespace surface
 		public static int gameHeight_ = cfg.MyConfig.SCREEN_HEIGHT;
 
 		// Touch areas registered while drawing, {kind, x, y, w, h, code} in view coordinates; kind 4 with no
-		// rectangle is the whole view. The host clears the list before each frame.
+		// rectangle is the whole view. The start behaviour clears the list before each frame's draw.
 		public static List<int[]> touches_ = new List<int[]>();
 
 		public List<TouchEffect> effects_ = new List<TouchEffect>();

@@ -153,6 +153,12 @@ namespace system
 			return f;
 		}
 
+		// The player and the friend become each other's friends.
+		public void AddFriend(string friendId)
+		{
+			Request("friend_add", Me() + Line("target", friendId));
+		}
+
 		public java.util.Vector GetFriendList()
 		{
 			java.util.Vector list = new java.util.Vector();

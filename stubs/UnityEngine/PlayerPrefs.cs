@@ -1,4 +1,5 @@
-// Stand-in for the Unity engine's PlayerPrefs: kept in memory and saved to playerprefs.txt under env GAME_DATA_DIR (default ./save).
+// Stand-in for the Unity engine's PlayerPrefs: kept in memory and saved to playerprefs.txt under env GAME_DATA_DIR (default ./save);
+// another GAME_DATA_DIR is another device.
 using System.Collections.Generic;
 using System.IO;
 
@@ -7,6 +8,7 @@ namespace UnityEngine
 	public class PlayerPrefs
 	{
 		private static Dictionary<string, int> ints_;
+		private static string path_;
 
 		public static bool HasKey(string key)
 		{
@@ -31,12 +33,13 @@ namespace UnityEngine
 
 		private static Dictionary<string, int> Load()
 		{
-			if (ints_ != null)
+			string path = GetPath();
+			if (ints_ != null && path == path_)
 			{
 				return ints_;
 			}
 			ints_ = new Dictionary<string, int>();
-			string path = GetPath();
+			path_ = path;
 			if (!File.Exists(path))
 			{
 				return ints_;

@@ -37,12 +37,13 @@ namespace form.app
 			net.RequestCheckChannelAndVersion(ThirdPartyPlatform.ChannelId, GameDefines.GAME_VERSION, ThirdPartyPlatform.SDKVersion);
 		}
 
-		// One frame: the keys, the top form's process, then every form drawn.
+		// One frame: the keys, the top form's process, then every form drawn with this frame's touch areas.
 		public void Update()
 		{
 			apdat_.canvas_.Update();
 			apdat_.formMan_.Process();
 			apdat_.formMan_.GetGraphics().Clear();
+			surface.GameView.touches_.Clear();
 			apdat_.formMan_.DrawAllForms();
 		}
 
