@@ -1,4 +1,5 @@
 // Stand-in for the game's login and game server: listens on 127.0.0.1 and answers every request of NetSender, one thread per connection.
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
@@ -11,15 +12,15 @@ namespace stubs.server
 {
 	public class LoginServer
 	{
-		// Options, set by tests.
-		public string minVersion_ = "1.0.0.0";
+		// Options, from the settings (see the README) or set by tests.
+		public string minVersion_ = Environment.GetEnvironmentVariable("GAME_LOGIN_MIN_VERSION") ?? "1.0.0.0";
 		public string downloadUrl_ = "http://localhost/download";
 		// Must be the client's hidden hash key, which its password is made from.
-		public string hashKey_ = "SAND_HASH_KEY_PLACEHOLDER";
-		public bool full_;
-		public bool silent_;
-		public bool rejectReconnect_;
-		public List<string> codes_ = new List<string>();
+		public string hashKey_ = Environment.GetEnvironmentVariable("GAME_LOGIN_HASH_KEY") ?? "SAND_HASH_KEY_PLACEHOLDER";
+		public bool full_ = Environment.GetEnvironmentVariable("GAME_LOGIN_FULL") == "1";
+		public bool silent_ = Environment.GetEnvironmentVariable("GAME_LOGIN_SILENT") == "1";
+		public bool rejectReconnect_ = Environment.GetEnvironmentVariable("GAME_LOGIN_REJECT_RECONNECT") == "1";
+		public List<string> codes_ = new List<string>((Environment.GetEnvironmentVariable("GAME_REDEEM_CODES") ?? "").Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries));
 
 		// What arrived, for tests: each header as it came (encrypted after enter), heartbeats and reconnects answered or not, redeem codes.
 		public List<byte[]> headers_ = new List<byte[]>();
