@@ -65,6 +65,31 @@ public class SubFormResultTest : GamePlay
 
 	// The prison list and the bounty list refuse alike: no money runs event 107, no medals open the
 	// low-cost dialog, a full crew asks to part with one (yes opens the farewell list).
+	// The recruit's confirm saves; after a restart the crew, the prison, a crew that left, a battle member and
+	// the net record are as saved.
+	[Fact]
+	public void SaveGameAndItsLoadKeepCrewsPrisonersAndTheNetRecord()
+	{
+		p_.takeCrews_.Add(Pirate(7, 1));
+		((Human)ap_.humans_[0].ElementAt(1)).forceID_ = 0;
+		p_.netManager_.netBattleRank_ = 2;
+		p_.netManager_.win_ = 3;
+		p_.netManager_.lose_ = 1;
+		Open(Form(SubForm.TYPE_PRIZON_CREW_LIST));
+		Press(SEL, SEL);
+		Wait(60);
+		Press(SEL);
+		string file = Path.Combine(dir_, "record0_0.dat"), saved = File.ReadAllText(file);
+		app_.Start();
+		AppData ap = MyFormBase.apdat_;
+		Assert.Equal(5, ap.humans_[0].Size());
+		Assert.Equal(1, ap.player_.GetPrisonCrewNum());
+		Assert.Equal(1, ap.player_.takeCrews_.Size());
+		Assert.Equal(2, ap.player_.netManager_.netBattleRank_);
+		ap.SaveGame();
+		Assert.Equal(saved, File.ReadAllText(file));
+	}
+
 	[Fact]
 	public void RecruitIsRefusedWithoutMoneyMedalsOrRoom()
 	{

@@ -956,6 +956,33 @@ namespace main
 				times[i] = cityList_[i].merchantTime_.Get();
 			}
 			SaveLine(sb, "city.merchant", Text(times));
+			NetBattleManager net = player_.netManager_;
+			SaveLine(sb, "net.values", Text(new int[] { net.netBattleRank_, net.netBattleExp_, net.win_, net.lose_ }));
+			// A line per crew: on board with its id, room and battle-member place; in prison with the storey
+			// and the prison; the crews that left. crew.num counts the three.
+			for (int i = 0; i < humans_[0].Size(); i++)
+			{
+				Human h = (Human)humans_[0].ElementAt(i);
+				SaveLine(sb, "crew." + i, Text(new int[] { h.id_, h.homeLevel_, h.homeX_, h.homeY_, h.forceID_ }) + "," + CrewText(h.crew_));
+			}
+			ShipInMap[] maps = player_.currentShip_ == null ? new ShipInMap[0] : player_.currentShip_.GetShip().inMap_;
+			int prisoners = 0;
+			for (int i = 0; i < maps.Length; i++)
+			{
+				for (int j = 0; j < maps[i].prisonChips_.Size(); j++)
+				{
+					Vector crews = maps[i].prisonChips_.ElementAt(j).captureCrew_;
+					for (int k = 0; k < crews.Size(); k++)
+					{
+						SaveLine(sb, "prisoner." + prisoners++, i + "," + j + "," + CrewText((Crew)crews.ElementAt(k)));
+					}
+				}
+			}
+			for (int i = 0; i < player_.takeCrews_.Size(); i++)
+			{
+				SaveLine(sb, "takecrew." + i, CrewText((Crew)player_.takeCrews_.ElementAt(i)));
+			}
+			SaveLine(sb, "crew.num", Text(new int[] { humans_[0].Size(), prisoners, player_.takeCrews_.Size() }));
 			RecordStore.WriteRecord(0, RECORD_GAME, Encoding.UTF8.GetBytes(sb.ToString()));
 		}
 
@@ -1110,6 +1137,129 @@ namespace main
 			{
 				cityList_[i].merchantTime_.Set(v[i]);
 			}
+			v = Longs(map, "net.values");
+			if (4 <= v.Length)
+			{
+				NetBattleManager net = player_.netManager_;
+				net.netBattleRank_ = (int)v[0];
+				net.netBattleExp_ = (int)v[1];
+				net.win_ = (int)v[2];
+				net.lose_ = (int)v[3];
+			}
+			v = Longs(map, "crew.num");
+			if (v.Length < 3)
+			{
+				return;
+			}
+			// The saved crews take the place of the new game's, and their rooms too.
+			ShipInMap[] maps = player_.currentShip_ == null ? new ShipInMap[0] : player_.currentShip_.GetShip().inMap_;
+			Vector crews = humans_[0];
+			for (int i = 0; i < crews.Size(); i++)
+			{
+				Human h = (Human)crews.ElementAt(i);
+				if (0 <= h.homeLevel_ && h.homeLevel_ < maps.Length)
+				{
+					maps[h.homeLevel_].mapchips_[h.homeY_][h.homeX_].humanHouseID_ = -1;
+				}
+			}
+			crews.RemoveAllElements();
+			for (int i = 0; i < v[0]; i++)
+			{
+				string[] f = map["crew." + i].Split(',');
+				Human h = new Human(ReadCrew(f, 5), Num(f[0]));
+				h.homeLevel_ = Num(f[1]);
+				h.homeX_ = Num(f[2]);
+				h.homeY_ = Num(f[3]);
+				h.forceID_ = Num(f[4]);
+				if (0 <= h.homeLevel_ && h.homeLevel_ < maps.Length)
+				{
+					maps[h.homeLevel_].mapchips_[h.homeY_][h.homeX_].humanHouseID_ = h.id_;
+				}
+				player_.AddWharfCrew(h.crew_);
+			}
+			for (int i = 0; i < maps.Length; i++)
+			{
+				for (int j = 0; j < maps[i].prisonChips_.Size(); j++)
+				{
+					maps[i].prisonChips_.ElementAt(j).captureCrew_.RemoveAllElements();
+				}
+			}
+			for (int i = 0; i < v[1]; i++)
+			{
+				string[] f = map["prisoner." + i].Split(',');
+				int storey = Num(f[0]);
+				int no = Num(f[1]);
+				// A prison built after the ship's last layout is gone, and its prisoners with it.
+				if (storey < maps.Length && no < maps[storey].prisonChips_.Size())
+				{
+					maps[storey].prisonChips_.ElementAt(no).captureCrew_.Add(ReadCrew(f, 2));
+				}
+			}
+			player_.takeCrews_.RemoveAllElements();
+			for (int i = 0; i < v[2]; i++)
+			{
+				player_.takeCrews_.Add(ReadCrew(map["takecrew." + i].Split(','), 0));
+			}
+		}
+
+		// name, type, model, level, exp, then a Monster's rank, or a Character's job, equipment, number of
+		// skills, skills and the jobs mastered.
+		static string CrewText(Crew crew)
+		{
+			string name = System.Uri.EscapeDataString(crew.name_ == null ? string.Empty : crew.name_);
+			if (crew is Monster)
+			{
+				Monster m = (Monster)crew;
+				return name + "," + Text(new int[] { 1, m.modelID_, m.lv_.Get(), m.exp_.Get(), m.rank_ });
+			}
+			Character c = (Character)crew;
+			string text = name + "," + Text(new int[] { 0, c.modelID_, c.lv_.Get(), c.exp_.Get(), c.jobID_ }) + "," + Text(c.equip_) + "," + c.skill_.Size();
+			for (int i = 0; i < c.skill_.Size(); i++)
+			{
+				text += "," + c.skill_.ElementAt(i);
+			}
+			for (int i = 0; i < c.masterJob_.Size(); i++)
+			{
+				text += "," + c.masterJob_.ElementAt(i);
+			}
+			return text;
+		}
+
+		// A crew written by CrewText, from field at of f.
+		Crew ReadCrew(string[] f, int at)
+		{
+			int[] v = new int[f.Length - at - 1];
+			for (int i = 0; i < v.Length; i++)
+			{
+				v[i] = Num(f[at + 1 + i]);
+			}
+			Crew crew;
+			if (v[0] == 1)
+			{
+				crew = new Monster(enemyModelList_[v[1]], v[2], v[4]);
+			}
+			else
+			{
+				// A model made by CreateChar (-1) comes back as the first model, with its own job.
+				Character c = new Character(charList_[System.Math.Max(0, v[1])], v[2]);
+				c.jobID_ = v[4];
+				for (int i = 0; i < c.equip_.Length; i++)
+				{
+					c.equip_[i] = v[5 + i];
+				}
+				for (int i = 0; i < v[9]; i++)
+				{
+					c.skill_.AddElement(v[10 + i]);
+				}
+				for (int i = 10 + v[9]; i < v.Length; i++)
+				{
+					c.masterJob_.AddElement(v[i]);
+				}
+				crew = c;
+			}
+			crew.name_ = System.Uri.UnescapeDataString(f[at]);
+			crew.exp_.Set(v[3]);
+			return crew;
 		}
 
 		void SaveLine(StringBuilder sb, string key, string value)
