@@ -131,6 +131,44 @@ public class GameKeyTest : GamePlay
 	}
 
 	[Fact]
+	public void SailingFromTheMapListTakesTheWharfCrewsAboardAndHomeBringsTheWharfBack()
+	{
+		Press(S2, D, D, D, SEL);
+		Wait(12);
+		Press(D, D, D, D, SEL, D, SEL, S2, 1 << 2);
+		Assert.Same(ap_.cityList_[1], ap_.player_.currentShip_.GetCity());
+		Assert.Same(ap_.player_.currentShip_.GetShip().deck_, ap_.player_.GetCurrentMap());
+		To(0, 1);
+		Press(SEL, SEL);
+		Assert.Equal(16, TopType());
+		Press(S2);
+		To(0, 0);
+		Press(SEL, SEL, S2);
+		Assert.Same(ap_.player_.wharfMap_, ap_.player_.GetCurrentMap());
+		Assert.Same(ap_.player_.wharfMap_, Crew(0).map_);
+	}
+
+	[Fact]
+	public void SwapMovesABuildingWithItsCrewsRoomFor20GAndIsRefusedWhenMoneyShort()
+	{
+		ap_.eventList_[124].exeNum_.Set(1);
+		Human owner = Storey(0).mapchips_[1][1].GetHouseHuman();
+		Choose(8);
+		To(1, 1);
+		Press(SEL);
+		To(3, 0);
+		Press(SEL);
+		Assert.Equal(0, Storey(0).mapchips_[1][1].modelID_);
+		Assert.Same(owner, Storey(0).mapchips_[0][3].GetHouseHuman());
+		Assert.Equal(3, owner.homeX_);
+		Assert.Equal(100000 - 20, ap_.player_.GetMoney());
+		ap_.player_.AddMoney(0, 19 - ap_.player_.GetMoney());
+		Press(SEL);
+		Assert.Equal(-1, game_.replaceModel_);
+		Assert.Equal("お金が足りません", ap_.popup_.ElementAt(0));
+	}
+
+	[Fact]
 	public void HighSpeedKeyTogglesOnlyWithTimeLeft()
 	{
 		Press(1024);

@@ -14,7 +14,7 @@ namespace data
 		public XInt buildCost_ = new XInt(0, "buildCost");
 		// 1: building takes one from the stock (num_), pulling down gives it back.
 		public int noNumLimit_;
-		// 1: the player cannot move it.
+		// 1: swap (入れ替え) can move it.
 		public int buildNone_;
 		// 1: visitors come to it.
 		public int visitNone_;

@@ -8,8 +8,8 @@ namespace form
 {
 	public partial class GameForm : MyFormBase
 	{
-		// Width of the map select window; as a literal it is also the screen type Key() opens on a deck object.
-		public const int MAP_SELECT_W = 80;
+		// The screen type Key() opens on a deck object: the destination select, the map select screen of _draw.
+		public const int MAP_SELECT_W = 21;
 		const int MAP_CHANGE_FRAME = 10;
 		// The soft label of the main menu (form type 2).
 		const int MENU_LABEL = 2;

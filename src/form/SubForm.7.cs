@@ -219,6 +219,7 @@ namespace form
 		{
 			if (type_ == 30) InitMainSubMenu();
 			else if (type_ == 14) InitBuild();
+			else if (type_ == 21) InitWharfDestSelect();
 			else if (type_ == TYPE_DECIDE_NEW_FRIEND) InitDecideNewFriend();
 			else if (type_ == TYPE_CAMERA_MOVE_TO_EVENT) InitCameraMoveToEvent();
 			else if (type_ == TYPE_CHECK_VERSION) InitCheckVersion();
@@ -254,6 +255,7 @@ namespace form
 			}
 			if (type_ == 2) return ProMainMenu();
 			if (type_ == 14) return ProBuild();
+			if (type_ == 21) return ProWharfDestSelect();
 			if (type_ == 8)
 			{
 				// MakeWait: the form waits wait_ frames, then closes.
@@ -463,6 +465,29 @@ namespace form
 			{
 				((SubForm)parent_).Pop();
 			}
+			return Pop();
+		}
+
+		// The destination select: a row {name, city} for each city.
+		private void InitWharfDestSelect()
+		{
+			ary1_ = new Vector();
+			City[] cities = MyFormBase.apdat_.cityList_;
+			for (int i = 0; i < cities.Length; i++)
+			{
+				ary1_.Add(new object[] { cities[i].name_, cities[i] });
+			}
+		}
+
+		// Select sails to the row's city, as the net battle result sails home.
+		private bool ProWharfDestSelect()
+		{
+			if (!canvas_.CheckKeyPulse(0x100000))
+			{
+				return ProPlain();
+			}
+			MyFormBase.apdat_.player_.currentShip_.GoCity((City)((object[])ary1_.ElementAt(select_))[1]);
+			Push(new SubForm(28));
 			return Pop();
 		}
 

@@ -2,6 +2,7 @@ namespace game
 {
 	public class City
 	{
+		public string name_;
 		public bririlin.unity.secure.XLong merchantTime_ = new bririlin.unity.secure.XLong(0, "merchantTime");
 		// Wharf hide areas this city holds.
 		public int[] hideAreas_ = new int[0];

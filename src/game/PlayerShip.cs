@@ -22,11 +22,22 @@ namespace game
 			return city_;
 		}
 
-		// Puts in at the city; city 0 is the base.
+		// Puts in at the city; city 0 is the base. The crews on the wharf go aboard the deck when the ship
+		// leaves the base, and back when it moors.
 		public void GoCity(City city)
 		{
+			main.AppData apdat = form.MyFormBase.apdat_;
 			city_ = city;
-			state_ = city == form.MyFormBase.apdat_.cityList_[0] ? 3 : 1;
+			state_ = city == apdat.cityList_[0] ? 3 : 1;
+			map.MapBase from = state_ == 3 ? (map.MapBase)ship_.deck_ : apdat.player_.wharfMap_;
+			for (int i = 0; i < apdat.humans_[0].Size(); i++)
+			{
+				Human human = (Human)apdat.humans_[0].ElementAt(i);
+				if (human.map_ == from)
+				{
+					apdat.player_.AddWharfCrew(human.crew_);
+				}
+			}
 		}
 
 		public bool IsPirateBattle()

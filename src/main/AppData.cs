@@ -176,7 +176,12 @@ namespace main
 			p.cheers_.Add(cheer);
 			for (int i = 0; i < charList_.Length; i++)
 			{
-				p.AddWharfCrew(new Character(charList_[i], 5));
+				// Named as an unnamed recruit is (SubForm InitDecideNewFriend).
+				Character crew = new Character(charList_[i], 5);
+				string first = NameData.CreateFirstName(crew.gender_);
+				string last = NameData.CreateLastName(crew.gender_);
+				crew.SetName(form.MyFormBase.Jp() ? last + first : first + " " + last);
+				p.AddWharfCrew(crew);
 			}
 			p.AddWharfCrew(new Monster(enemyModelList_[0], 3, 1));
 			for (int i = 0; i < itemList_.Length; i++)
@@ -419,6 +424,7 @@ namespace main
 			foreach (string[] r in rows)
 			{
 				City city = new City();
+				city.name_ = r[1];
 				city.hideAreas_ = Nums(r[2]);
 				cityList_[Num(r[0])] = city;
 			}
