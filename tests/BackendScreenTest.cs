@@ -11,6 +11,7 @@ public class BackendScreenTest : IDisposable
 	const int RIGHT = 0x40000, DOWN = 0x80000, SELECT = 0x100000, SOFT2 = 0x400000;
 
 	stubs.backend.BackendServer server_;
+	string backendDir_ = NewDir();
 	IApplication app_;
 
 	static string defaultUrl_ = cfg.MyConfig.BACKEND_URL;
@@ -31,7 +32,7 @@ public class BackendScreenTest : IDisposable
 	void Start()
 	{
 		string url = "http://127.0.0.1:" + GamePlay.FreePort() + "/";
-		server_ = new stubs.backend.BackendServer(NewDir());
+		server_ = new stubs.backend.BackendServer(backendDir_);
 		server_.Start(url);
 		cfg.MyConfig.BACKEND_URL = url;
 		StartGame(null);
@@ -191,6 +192,22 @@ public class BackendScreenTest : IDisposable
 		{
 			system.BririlinService.GetInstance().ResetCheatCount();
 		}
+	}
+
+	[Fact]
+	public void CampaignSendsTheOwnCountsAndSumsTheFriendsIntoTheLoggedReport()
+	{
+		Start();
+		string friend = AddPlayer(1, 0);
+		SetData(friend, "set.c0=7");
+		// A friendship as the backend keeps it.
+		File.AppendAllText(Path.Combine(backendDir_, "users", system.BririlinService.GetInstance().GetFriendId() + ".txt"), "_friends=" + friend + "\n");
+		Ap().campaignList_[0].AddNum(5);
+		Open(new SubForm(SubForm.TYPE_CAMPAIGN));
+		Assert.Equal("5", Data("c0"));
+		Key(SOFT2);
+		Assert.Contains(TimeZoneInfo.Local.StandardName, Open(new SubForm(SubForm.TYPE_DEBUG_CAMPAIGN_LOG)));
+		Assert.Contains("12(5+7)体", Key(SELECT));
 	}
 
 	[Fact]
@@ -355,7 +372,7 @@ public class BackendScreenTest : IDisposable
 		Assert.Equal(new int[] { 900, 900, 800, 700 }, bp);
 		Assert.Equal(new int[] { 0, 0, 1, 2 }, dense);
 		Assert.Contains("BP 800pt", screen);
-		Assert.Contains("3位", screen);
+		Assert.Contains("2位", screen);
 
 		Key(DOWN);
 		Key(DOWN);
@@ -492,7 +509,7 @@ public class BackendScreenTest : IDisposable
 		Start();
 		system.BririlinService s = system.BririlinService.GetInstance();
 		string old = s.GetFriendId(), url = cfg.MyConfig.BACKEND_URL;
-		SetData(old, "set.v8=700");
+		SetData(old, "set.v8=700\nset.ban=1");
 		Ap().player_.AddMoney(0, 4321);
 		Ap().SaveGame();
 		long money = Ap().player_.GetMoney();
@@ -517,6 +534,7 @@ public class BackendScreenTest : IDisposable
 		Assert.Equal(-1, Top());
 		Assert.NotEqual(old, s.GetFriendId());
 		Assert.Equal("700", Data("v8"));
+		Assert.Equal("1", Data("ban"));
 		Assert.NotEqual(money, Ap().player_.GetMoney());
 	}
 }

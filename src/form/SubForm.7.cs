@@ -828,7 +828,9 @@ namespace form
 			return Push(bounty);
 		}
 
-		// The friends of the campaign screen, read again only when asked or not read yet.
+		// The friends of the campaign screen, read again only when asked or not read yet. The player's campaign
+		// counts go to the backend record (c0, c1, ...), the friends' records are summed into friendNum_, and the
+		// report is logged for the debug campaign log.
 		public void ReloadFriendData(bool reload)
 		{
 			threadState_ = 1;
@@ -836,13 +838,39 @@ namespace form
 			{
 				return;
 			}
+			system.BririlinService service = system.BririlinService.GetInstance();
+			data.Campaign[] campaigns = MyFormBase.apdat_.campaignList_;
+			bririlin.unity.system.GameDataRecord own = new bririlin.unity.system.GameDataRecord(0, true);
+			string fields = "";
+			for (int c = 0; c < campaigns.Length; c++)
+			{
+				own.Add("c" + c, campaigns[c].num_);
+				fields += (c == 0 ? "" : ",") + "c" + c;
+				campaigns[c].friendNum_ = 0;
+			}
+			service.ConnectGameData(own);
 			Vector list = system.friend.ui.FriendData.GetInstance().CgiGetFriendList();
 			ary1_ = new Vector();
 			for (int i = 0; i < list.Size(); i++)
 			{
 				system.friend.Friend friend = (system.friend.Friend)list.ElementAt(i);
 				ary1_.Add(new object[] { "ID " + friend.friendId_, friend });
+				bririlin.unity.system.GameDataRecord[] rows = service.ConnectGameDataRanking(service.GetFriendId(), fields, "friendid=" + friend.friendId_, "friendid", "1", false, "ASC")[0];
+				for (int c = 0; c < campaigns.Length && 0 < rows.Length; c++)
+				{
+					campaigns[c].friendNum_ += rows[0].GetValue("c" + c);
+				}
 			}
+			data.CampaignLog log = new data.CampaignLog();
+			log.time_ = MyFormBase.apdat_.player_.GetTime();
+			log.timeZone_ = System.TimeZoneInfo.Local.StandardName;
+			Vector<data.Campaign> active = MyFormBase.apdat_.player_.GetActiveCampaign();
+			for (int i = 0; i < active.Size(); i++)
+			{
+				data.Campaign campaign = active.ElementAt(i);
+				log.log_.Add(new int[] { System.Array.IndexOf(campaigns, campaign), campaign.num_, campaign.friendNum_ });
+			}
+			MyFormBase.apdat_.campaignLog_.Add(log);
 		}
 
 		public bool IsNetBattle()

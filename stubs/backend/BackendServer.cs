@@ -250,7 +250,8 @@ namespace stubs.backend
 			return user;
 		}
 
-		// A new game gets a new friend id for the device; with take=1 the old records are carried over.
+		// A new game gets a new friend id for the device; with take=1 the old records are carried over. The ban
+		// stays: only the ban-off lifts it.
 		private string NewGame(Dictionary<string, string> old, List<string[]> req)
 		{
 			Dictionary<string, string> user = CreateUser(old["uid"]);
@@ -266,6 +267,7 @@ namespace stubs.backend
 			}
 			user["pid"] = Value(old, "pid");
 			user["pkgid"] = Value(old, "pkgid");
+			user["ban"] = Value(old, "ban");
 			old["is_alive"] = "0";
 			SaveUser(old);
 			SaveUser(user);
@@ -304,7 +306,8 @@ namespace stubs.backend
 		}
 
 		// Users matching every "key=value" of cond, ordered by a numeric key; "row" lines for the top limit, and a
-		// "self" line with "_rank" (1 + the number of users strictly ahead) when the asking user matches too.
+		// "self" line with "_rank" (1 + the number of values strictly ahead, dense as the game's list) when the
+		// asking user matches too.
 		private string Ranking(Dictionary<string, string> me, List<string[]> req)
 		{
 			List<string[]> cond = Parse(Get(req, "cond"), ',');
@@ -344,13 +347,16 @@ namespace stubs.backend
 			{
 				if (user["friendid"] == me["friendid"])
 				{
-					int rank = 1;
+					List<long> ahead = new List<long>();
 					foreach (Dictionary<string, string> other in list)
 					{
 						int c = Number(other, order).CompareTo(Number(me, order));
-						rank += (desc ? c > 0 : c < 0) ? 1 : 0;
+						if ((desc ? c > 0 : c < 0) && !ahead.Contains(Number(other, order)))
+						{
+							ahead.Add(Number(other, order));
+						}
 					}
-					answer += Line("self", Row(me, fields, "" + rank));
+					answer += Line("self", Row(me, fields, "" + (ahead.Count + 1)));
 				}
 			}
 			return answer;
