@@ -75,6 +75,19 @@ public class GameKeyTest : GamePlay
 	}
 
 	[Fact]
+	public void WonPirateBattleClearsThePirateFromTheMap()
+	{
+		Press(1 << 1);
+		To(5, 5);
+		Press(SEL, SEL);
+		Wait(120);
+		Press(SEL);
+		Assert.Null(ap_.player_.landMap_.mapchips_[6][6].GetEnemyPirate());
+		Press(SEL, 0);
+		Assert.Equal(-1, Open(5, 5));
+	}
+
+	[Fact]
 	public void NetBattlePointStaysShutInTheReviewBuild()
 	{
 		GameDefines.ISForShenHe = true;

@@ -241,7 +241,16 @@ namespace form
 
 		private bool Pro()
 		{
-			if (type_ == 1 || type_ == 6) return ProDialog();
+			if (type_ == 1 || type_ == 6)
+			{
+				ProDialog();
+				// dialogId_ 3 tags the version check's app-end message: closing it ends the app, as ゲーム終了 does.
+				if (dialogId_ == 3 && formMan_.GetFormIndex(this) == -1)
+				{
+					UnityEngine.Application.Quit();
+				}
+				return true;
+			}
 			if (type_ == 11)
 			{
 				// The site that the first button opens is reported as a site click.
@@ -319,7 +328,14 @@ namespace form
 					th_.Start();
 				}
 				bool stay = ProPlain();
-				return result_ == 0 ? Push(CreateNetBattle(netBattleData_)) : stay;
+				if (result_ != 0)
+				{
+					return stay;
+				}
+				// The pirate ship's battle keeps its chip, whose pirate a win clears.
+				SubForm battle = CreateNetBattle(netBattleData_);
+				battle.object_ = object_;
+				return Push(battle);
 			}
 			if (type_ == 17 && canvas_.CheckKeyPulse(0x100000))
 			{
@@ -801,6 +817,10 @@ namespace form
 			Pop();
 			if (!IsNetBattle())
 			{
+				if (win)
+				{
+					((game.map.LandChip)object_).pirate_ = null;
+				}
 				return Push(CreateFriendBattleResult(win, bonus));
 			}
 			NetBattleManager net = MyFormBase.apdat_.player_.netManager_;
@@ -1091,7 +1111,9 @@ namespace form
 
 		public SubForm CreateAppliEnd()
 		{
-			return MakeDialog(LT("アプリを終了して<br>最新版に更新して下さい"));
+			SubForm dialog = MakeDialog(LT("アプリを終了して<br>最新版に更新して下さい"));
+			dialog.dialogId_ = 3;
+			return dialog;
 		}
 
 		public SubForm CreateChallengeBattle(game.NetBattleData data)

@@ -537,7 +537,7 @@ namespace form
 		public void DrawSetSkill(Graphics g) { DrawPlain(g, "スキル変更"); }
 		public void DrawJobChange(Graphics g) { DrawPlain(g, "転職"); }
 		public void DrawUseDrugItem(Graphics g) { DrawPlain(g, "アイテムを使う"); }
-		public void DrawLowCostDialog(Graphics g) { DrawPlain(g, "足りません"); }
+		public void DrawLowCostDialog(Graphics g) { DrawPlain(g, Player.GetLowCostText(mode_)); }
 		public void DrawInfo(Graphics g) { DrawPlain(g, "船の情報"); }
 		public void DrawMoveCamera(Graphics g) { DrawPlain(g, "カメラ移動"); }
 		public void DrawSugoroku(Graphics g) { DrawPlain(g, "すごろく"); }

@@ -1,7 +1,7 @@
 namespace system.form
 {
-	// The shop screen of a billing kind (the id). Billing answers unpaid here, so it only says so; select or a
-	// soft key closes it.
+	// The shop screen of a billing kind (the id), or the help (kind 8). Billing answers unpaid here, so the shop
+	// only says so; select or a soft key closes it.
 	public class BillingForm : global::form.MyFormBase
 	{
 		public BillingForm(int kind) : base(kind)
@@ -13,6 +13,11 @@ namespace system.form
 			g.SetColor(0, 0, 0);
 			g.FillRect(20, 80, 200, 80);
 			g.SetColor(255, 255, 255);
+			if (GetId() == 8)
+			{
+				g.DrawString(BririlinText.LT("遊び方"), 120, 90, 2);
+				return;
+			}
 			g.DrawString(BririlinText.LT("ショップ"), 120, 90, 2);
 			g.DrawString(BririlinText.LT("現在ご利用いただけません"), 120, 120, 2);
 		}
