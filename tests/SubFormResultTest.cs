@@ -11,7 +11,7 @@ using Xunit;
 // net rank up, auto save, the camera move to an event and the site-click report, through the game's classes.
 public class SubFormResultTest : GamePlay
 {
-	const int UP = 0x20000, DOWN = 0x80000, SEL = 0x100000, SOFT1 = 0x200000;
+	const int UP = 0x20000, RIGHT = 0x40000, DOWN = 0x80000, SEL = 0x100000, SOFT1 = 0x200000;
 	Player p_;
 
 	public SubFormResultTest()
@@ -49,18 +49,35 @@ public class SubFormResultTest : GamePlay
 		Press(SOFT1);
 		Assert.Contains("職業", Drawn());
 		long money = p_.GetMoney();
-		Press(SEL, DOWN, SEL);
+		Press(DOWN, SEL, DOWN, SEL);
 		Assert.Equal(money + 3000, p_.GetMoney());
 		Assert.Equal(1, prison.Size());
 		Assert.Contains("牢屋内の確保者  1/5人", Drawn());
 		int medals = p_.GetResearchPoint(1);
 		Character master = (Character)prison.ElementAt(0);
-		Press(SEL, SEL);
+		Press(DOWN, SEL, SEL);
 		Assert.Equal(money + 3000 - 8000, p_.GetMoney());
 		Assert.Equal(medals - 1, p_.GetResearchPoint(1));
 		Assert.Equal(0, prison.Size());
 		Assert.Equal(SubForm.TYPE_DECIDE_NEW_FRIEND, Top().type_);
 		Assert.Equal(2, ap_.formMan_.GetFormsNum());
+	}
+
+	// At the base the first row settles every checked prisoner at once; right takes one out of it.
+	[Fact]
+	public void PrisonListAtBaseSettlesTheCheckedAtOnce()
+	{
+		Vector prison = p_.currentShip_.GetShip().inMap_[1].mapchips_[1][1].captureCrew_;
+		object kept = prison.ElementAt(0);
+		Open(Form(SubForm.TYPE_PRIZON_CREW_LIST));
+		Assert.Contains("7,000G清算", Drawn());
+		long money = p_.GetMoney();
+		Press(DOWN, RIGHT);
+		Assert.Contains("4,000G清算", Drawn());
+		Press(UP, SEL);
+		Assert.Equal(money + 4000, p_.GetMoney());
+		Assert.Equal(1, prison.Size());
+		Assert.Same(kept, prison.ElementAt(0));
 	}
 
 	// The prison list and the bounty list refuse alike: no money runs event 107, no medals open the
@@ -84,6 +101,8 @@ public class SubFormResultTest : GamePlay
 				list.ary1_.Add(pirate);
 			}
 			Open(list);
+			// The prison list's first row at the base is the settle-all row.
+			if (type == SubForm.TYPE_PRIZON_CREW_LIST) Press(DOWN);
 			p_.AddMoney(0, -p_.GetMoney() + 5999);
 			Press(SEL, SEL);
 			Assert.Contains("お金が足りません", Drawn());
@@ -106,6 +125,27 @@ public class SubFormResultTest : GamePlay
 			while (crews < ap_.humans_[0].Size()) ap_.humans_[0].RemoveElement(ap_.humans_[0].ElementAt(crews));
 			p_.AddResearchPoint(0, 1, 50);
 		}
+	}
+
+	// A full crew's yes opens the farewell list; a member parted with after a second yes leaves the crew and
+	// the battle members (the one behind moves up), the game is saved and the recruit is taken.
+	[Fact]
+	public void FarewellFromAFullCrewMakesRoomForTheRecruit()
+	{
+		Human first = (Human)ap_.humans_[0].ElementAt(0), second = (Human)ap_.humans_[0].ElementAt(1);
+		first.forceID_ = 0;
+		second.forceID_ = 1;
+		while (p_.IsCrewAddCheck()) p_.AddWharfCrew(Pirate(1, 0));
+		Open(Form(SubForm.TYPE_PRIZON_CREW_LIST));
+		Press(DOWN, SEL, SEL, SEL);
+		Assert.Equal(SubForm.TYPE_GOOD_BYE, Top().type_);
+		Assert.False(Saved());
+		Press(SEL, SEL);
+		Assert.Equal(-1, ap_.humans_[0].IndexOf(first));
+		Assert.Equal(0, second.forceID_);
+		Assert.True(Saved());
+		Press(SEL, SEL);
+		Assert.Equal(SubForm.TYPE_DECIDE_NEW_FRIEND, Top().type_);
 	}
 
 	[Fact]

@@ -363,4 +363,25 @@ public class SubFormScreenTest
 		Key(SELECT);
 		Assert.Equal(SubForm.TYPE_FREE_EDIT_FORCE, ((SubForm)Top()).type_);
 	}
+
+	// Select on a class lists its equipment: a piece too heavy for the job is refused, a light one put on;
+	// back returns to the classes, whose window starts on the screen.
+	[Fact]
+	public void EquipmentListPutsOnWhatTheJobCarries()
+	{
+		SubForm equip = (SubForm)Choose(2, "装備を変える", null);
+		Character jack = (Character)((Human)equip.ary1_.ElementAt(0)).crew_;
+		Key(SELECT);
+		Key(DOWN);
+		Assert.Contains("重い!", Drawn());
+		Key(SELECT);
+		Assert.Null(jack.GetEquip(0));
+		Key(UP);
+		Key(SELECT);
+		Assert.Equal("ショートソード", jack.GetEquip(0).name_);
+		Key(SOFT2);
+		Assert.Same(equip, Top());
+		Assert.DoesNotContain("バトルアクス", Drawn());
+		Assert.Contains(",3 装備変更", Drawn());
+	}
 }

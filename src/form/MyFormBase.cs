@@ -5,8 +5,8 @@ namespace form
 {
 	public class MyFormBase : bririlin.unity.form.FormBase
 	{
-		// The top y of a 181 px list window: it ends at 197, and 16 higher it starts at the screen top.
-		public const int WINDOW_OFFSET_Y = 16;
+		// The top y of a 181 px list window: the crew equipment screen draws it 27 px higher, at the screen top.
+		public const int WINDOW_OFFSET_Y = 27;
 		// DrawWindow flag: the window draws an inner box and returns its edges.
 		public const int WNDFLAG_BOX = 1;
 		const int MINI_BOX_H = 20;

@@ -307,6 +307,7 @@ namespace form
 				return stay;
 			}
 			if (type_ == TYPE_PRIZON_CREW_LIST) return ProPrizonCrewList();
+			if (type_ == TYPE_GOOD_BYE) return ProGoodBye();
 			if (type_ == TYPE_NET_BATTLE) return ProNetBattle();
 			if (type_ == TYPE_NET_BATTLE_START || type_ == TYPE_PIRATE_SHIP)
 			{
@@ -492,10 +493,15 @@ namespace form
 		}
 
 		// The crew parameter screen: up/down turn between the strength and the knowledge page (mode 1: go over
-		// the equipment classes), left/right go through the crews. A new crew member's buttons join the battle
-		// members or close; select turns a followed crew member to its equipment page and back.
+		// the equipment classes, select opens the list of a class), left/right go through the crews. A new crew
+		// member's buttons join the battle members or close; select turns a followed crew member to its
+		// equipment page and back.
 		private bool ProFriendParamDetail()
 		{
+			if (processStep_ == 1)
+			{
+				return ProFriendEquipList();
+			}
 			if (MyFormBase.apdat_.IsPushSoftLabel(3))
 			{
 				return Pop();
@@ -518,6 +524,24 @@ namespace form
 			if (mode_ == 1)
 			{
 				value2_ = (XInt)(((int)value2_ + dy + data.EquipData.classList.Length) % data.EquipData.classList.Length);
+				Character ch = (Character)((Human)ary1_.ElementAt((int)value1_)).crew_;
+				// The shield row stays shut without its skill, as the row says.
+				if (canvas_.CheckKeyPulse(0x100000) && ((int)value2_ != 1 || ch.GetSetSkill(28) != null))
+				{
+					ary2_ = new Vector();
+					data.EquipData[] equips = MyFormBase.apdat_.equipList_;
+					for (int i = 0; i < equips.Length; i++)
+					{
+						if (equips[i].class_ == (int)value2_ && 0 < equips[i].GetNum())
+						{
+							ary2_.Add(equips[i]);
+						}
+					}
+					select_ = 0;
+					scrollValue_ = 0;
+					camY_ = 0;
+					processStep_ = 1;
+				}
 			}
 			else
 			{
@@ -527,6 +551,28 @@ namespace form
 			{
 				page_ = (page_ + 1) % 2;
 				select_ = 0;
+			}
+			return true;
+		}
+
+		// The equipment of class value2_: select puts the piece on the crew member unless the job cannot carry
+		// it; back returns to the classes.
+		private bool ProFriendEquipList()
+		{
+			if (MyFormBase.apdat_.IsPushSoftLabel(3))
+			{
+				processStep_ = 0;
+				return true;
+			}
+			SlipScrollControl(ary2_.Size(), 7, 20);
+			if (canvas_.CheckKeyPulse(0x100000) && 0 < ary2_.Size())
+			{
+				Character ch = (Character)((Human)ary1_.ElementAt((int)value1_)).crew_;
+				data.EquipData equip = (data.EquipData)ary2_.ElementAt(select_);
+				if (ch.GetJob().CheckWeight(equip, ch))
+				{
+					ch.Equip((int)value2_, equip);
+				}
 			}
 			return true;
 		}
@@ -631,7 +677,8 @@ namespace form
 		}
 
 		// The prisoners of the ship's prisons, rows {prisoner, its prison, {check}}. At the base wharf
-		// (isBase_ 0) a prisoner is settled for its bounty, away from it only let go.
+		// (isBase_ 0) a prisoner is settled for its bounty, away from it only let go; at the base a first,
+		// empty row settles every checked prisoner (check 0, as the list draws it).
 		private void InitPrizonCrewList()
 		{
 			ary1_ = new Vector();
@@ -641,6 +688,10 @@ namespace form
 				return;
 			}
 			isBase_ = (sbyte)(ship.state_ == 3 ? 0 : 1);
+			if (isBase_ == 0)
+			{
+				ary1_.Add(null);
+			}
 			game.map.ShipInMap[] maps = ship.GetShip().inMap_;
 			for (int i = 0; i < maps.Length; i++)
 			{
@@ -656,7 +707,7 @@ namespace form
 		}
 
 		// As the bounty list: a prisoner is chosen, then recruited or settled; soft label 19 switches the
-		// right-hand column.
+		// right-hand column. At the base left/right check the prisoner and the first row settles the checked.
 		private bool ProPrizonCrewList()
 		{
 			Player player = MyFormBase.apdat_.player_;
@@ -664,10 +715,19 @@ namespace form
 			{
 				SetSoftLabel(19, 3);
 				SlipScrollControl(ary1_.Size(), 5, 24);
-				if (canvas_.CheckKeyPulse(0x100000) && 0 < ary1_.Size())
+				object[] focus = 0 < ary1_.Size() ? (object[])ary1_.ElementAt(select_) : null;
+				if (canvas_.CheckKeyPulse(0x100000) && focus != null)
 				{
 					value1_ = (XInt)0;
 					processStep_ = 1;
+				}
+				else if (canvas_.CheckKeyPulse(0x100000) && 0 < ary1_.Size())
+				{
+					return SettlePrisoners(true);
+				}
+				else if (focus != null && isBase_ == 0 && (canvas_.CheckKeyRepeat(0x10000) || canvas_.CheckKeyRepeat(0x40000)))
+				{
+					((sbyte[])focus[2])[0] = (sbyte)(1 - ((sbyte[])focus[2])[0]);
 				}
 				else if (MyFormBase.apdat_.IsPushSoftLabel(3))
 				{
@@ -726,17 +786,67 @@ namespace form
 				Pop();
 				return Push(CreateDecideNewFriend(crew));
 			}
-			if (isBase_ == 0)
+			return SettlePrisoners(false);
+		}
+
+		// Settles the prisoner of the cursor row, or all the checked ones: each brings its bounty at the base
+		// and leaves its prison. The list is read again.
+		private bool SettlePrisoners(bool all)
+		{
+			for (int i = 0; i < ary1_.Size(); i++)
 			{
-				player.AddMoney(2, crew.GetPrizePrice());
+				object[] row = (object[])ary1_.ElementAt(i);
+				if (row != null && (all ? ((sbyte[])row[2])[0] == 0 : i == select_))
+				{
+					Character crew = (Character)row[0];
+					if (isBase_ == 0)
+					{
+						MyFormBase.apdat_.player_.AddMoney(2, crew.GetPrizePrice());
+					}
+					((game.map.ShipInChip)row[1]).captureCrew_.RemoveElement(crew);
+				}
 			}
-			((game.map.ShipInChip)row[1]).captureCrew_.RemoveElement(crew);
 			InitPrizonCrewList();
 			select_ = 0;
 			scrollValue_ = 0;
 			camY_ = 0;
 			processStep_ = 0;
 			return true;
+		}
+
+		// The farewell list: the chosen crew member, after a yes, leaves the crew and the battle members (the
+		// members behind it move up) and the game is saved.
+		private bool ProGoodBye()
+		{
+			if (dialog_ != null)
+			{
+				int answer = dialog_.result_;
+				dialog_ = null;
+				if (answer != 0)
+				{
+					return true;
+				}
+				Human human = (Human)ary1_.ElementAt(select_);
+				Vector crews = MyFormBase.apdat_.humans_[0];
+				for (int i = 0; i < crews.Size(); i++)
+				{
+					Human other = (Human)crews.ElementAt(i);
+					if (human.IsForce() && human.forceID_ < other.forceID_)
+					{
+						other.forceID_--;
+					}
+				}
+				human.forceID_ = -1;
+				crews.RemoveElement(human);
+				MyFormBase.apdat_.AutoSave(this);
+				return Pop();
+			}
+			if (canvas_.CheckKeyPulse(0x100000) && 0 < ary1_.Size())
+			{
+				dialog_ = MakeDialog(LT("<0>とおわかれしますか", ((Human)ary1_.ElementAt(select_)).crew_.GetName()), BUTTONSTR_HAI_IIE);
+				return Push(dialog_);
+			}
+			return ProPlain();
 		}
 
 		// The net battle: the player's force against the opponent's crew of its rank. Without an opponent it
