@@ -93,7 +93,7 @@ public class SubFormResultTest : GamePlay
 		p_.netManager_.win_ = 3;
 		p_.netManager_.lose_ = 1;
 		Open(Form(SubForm.TYPE_PRIZON_CREW_LIST));
-		Press(SEL, SEL);
+		Press(DOWN, SEL, SEL);
 		Wait(60);
 		Press(SEL);
 		string file = Path.Combine(dir_, "record0_0.dat"), saved = File.ReadAllText(file);

@@ -349,7 +349,7 @@ public class SubFormScreenTest
 	[Fact]
 	public void EquipmentListPutsOnWhatTheJobCarries()
 	{
-		SubForm equip = (SubForm)Choose(2, "装備を変える", null);
+		SubForm equip = (SubForm)Choose(2, "装備を変える");
 		Character jack = (Character)((Human)equip.ary1_.ElementAt(0)).crew_;
 		Key(SELECT);
 		Key(DOWN);
