@@ -11,7 +11,6 @@ public class BackendScreenTest : IDisposable
 	const int RIGHT = 0x40000, DOWN = 0x80000, SELECT = 0x100000, SOFT2 = 0x400000;
 
 	stubs.backend.BackendServer server_;
-	string backendDir_ = NewDir();
 	IApplication app_;
 
 	static string defaultUrl_ = cfg.MyConfig.BACKEND_URL;
@@ -32,7 +31,7 @@ public class BackendScreenTest : IDisposable
 	void Start()
 	{
 		string url = "http://127.0.0.1:" + GamePlay.FreePort() + "/";
-		server_ = new stubs.backend.BackendServer(backendDir_);
+		server_ = new stubs.backend.BackendServer(NewDir());
 		server_.Start(url);
 		cfg.MyConfig.BACKEND_URL = url;
 		StartGame(null);
@@ -198,10 +197,11 @@ public class BackendScreenTest : IDisposable
 	public void CampaignSendsTheOwnCountsAndSumsTheFriendsIntoTheLoggedReport()
 	{
 		Start();
-		string friend = AddPlayer(1, 0);
-		SetData(friend, "set.c0=7");
-		// A friendship as the backend keeps it.
-		File.AppendAllText(Path.Combine(backendDir_, "users", system.BririlinService.GetInstance().GetFriendId() + ".txt"), "_friends=" + friend + "\n");
+		SetData(AddPlayer(1, 900), "set.c0=7");
+		// The net battle start makes the opponent a friend.
+		Open(new SubForm(SubForm.TYPE_NET_BATTLE_ENTRANCE));
+		Key(SELECT);
+		Key(SELECT);
 		Ap().campaignList_[0].AddNum(5);
 		Open(new SubForm(SubForm.TYPE_CAMPAIGN));
 		Assert.Equal("5", Data("c0"));
