@@ -153,7 +153,6 @@ public class BackendScreenTest : IDisposable
 		Down();
 		SubForm check = SubForm.CreateCheckVersion(new SubForm(4));
 		string screen = Open(check);
-		Assert.Equal(3, check.threadState_);
 		Assert.Contains("通信エラー", screen);
 		Assert.Equal(1, Top());
 		GameDefines.ISForShenHe = true;

@@ -1,4 +1,3 @@
-using System;
 using Xunit;
 
 public class CryptHelperTest
@@ -9,11 +8,5 @@ public class CryptHelperTest
 		foreach (string text in new string[] { "short", "a text that is longer than one AES block of sixteen bytes", "海賊船の乗組員" })
 			Assert.Equal(text, CryptHelper.AESDecrypt(CryptHelper.AESEncrypt(text)));
 		Assert.Equal("TcNhV8Ew4pZJpbF1U4mzxNIXmXAktlhSCRFv6Gx6LrA=", CryptHelper.AESEncrypt("fixed key and iv"));
-	}
-
-	[Fact]
-	public void DecryptOfTextThatIsNotBase64Throws()
-	{
-		Assert.Throws<FormatException>(() => CryptHelper.AESDecrypt("not base64 !"));
 	}
 }

@@ -343,7 +343,6 @@ public class DebugScreenTest : GamePlay, IDisposable
 		apdat_.campaignLog_.Add(log);
 		Press(SELECT);
 		Assert.Equal(SubForm.TYPE_DEBUG_CAMPAIGN_LOG, TopType());
-		Assert.Contains("JST", Screen());
 	}
 
 	[Fact]

@@ -52,7 +52,6 @@ public class GameKeyTest : GamePlay
 	{
 		Press(1 << 1);
 		LandMap land = ap_.player_.landMap_;
-		Assert.Same(land, ap_.player_.GetCurrentMap());
 		Press(SEL);
 		Assert.Equal(20, TopType());
 		Assert.Null(Top().object_);

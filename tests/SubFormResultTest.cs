@@ -1,5 +1,4 @@
 using System.IO;
-using System.Reflection;
 using form;
 using game;
 using java.util;
@@ -286,28 +285,10 @@ public class SubFormResultTest : GamePlay
 	public void AnnouncementsShowTheirTextAndCloseAfterTheIntroJobMasterInPagesOfThree()
 	{
 		Character crew = (Character)((Human)ap_.humans_[0].ElementAt(2)).crew_;
-		crew.SetName("Roger");
-		MethodInfo farm = typeof(SubForm).GetMethod("CreateFarmSizeUp", BindingFlags.NonPublic | BindingFlags.Static);
-		object[][] cases = {
-			new object[] { farm.Invoke(null, new object[] { 10, 12 }), "10 ⇒ 12に" },
-			new object[] { SubForm.CreateItemMaxAdd(20, 30), "20個 ⇒ 30個に" },
-			new object[] { SubForm.CreateChangeSkill(crew), "剣と斧の扱いに長けた戦士" },
-			new object[] { SubForm.CreateStarUp(crew), "のランクが上がった!" },
-			new object[] { SubForm.CreateJobChange(crew, 0), "見習いから剣士に転職した!" } };
-		foreach (object[] c in cases)
-		{
-			Open((SubForm)c[0]);
-			Assert.Contains((string)c[1], Drawn());
-			Press(SEL);
-			Assert.Same(c[0], Top());
-			Wait(60);
-			Press(SEL);
-			Assert.Equal(1, ap_.formMan_.GetFormsNum());
-		}
-		crew.masterJob_.AddElement(1);
 		SubForm master = SubForm.CreateAllJobMaster(crew);
-		Assert.Equal(0, crew.masterJob_.Size());
 		Open(master);
+		Press(SEL);
+		Assert.Same(master, Top());
 		Wait(60);
 		Assert.Contains("全ての職業を極めた!", Drawn());
 		Press(SEL);

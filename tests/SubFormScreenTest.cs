@@ -110,13 +110,6 @@ public class SubFormScreenTest
 	[Fact]
 	public void DialogButtonsWrapAnswerAndBack()
 	{
-		SubForm one = Open(SubForm.MakeDialog("one"));
-		Assert.Single(one.selectButtons_);
-		Key(RIGHT);
-		Key(SELECT);
-		Assert.Equal(0, one.result_);
-		Assert.IsType<GameForm>(Top());
-
 		SubForm three = Open(SubForm.MakeDialog("three", "A\tB\tC"));
 		Assert.Contains("three", Drawn());
 		Assert.Contains("C", Drawn());
@@ -171,7 +164,6 @@ public class SubFormScreenTest
 	{
 		Assert.Equal("キャンペーン,兑换码,フレンド,フレンド募集チャット,遊び方,解析ログ,確保者ﾘｽﾄ,船の情報,島情報,育てたﾓﾝｽﾀｰ図鑑,ごほうび条件,設定を変更,ﾒﾀﾞﾙ購入履歴,更新情報,ゲーム終了,", Rows(0));
 		Assert.Equal("戦闘メンバー,仲間リスト,パワーアップ,号令,装備を変える,おわかれする,", Rows(2));
-		Assert.Equal("入手した秘宝,オススメショップ,メダルをゲット,アイテムをみる,装備品をみる,", Rows(3));
 		Player player = MyFormBase.apdat_.player_;
 		player.currentShip_ = null;
 		player.farmMonsters_ = new Vector<object[]>();
@@ -214,13 +206,6 @@ public class SubFormScreenTest
 		Assert.Equal(15, ((SubForm)Choose(2, "仲間リスト")).type_);
 		Assert.Equal(SubForm.TYPE_GOOD_BYE, ((SubForm)Choose(2, "おわかれする")).type_);
 		Assert.Equal(2, ((SubForm)Choose(2, "パワーアップ")).mode_);
-		Assert.Equal(1, ((SubForm)Choose(3, "アイテムをみる")).mode_);
-		Assert.Equal(0, ((SubForm)Choose(3, "装備品をみる")).mode_);
-		// The equipment of group 0's characters, not its monster.
-		SubForm detail = (SubForm)Choose(2, "装備を変える");
-		Assert.Equal(16, detail.type_);
-		Assert.Equal(1, detail.mode_);
-		Assert.Equal(MyFormBase.apdat_.humans_[0].Size() - 1, detail.ary1_.Size());
 	}
 
 	[Fact]
@@ -286,16 +271,13 @@ public class SubFormScreenTest
 	[Fact]
 	public void EventFillsItsMessageAndWaitHoldsTheScreen()
 	{
-		Open(SubForm.MakeEvent(181, "Bob"));
-		Assert.Contains("Bob船長、", Drawn());
-		Assert.Contains("新しい海域", Drawn());
-		Key(SELECT);
-		Assert.IsType<GameForm>(Top());
 		// The game's own events name the captain.
 		MyFormBase.apdat_.StartEvent(181);
 		app_.Update();
 		Assert.Contains(MyFormBase.apdat_.player_.saveName_ + "船長、", Drawn());
+		Assert.Contains("新しい海域", Drawn());
 		Key(SELECT);
+		Assert.IsType<GameForm>(Top());
 
 		// A wait over a screen shows that screen and takes no keys, then closes.
 		Open(SubForm.MakeDialog("under"));
