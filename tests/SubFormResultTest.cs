@@ -285,7 +285,9 @@ public class SubFormResultTest : GamePlay
 	public void AnnouncementsShowTheirTextAndCloseAfterTheIntroJobMasterInPagesOfThree()
 	{
 		Character crew = (Character)((Human)ap_.humans_[0].ElementAt(2)).crew_;
+		crew.masterJob_.AddElement(1);
 		SubForm master = SubForm.CreateAllJobMaster(crew);
+		Assert.Equal(0, crew.masterJob_.Size());
 		Open(master);
 		Press(SEL);
 		Assert.Same(master, Top());
