@@ -960,23 +960,47 @@ namespace main
 			SaveLine(sb, "city.merchant", Text(times));
 			NetBattleManager net = player_.netManager_;
 			SaveLine(sb, "net.values", Text(new int[] { net.netBattleRank_, net.netBattleExp_, net.win_, net.lose_ }));
+			LandMap land = player_.landMap_;
+			v = new int[land.piratePos_.Length];
+			for (int i = 0; i < v.Length; i++)
+			{
+				v[i] = land.mapchips_[land.piratePos_[i][1]][land.piratePos_[i][0]].pirate_ == null ? 0 : 1;
+			}
+			SaveLine(sb, "pirate.live", Text(v));
+			// A line per storey: x, y and model of each road and building.
+			ShipInMap[] maps = player_.currentShip_ == null ? new ShipInMap[0] : player_.currentShip_.GetShip().inMap_;
+			for (int i = 0; i < maps.Length; i++)
+			{
+				string chips = string.Empty;
+				for (int y = 0; y < maps[i].mapchips_.Length; y++)
+				{
+					for (int x = 0; x < maps[i].mapchips_[y].Length; x++)
+					{
+						ShipInChip chip = maps[i].mapchips_[y][x];
+						if (chip.modelID_ != 0 && (chip.building_ == null || chip.building_ == chip))
+						{
+							chips += (chips.Length == 0 ? string.Empty : ",") + x + "," + y + "," + chip.modelID_;
+						}
+					}
+				}
+				SaveLine(sb, "storey." + i, chips);
+			}
 			// A line per crew: on board with its id, room and battle-member place; in prison with the storey
-			// and the prison; the crews that left. crew.num counts the three.
+			// and the prison's place; the crews that left. crew.num counts the three.
 			for (int i = 0; i < humans_[0].Size(); i++)
 			{
 				Human h = (Human)humans_[0].ElementAt(i);
 				SaveLine(sb, "crew." + i, Text(new int[] { h.id_, h.homeLevel_, h.homeX_, h.homeY_, h.forceID_ }) + "," + CrewText(h.crew_));
 			}
-			ShipInMap[] maps = player_.currentShip_ == null ? new ShipInMap[0] : player_.currentShip_.GetShip().inMap_;
 			int prisoners = 0;
 			for (int i = 0; i < maps.Length; i++)
 			{
 				for (int j = 0; j < maps[i].prisonChips_.Size(); j++)
 				{
-					Vector crews = maps[i].prisonChips_.ElementAt(j).captureCrew_;
-					for (int k = 0; k < crews.Size(); k++)
+					ShipInChip prison = maps[i].prisonChips_.ElementAt(j);
+					for (int k = 0; k < prison.captureCrew_.Size(); k++)
 					{
-						SaveLine(sb, "prisoner." + prisoners++, i + "," + j + "," + CrewText((Crew)crews.ElementAt(k)));
+						SaveLine(sb, "prisoner." + prisoners++, i + "," + prison.GetAX() + "," + prison.GetAY() + "," + CrewText((Crew)prison.captureCrew_.ElementAt(k)));
 					}
 				}
 			}
@@ -1148,13 +1172,44 @@ namespace main
 				net.win_ = (int)v[2];
 				net.lose_ = (int)v[3];
 			}
+			v = Longs(map, "pirate.live");
+			LandMap land = player_.landMap_;
+			for (int i = 0; i < v.Length && i < land.piratePos_.Length; i++)
+			{
+				if (v[i] == 0)
+				{
+					land.mapchips_[land.piratePos_[i][1]][land.piratePos_[i][0]].pirate_ = null;
+				}
+			}
+			// The saved storeys take the place of the new game's.
+			ShipInMap[] maps = player_.currentShip_ == null ? new ShipInMap[0] : player_.currentShip_.GetShip().inMap_;
+			for (int i = 0; i < maps.Length; i++)
+			{
+				if (!map.ContainsKey("storey." + i))
+				{
+					continue;
+				}
+				for (int y = 0; y < maps[i].mapchips_.Length; y++)
+				{
+					for (int x = 0; x < maps[i].mapchips_[y].Length; x++)
+					{
+						maps[i].mapchips_[y][x].Destruct();
+					}
+				}
+				v = Longs(map, "storey." + i);
+				for (int j = 0; j + 2 < v.Length; j += 3)
+				{
+					maps[i].mapchips_[v[j + 1]][v[j]].Build(maps[i], (int)v[j + 2], 0);
+				}
+			}
+			player_.UpdataMapInfo();
 			v = Longs(map, "crew.num");
 			if (v.Length < 3)
 			{
 				return;
 			}
-			// The saved crews take the place of the new game's, and their rooms too.
-			ShipInMap[] maps = player_.currentShip_ == null ? new ShipInMap[0] : player_.currentShip_.GetShip().inMap_;
+			// The saved crews take the place of the new game's, and their rooms too: the saved rooms first,
+			// then a free room for each crew without one.
 			Vector crews = humans_[0];
 			for (int i = 0; i < crews.Size(); i++)
 			{
@@ -1177,7 +1232,11 @@ namespace main
 				{
 					maps[h.homeLevel_].mapchips_[h.homeY_][h.homeX_].humanHouseID_ = h.id_;
 				}
-				player_.AddWharfCrew(h.crew_);
+				crews.AddElement(h);
+			}
+			for (int i = 0; i < crews.Size(); i++)
+			{
+				player_.AddWharfCrew(((Human)crews.ElementAt(i)).crew_);
 			}
 			for (int i = 0; i < maps.Length; i++)
 			{
@@ -1190,11 +1249,9 @@ namespace main
 			{
 				string[] f = map["prisoner." + i].Split(',');
 				int storey = Num(f[0]);
-				int no = Num(f[1]);
-				// A prison built after the ship's last layout is gone, and its prisoners with it.
-				if (storey < maps.Length && no < maps[storey].prisonChips_.Size())
+				if (storey < maps.Length && maps[storey].mapchips_[Num(f[2])][Num(f[1])].IsPrizonModel())
 				{
-					maps[storey].prisonChips_.ElementAt(no).captureCrew_.Add(ReadCrew(f, 2));
+					maps[storey].mapchips_[Num(f[2])][Num(f[1])].captureCrew_.Add(ReadCrew(f, 3));
 				}
 			}
 			player_.takeCrews_.RemoveAllElements();
@@ -1204,18 +1261,23 @@ namespace main
 			}
 		}
 
-		// name, type, model, level, exp, then a Monster's rank, or a Character's job, equipment, number of
-		// skills, skills and the jobs mastered.
+		// name, each knowledge's level and exp, type, model, level, exp, then a Monster's rank, or a Character's
+		// job, birth job, racial level, its model's job, gender and looks, equipment, number of skills, skills
+		// and the jobs mastered.
 		static string CrewText(Crew crew)
 		{
-			string name = System.Uri.EscapeDataString(crew.name_ == null ? string.Empty : crew.name_);
+			string text = System.Uri.EscapeDataString(crew.name_ == null ? string.Empty : crew.name_) + ",";
+			for (int i = 0; i < crew.knowLv_.Length; i++)
+			{
+				text += crew.knowLv_[i].Get() + "," + crew.knowExp_[i].Get() + ",";
+			}
 			if (crew is Monster)
 			{
 				Monster m = (Monster)crew;
-				return name + "," + Text(new int[] { 1, m.modelID_, m.lv_.Get(), m.exp_.Get(), m.rank_ });
+				return text + Text(new int[] { 1, m.modelID_, m.lv_.Get(), m.exp_.Get(), m.rank_ });
 			}
 			Character c = (Character)crew;
-			string text = name + "," + Text(new int[] { 0, c.modelID_, c.lv_.Get(), c.exp_.Get(), c.jobID_ }) + "," + Text(c.equip_) + "," + c.skill_.Size();
+			text += Text(new int[] { 0, c.modelID_, c.lv_.Get(), c.exp_.Get(), c.jobID_, c.birthJobID_, c.racialLv_.Get(), c.model_.jobID_, c.model_.gender_ }) + "," + Text(c.model_.look_) + "," + Text(c.equip_) + "," + c.skill_.Size();
 			for (int i = 0; i < c.skill_.Size(); i++)
 			{
 				text += "," + c.skill_.ElementAt(i);
@@ -1230,10 +1292,11 @@ namespace main
 		// A crew written by CrewText, from field at of f.
 		Crew ReadCrew(string[] f, int at)
 		{
-			int[] v = new int[f.Length - at - 1];
+			int know = KNOW_STR_LIST.Length * 2;
+			int[] v = new int[f.Length - at - 1 - know];
 			for (int i = 0; i < v.Length; i++)
 			{
-				v[i] = Num(f[at + 1 + i]);
+				v[i] = Num(f[at + 1 + know + i]);
 			}
 			Crew crew;
 			if (v[0] == 1)
@@ -1242,18 +1305,21 @@ namespace main
 			}
 			else
 			{
-				// A model made by CreateChar (-1) comes back as the first model, with its own job.
-				Character c = new Character(charList_[System.Math.Max(0, v[1])], v[2]);
+				// A model made by CreateChar (-1) is made again with its job, looks and gender.
+				CharModel model = v[1] < 0 ? charList_[0].CreateChar(v[7], v[9], v[10], v[11], v[12], v[8]) : charList_[v[1]];
+				Character c = new Character(model, v[2]);
 				c.jobID_ = v[4];
+				c.birthJobID_ = v[5];
+				c.racialLv_.Set(v[6]);
 				for (int i = 0; i < c.equip_.Length; i++)
 				{
-					c.equip_[i] = v[5 + i];
+					c.equip_[i] = v[13 + i];
 				}
-				for (int i = 0; i < v[9]; i++)
+				for (int i = 0; i < v[17]; i++)
 				{
-					c.skill_.AddElement(v[10 + i]);
+					c.skill_.AddElement(v[18 + i]);
 				}
-				for (int i = 10 + v[9]; i < v.Length; i++)
+				for (int i = 18 + v[17]; i < v.Length; i++)
 				{
 					c.masterJob_.AddElement(v[i]);
 				}
@@ -1261,6 +1327,11 @@ namespace main
 			}
 			crew.name_ = System.Uri.UnescapeDataString(f[at]);
 			crew.exp_.Set(v[3]);
+			for (int i = 0; i < crew.knowLv_.Length; i++)
+			{
+				crew.knowLv_[i].Set(Num(f[at + 1 + i * 2]));
+				crew.knowExp_[i].Set(Num(f[at + 2 + i * 2]));
+			}
 			return crew;
 		}
 
