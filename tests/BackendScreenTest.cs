@@ -226,6 +226,7 @@ public class BackendScreenTest : IDisposable
 	public void MigrationSendsAndTheNewDeviceReceivesOnlyWithTheSamePackage()
 	{
 		Start();
+		SetData(system.BririlinService.GetInstance().GetFriendId(), "set.ban=1");
 		Ap().player_.AddMoney(0, 4321);
 		long money = Ap().player_.GetMoney();
 		Open(new SubForm(4));
@@ -252,7 +253,13 @@ public class BackendScreenTest : IDisposable
 		Assert.Contains("通信に失敗しました", screen);
 		Assert.Equal(1, MigrationState(code));
 
+		// The receiver is another device, a user of its own.
+		string device = UnityEngine.SystemInfo.deviceUniqueIdentifier;
+		UnityEngine.SystemInfo.deviceUniqueIdentifier = "receiver";
 		StartGame(null);
+		system.BririlinService.GetInstance().ConnectLogin(true, true);
+		UnityEngine.SystemInfo.deviceUniqueIdentifier = device;
+		Assert.Equal("0", Data("ban"));
 		Assert.NotEqual(money, Ap().player_.GetMoney());
 		Open(new SubForm(SubForm.TYPE_MIGRATION));
 		Key(DOWN);
@@ -261,6 +268,7 @@ public class BackendScreenTest : IDisposable
 		Assert.Contains("データ移行が完了しました", screen);
 		Assert.Equal(2, MigrationState(code));
 		Assert.Equal(money, Ap().player_.GetMoney());
+		Assert.Equal("1", Data("ban"));
 	}
 
 	[Fact]
@@ -272,7 +280,7 @@ public class BackendScreenTest : IDisposable
 		string code = Ap().sysSave_.strs[8].Get();
 		Key(SELECT);
 		Key(SOFT2);
-		server_.Handle("migration_complete", stubs.backend.BackendServer.Parse("code=" + code, '\n'));
+		server_.Handle("migration_complete", stubs.backend.BackendServer.Parse("code=" + code + "\nfid=" + system.BririlinService.GetInstance().GetFriendId(), '\n'));
 		Open(new SubForm(SubForm.TYPE_MIGRATION));
 		Assert.Equal(2, Ap().sysSave_.ints[29]);
 		StartGame(Environment.GetEnvironmentVariable("GAME_DATA_DIR"));

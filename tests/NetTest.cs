@@ -14,6 +14,15 @@ public class NetTest : IDisposable
 	private LoginServer server_ = new LoginServer();
 	private GSNetManager net_ = new GSNetManager();
 
+	// The server's settings are the tests' own, not the caller's.
+	static NetTest()
+	{
+		foreach (string name in new string[] { "GAME_LOGIN_MIN_VERSION", "GAME_LOGIN_HASH_KEY", "GAME_LOGIN_FULL", "GAME_LOGIN_SILENT", "GAME_LOGIN_REJECT_RECONNECT" })
+		{
+			Environment.SetEnvironmentVariable(name, null);
+		}
+	}
+
 	public NetTest()
 	{
 		ThirdPartyPlatform.LoginAdress = "127.0.0.1";

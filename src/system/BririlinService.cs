@@ -126,7 +126,7 @@ namespace system
 
 		public void ConnectMigrationComplete(string code)
 		{
-			Request("migration_complete", Line("code", code));
+			Request("migration_complete", Me() + Line("code", code));
 		}
 
 		// The migration states: 0 unknown code, 1 waiting, 2 completed, 3 cancelled.

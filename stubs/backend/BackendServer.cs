@@ -424,6 +424,10 @@ namespace stubs.backend
 			}
 			if (op == "migration_complete")
 			{
+				// The receiving device's user takes the sender's ban, as a new game keeps it.
+				Dictionary<string, string> user = LoadUser(Get(req, "fid"));
+				user["ban"] = Value(LoadUser(mig["fid"]), "ban");
+				SaveUser(user);
 				mig["state"] = "" + MIGRATION_DONE;
 				WriteMap(file, mig);
 				return Line("state", MIGRATION_DONE);

@@ -32,6 +32,8 @@ namespace stubs.server
 		private List<TcpClient> clients_ = new List<TcpClient>();
 		private Dictionary<string, long> cuids_ = new Dictionary<string, long>();
 		private Dictionary<string, Player> players_ = new Dictionary<string, Player>();
+		// The codes redeemed, a "<player name> <code>" line each, kept across restarts.
+		private string redeemedFile_ = Path.GetFullPath(Path.Combine(Environment.GetEnvironmentVariable("GAME_DATA_DIR") ?? "save", "redeemed.txt"));
 
 		// Port 0 takes a free port; returns the port listened on.
 		public int Start(int port)
@@ -276,10 +278,11 @@ namespace stubs.server
 				{
 					string code = r.ReadString();
 					redeemCodes_.Add(code);
-					bool ok = con.crypt_ != null && codes_.Contains(code) && !con.player_.redeemed_.Contains(code);
+					bool ok = con.crypt_ != null && codes_.Contains(code) && !(File.Exists(redeemedFile_) && Array.IndexOf(File.ReadAllLines(redeemedFile_), con.player_.name_ + " " + code) >= 0);
 					if (ok)
 					{
-						con.player_.redeemed_.Add(code);
+						Directory.CreateDirectory(Path.GetDirectoryName(redeemedFile_));
+						File.AppendAllText(redeemedFile_, con.player_.name_ + " " + code + "\n");
 					}
 					w.Write(ok ? NetProtocol.SUCCESS : NetProtocol.FAILED);
 					return true;
@@ -376,7 +379,6 @@ namespace stubs.server
 			public int level_;
 			public int avatar_;
 			public byte[] key_;
-			public List<string> redeemed_ = new List<string>();
 		}
 
 		private class Connection
