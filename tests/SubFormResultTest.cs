@@ -62,7 +62,8 @@ public class SubFormResultTest : GamePlay
 		Assert.Equal(2, ap_.formMan_.GetFormsNum());
 	}
 
-	// At the base the first row settles every checked prisoner at once; right takes one out of it.
+	// At the base the first row settles every checked prisoner at once; right takes one out of it, and it
+	// stays out after the settle.
 	[Fact]
 	public void PrisonListAtBaseSettlesTheCheckedAtOnce()
 	{
@@ -77,6 +78,9 @@ public class SubFormResultTest : GamePlay
 		Assert.Equal(money + 4000, p_.GetMoney());
 		Assert.Equal(1, prison.Size());
 		Assert.Same(kept, prison.ElementAt(0));
+		Assert.Contains("チェックされていません", Drawn());
+		Press(SEL);
+		Assert.Equal(1, prison.Size());
 	}
 
 	// The prison list and the bounty list refuse alike: no money runs event 107, no medals open the

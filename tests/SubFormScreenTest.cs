@@ -326,24 +326,30 @@ public class SubFormScreenTest
 		Assert.Equal(SubForm.TYPE_FREE_EDIT_FORCE, ((SubForm)Top()).type_);
 	}
 
-	// Select on a class lists its equipment: a piece too heavy for the job is refused, a light one put on;
-	// back returns to the classes, whose window starts on the screen.
+	// Select on a class lists its equipment, the weapons of one type (right turns to the next type): a piece
+	// too heavy for the job is refused, a light one put on; back returns to the classes, whose window starts on
+	// the screen. With every Character parted with, the screen closes.
 	[Fact]
 	public void EquipmentListPutsOnWhatTheJobCarries()
 	{
 		SubForm equip = (SubForm)Choose(2, "装備を変える");
 		Character jack = (Character)((Human)equip.ary1_.ElementAt(0)).crew_;
 		Key(SELECT);
-		Key(DOWN);
+		Key(RIGHT);
+		Assert.Contains("斧: 攻撃が高く素早さが落ちる", Drawn());
+		Assert.DoesNotContain("ショートソード", Drawn());
+		Assert.Equal(new int[] { 0, 0, 1, 1, 0, 1, 1 }, equip.list2_);
 		Assert.Contains("重い!", Drawn());
 		Key(SELECT);
 		Assert.Null(jack.GetEquip(0));
-		Key(UP);
+		Key(LEFT);
 		Key(SELECT);
 		Assert.Equal("ショートソード", jack.GetEquip(0).name_);
 		Key(SOFT2);
 		Assert.Same(equip, Top());
 		Assert.DoesNotContain("バトルアクス", Drawn());
 		Assert.Contains(",3 装備変更", Drawn());
+		while (0 < ((SubForm)Choose(2, "おわかれする")).ary1_.Size()) { Key(SELECT); Key(SELECT); }
+		Assert.Equal(30, ((SubForm)Choose(2, "装備を変える")).type_);
 	}
 }

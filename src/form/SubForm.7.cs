@@ -543,7 +543,8 @@ namespace form
 			{
 				return ProFriendEquipList();
 			}
-			if (MyFormBase.apdat_.IsPushSoftLabel(3))
+			// With no Character aboard there is nobody to show: the screen closes.
+			if (MyFormBase.apdat_.IsPushSoftLabel(3) || ary1_.Size() == 0)
 			{
 				return Pop();
 			}
@@ -569,19 +570,9 @@ namespace form
 				// The shield row stays shut without its skill, as the row says.
 				if (canvas_.CheckKeyPulse(0x100000) && ((int)value2_ != 1 || ch.GetSetSkill(28) != null))
 				{
-					ary2_ = new Vector();
-					data.EquipData[] equips = MyFormBase.apdat_.equipList_;
-					for (int i = 0; i < equips.Length; i++)
-					{
-						if (equips[i].class_ == (int)value2_ && 0 < equips[i].GetNum())
-						{
-							ary2_.Add(equips[i]);
-						}
-					}
-					select_ = 0;
-					scrollValue_ = 0;
-					camY_ = 0;
+					ary2_ = null;
 					processStep_ = 1;
+					return ProFriendEquipList();
 				}
 			}
 			else
@@ -597,12 +588,40 @@ namespace form
 		}
 
 		// The equipment of class value2_: select puts the piece on the crew member unless the job cannot carry
-		// it; back returns to the classes.
+		// it; back returns to the classes. The weapons list those of type tab_, which left/right move; list2_
+		// marks the types with no weapon held. The list is made when it opens (ary2_ null) and on a tab move.
 		private bool ProFriendEquipList()
 		{
 			if (MyFormBase.apdat_.IsPushSoftLabel(3))
 			{
 				processStep_ = 0;
+				return true;
+			}
+			int dx = (int)value2_ != 0 ? 0 : canvas_.CheckKeyRepeat(0x40000) ? 1 : canvas_.CheckKeyRepeat(0x10000) ? -1 : 0;
+			if (ary2_ == null || dx != 0)
+			{
+				tab_ = (tab_ + dx + 7) % 7;
+				ary2_ = new Vector();
+				list2_ = new int[] { 1, 1, 1, 1, 1, 1, 1 };
+				data.EquipData[] equips = MyFormBase.apdat_.equipList_;
+				for (int i = 0; i < equips.Length; i++)
+				{
+					if (equips[i].class_ != (int)value2_ || equips[i].GetNum() <= 0)
+					{
+						continue;
+					}
+					if ((int)value2_ == 0)
+					{
+						list2_[equips[i].weaponType_] = 0;
+					}
+					if ((int)value2_ != 0 || equips[i].weaponType_ == tab_)
+					{
+						ary2_.Add(equips[i]);
+					}
+				}
+				select_ = 0;
+				scrollValue_ = 0;
+				camY_ = 0;
 				return true;
 			}
 			SlipScrollControl(ary2_.Size(), 7, 20);
@@ -831,10 +850,10 @@ namespace form
 		}
 
 		// Settles the prisoner of the cursor row, or all the checked ones: each brings its bounty at the base
-		// and leaves its prison. The list is read again.
+		// and leaves its prison and the list; the rows left keep their checks.
 		private bool SettlePrisoners(bool all)
 		{
-			for (int i = 0; i < ary1_.Size(); i++)
+			for (int i = ary1_.Size() - 1; 0 <= i; i--)
 			{
 				object[] row = (object[])ary1_.ElementAt(i);
 				if (row != null && (all ? ((sbyte[])row[2])[0] == 0 : i == select_))
@@ -845,9 +864,9 @@ namespace form
 						MyFormBase.apdat_.player_.AddMoney(2, crew.GetPrizePrice());
 					}
 					((game.map.ShipInChip)row[1]).captureCrew_.RemoveElement(crew);
+					ary1_.RemoveElement(row);
 				}
 			}
-			InitPrizonCrewList();
 			select_ = 0;
 			scrollValue_ = 0;
 			camY_ = 0;
