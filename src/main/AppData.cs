@@ -1204,7 +1204,8 @@ namespace main
 			}
 			player_.UpdataMapInfo();
 			v = Longs(map, "crew.num");
-			if (v.Length < 3)
+			// A save without the storey lines writes its crews in an older layout: the new game's stay.
+			if (v.Length < 3 || !map.ContainsKey("storey.0"))
 			{
 				return;
 			}
