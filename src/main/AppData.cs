@@ -1209,17 +1209,9 @@ namespace main
 			{
 				return;
 			}
-			// The saved crews take the place of the new game's, and their rooms too: the saved rooms first,
-			// then a free room for each crew without one.
+			// The saved crews take the place of the new game's (the storeys laid again left these no room and
+			// no prisoner): the saved rooms first, then a free room for each crew without one.
 			Vector crews = humans_[0];
-			for (int i = 0; i < crews.Size(); i++)
-			{
-				Human h = (Human)crews.ElementAt(i);
-				if (0 <= h.homeLevel_ && h.homeLevel_ < maps.Length)
-				{
-					maps[h.homeLevel_].mapchips_[h.homeY_][h.homeX_].humanHouseID_ = -1;
-				}
-			}
 			crews.RemoveAllElements();
 			for (int i = 0; i < v[0]; i++)
 			{
@@ -1239,20 +1231,14 @@ namespace main
 			{
 				player_.AddWharfCrew(((Human)crews.ElementAt(i)).crew_);
 			}
-			for (int i = 0; i < maps.Length; i++)
-			{
-				for (int j = 0; j < maps[i].prisonChips_.Size(); j++)
-				{
-					maps[i].prisonChips_.ElementAt(j).captureCrew_.RemoveAllElements();
-				}
-			}
 			for (int i = 0; i < v[1]; i++)
 			{
 				string[] f = map["prisoner." + i].Split(',');
 				int storey = Num(f[0]);
-				if (storey < maps.Length && maps[storey].mapchips_[Num(f[2])][Num(f[1])].IsPrizonModel())
+				ShipInChip prison = storey < maps.Length ? maps[storey].mapchips_[Num(f[2])][Num(f[1])] : null;
+				if (prison != null && prison.IsPrizonModel())
 				{
-					maps[storey].mapchips_[Num(f[2])][Num(f[1])].captureCrew_.Add(ReadCrew(f, 3));
+					prison.captureCrew_.Add(ReadCrew(f, 3));
 				}
 			}
 			player_.takeCrews_.RemoveAllElements();
