@@ -217,6 +217,17 @@ public class DebugScreenTest : GamePlay, IDisposable
 		item.Add(item.GetMaxNum());
 		Press(SELECT);
 		Assert.Contains("倉庫が満杯です", Dialog());
+
+		// The beaten pirate ship is back on the island map, and after a restart too.
+		game.map.LandChip pirate = player_.landMap_.mapchips_[6][6];
+		pirate.pirate_.destroy_ = 0;
+		Row(SubForm.TYPE_QUEST_CLEAR);
+		Press(SELECT);
+		Assert.Contains("海賊船が復活しました", Dialog());
+		Assert.NotNull(pirate.GetEnemyPirate());
+		apdat_.SaveGame();
+		app_.Start();
+		Assert.NotNull(MyFormBase.apdat_.player_.landMap_.mapchips_[6][6].GetEnemyPirate());
 	}
 
 	[Fact]

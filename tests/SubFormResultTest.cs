@@ -86,7 +86,7 @@ public class SubFormResultTest : GamePlay
 	// The prison list and the bounty list refuse alike: no money runs event 107, no medals open the
 	// low-cost dialog, a full crew asks to part with one (yes opens the farewell list).
 	// The recruit's confirm saves; after a restart the crew and their rooms, the storeys, the prisons, a crew
-	// that left, a battle member, the net record and the beaten pirate are as saved.
+	// that left, a battle member, the net record, the crew bonus and the beaten pirate are as saved.
 	[Fact]
 	public void SaveGameAndItsLoadKeepCrewsPrisonersAndTheNetRecord()
 	{
@@ -95,17 +95,21 @@ public class SubFormResultTest : GamePlay
 		p_.netManager_.netBattleRank_ = 2;
 		p_.netManager_.win_ = 3;
 		p_.netManager_.lose_ = 1;
-		// A road and a prison built in play (the new prison comes first in the row scan), crew 0's room
-		// handed to crew 1, the pirate beaten.
+		// A road and a prison built in play (the new prison comes first in the row scan) and their bonus to
+		// the crew, a room on an added storey, crew 0's room handed to crew 1, the pirate beaten.
+		SubForm.AddShipInMap();
 		game.map.ShipInMap[] maps = p_.currentShip_.GetShip().inMap_;
 		maps[0].mapchips_[3][3].Build(maps[0], 1, 0);
 		maps[1].mapchips_[0][0].Build(maps[1], 4, 0);
+		maps[2].mapchips_[0][0].Build(maps[2], 2, 0);
 		p_.UpdataMapInfo();
+		p_.AddEffectChipParamUp(maps[1], maps[1].ColParam(true));
+		int param = ((Human)ap_.humans_[0].ElementAt(0)).crew_.GetParam(0).Get();
 		Human h0 = (Human)ap_.humans_[0].ElementAt(0), h1 = (Human)ap_.humans_[0].ElementAt(1);
 		maps[h0.homeLevel_].mapchips_[h0.homeY_][h0.homeX_].humanHouseID_ = -1;
 		h0.homeLevel_ = -1;
 		p_.SetMyRoom(h1);
-		p_.landMap_.mapchips_[6][6].pirate_ = null;
+		p_.landMap_.mapchips_[6][6].pirate_.destroy_ = 0;
 		Open(Form(SubForm.TYPE_PRIZON_CREW_LIST));
 		Press(DOWN, SEL, SEL);
 		Wait(60);
@@ -123,7 +127,11 @@ public class SubFormResultTest : GamePlay
 		Assert.Equal(1, maps[1].mapchips_[1][1].captureCrew_.Size());
 		Assert.Equal(-1, ((Human)ap.humans_[0].ElementAt(0)).homeLevel_);
 		Assert.Equal(0, ((Human)ap.humans_[0].ElementAt(1)).homeLevel_);
-		Assert.Null(ap.player_.landMap_.mapchips_[6][6].pirate_);
+		Assert.Null(ap.player_.landMap_.mapchips_[6][6].GetEnemyPirate());
+		// The parameters are as before, and the same buildings add nothing again.
+		Assert.Equal(param, ((Human)ap.humans_[0].ElementAt(0)).crew_.GetParam(0).Get());
+		ap.player_.AddEffectChipParamUp(maps[1], maps[1].ColParam(true));
+		Assert.Equal(param, ((Human)ap.humans_[0].ElementAt(0)).crew_.GetParam(0).Get());
 		ap.SaveGame();
 		Assert.Equal(saved, File.ReadAllText(file));
 	}

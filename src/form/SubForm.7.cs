@@ -335,7 +335,7 @@ namespace form
 				{
 					return stay;
 				}
-				// The pirate ship's battle keeps its chip, whose pirate a win clears.
+				// The pirate ship's battle keeps its chip, whose pirate ship a win sinks.
 				SubForm battle = CreateNetBattle(netBattleData_);
 				battle.object_ = object_;
 				return Push(battle);
@@ -973,7 +973,7 @@ namespace form
 			{
 				if (win)
 				{
-					((game.map.LandChip)object_).pirate_ = null;
+					((game.map.LandChip)object_).pirate_.destroy_ = 0;
 				}
 				return Push(CreateFriendBattleResult(win, bonus));
 			}
@@ -1074,7 +1074,7 @@ namespace form
 		}
 
 		// The debug menu's extension: one more storey under the ship, as big as the lowest one.
-		public void AddShipInMap()
+		public static void AddShipInMap()
 		{
 			Ship ship = MyFormBase.apdat_.player_.currentShip_.GetShip();
 			int n = ship.inMap_.Length;

@@ -378,6 +378,11 @@ namespace game
 		// The cursor of the current storey, in map pixels; it starts on the first cell.
 		public int[] GetCursor()
 		{
+			// A storey added to the ship (SubForm.AddShipInMap) gets its cursor here.
+			if (cursor_.Length <= storey_)
+			{
+				System.Array.Resize(ref cursor_, storey_ + 1);
+			}
 			if (cursor_[storey_] == null)
 			{
 				MapBase map = GetCurrentMap();

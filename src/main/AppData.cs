@@ -165,7 +165,8 @@ namespace main
 			land.mapchips_[1][5].city_ = cityList_[1];
 			land.mapchips_[4][2].area_ = landAreaList_[1];
 			landAreaList_[1].clear_ = 1;
-			land.mapchips_[6][6].pirate_ = new City();
+			land.mapchips_[6][6].pirate_ = shipList_[0];
+			shipList_[0].destroy_ = 1;
 			land.piratePos_ = new int[][] { new int[] { 6, 6 } };
 			p.landMap_ = land;
 			p.netManager_.netBattlePos_ = new int[] { 3, 6 };
@@ -964,11 +965,12 @@ namespace main
 			v = new int[land.piratePos_.Length];
 			for (int i = 0; i < v.Length; i++)
 			{
-				v[i] = land.mapchips_[land.piratePos_[i][1]][land.piratePos_[i][0]].pirate_ == null ? 0 : 1;
+				v[i] = land.mapchips_[land.piratePos_[i][1]][land.piratePos_[i][0]].GetEnemyPirate() == null ? 0 : 1;
 			}
 			SaveLine(sb, "pirate.live", Text(v));
 			// A line per storey: x, y and model of each road and building.
 			ShipInMap[] maps = player_.currentShip_ == null ? new ShipInMap[0] : player_.currentShip_.GetShip().inMap_;
+			v = new int[maps.Length];
 			for (int i = 0; i < maps.Length; i++)
 			{
 				string chips = string.Empty;
@@ -984,7 +986,15 @@ namespace main
 					}
 				}
 				SaveLine(sb, "storey." + i, chips);
+				v[i] = maps[i].colParam_;
 			}
+			SaveLine(sb, "storey.colparam", Text(v));
+			v = new int[player_.paramAdd_.Length];
+			for (int i = 0; i < v.Length; i++)
+			{
+				v[i] = player_.paramAdd_[i].Get();
+			}
+			SaveLine(sb, "param.add", Text(v));
 			// A line per crew: on board with its id, room and battle-member place; in prison with the storey
 			// and the prison's place; the crews that left. crew.num counts the three.
 			for (int i = 0; i < humans_[0].Size(); i++)
@@ -1176,12 +1186,13 @@ namespace main
 			LandMap land = player_.landMap_;
 			for (int i = 0; i < v.Length && i < land.piratePos_.Length; i++)
 			{
-				if (v[i] == 0)
-				{
-					land.mapchips_[land.piratePos_[i][1]][land.piratePos_[i][0]].pirate_ = null;
-				}
+				land.mapchips_[land.piratePos_[i][1]][land.piratePos_[i][0]].pirate_.destroy_ = (int)v[i];
 			}
-			// The saved storeys take the place of the new game's.
+			// The saved storeys take the place of the new game's; those added since (debug 船を増築) are added again.
+			while (player_.currentShip_ != null && map.ContainsKey("storey." + player_.currentShip_.GetShip().inMap_.Length))
+			{
+				form.SubForm.AddShipInMap();
+			}
 			ShipInMap[] maps = player_.currentShip_ == null ? new ShipInMap[0] : player_.currentShip_.GetShip().inMap_;
 			for (int i = 0; i < maps.Length; i++)
 			{
@@ -1203,6 +1214,17 @@ namespace main
 				}
 			}
 			player_.UpdataMapInfo();
+			// The buildings' bonus to the crew parameters, and the count each storey last gave it.
+			v = Longs(map, "storey.colparam");
+			for (int i = 0; i < v.Length && i < maps.Length; i++)
+			{
+				maps[i].colParam_ = (int)v[i];
+			}
+			v = Longs(map, "param.add");
+			for (int i = 0; i < v.Length && i < player_.paramAdd_.Length; i++)
+			{
+				player_.paramAdd_[i].Set((int)v[i]);
+			}
 			v = Longs(map, "crew.num");
 			// A save without the storey lines writes its crews in an older layout: the new game's stay.
 			if (v.Length < 3 || !map.ContainsKey("storey.0"))

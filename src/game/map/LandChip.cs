@@ -4,7 +4,8 @@ namespace game.map
 	{
 		public LandArea area_;
 		public game.City city_;
-		public game.City pirate_;
+		// The pirate ship on this chip, there to be fought while it is out at sea.
+		public game.Ship pirate_;
 
 		public LandChip(LandMap map, int ax, int ay) : base(map, ax, ay)
 		{
@@ -20,9 +21,9 @@ namespace game.map
 			return city_;
 		}
 
-		public game.City GetEnemyPirate()
+		public game.Ship GetEnemyPirate()
 		{
-			return pirate_;
+			return pirate_ != null && pirate_.destroy_ == 1 ? pirate_ : null;
 		}
 	}
 }
