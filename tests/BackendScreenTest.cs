@@ -133,6 +133,7 @@ public class BackendScreenTest : IDisposable
 	public void VersionCheckPassesWhenCurrentAndOffersQuitWhenNewer()
 	{
 		Start();
+		server_.latestVersion_ = 1;
 		Open(SubForm.CreateCheckVersion(new SubForm(4)));
 		Assert.Equal(4, Top());
 		Key(SOFT2);
@@ -196,6 +197,7 @@ public class BackendScreenTest : IDisposable
 	public void CampaignSendsTheOwnCountsAndSumsTheFriendsIntoTheLoggedReport()
 	{
 		Start();
+		UnityEngine.Application.platform = UnityEngine.RuntimePlatform.Android;
 		SetData(AddPlayer(1, 900), "set.c0=7");
 		// The net battle start makes the opponent a friend.
 		Open(new SubForm(SubForm.TYPE_NET_BATTLE_ENTRANCE));
@@ -225,8 +227,10 @@ public class BackendScreenTest : IDisposable
 	[Fact]
 	public void MigrationSendsAndTheNewDeviceReceivesOnlyWithTheSamePackage()
 	{
+		Environment.SetEnvironmentVariable("GAME_PACKAGE_NAME", null);
 		Start();
-		SetData(system.BririlinService.GetInstance().GetFriendId(), "set.ban=1");
+		string sender = system.BririlinService.GetInstance().GetFriendId();
+		SetData(sender, "set.ban=1");
 		Ap().player_.AddMoney(0, 4321);
 		long money = Ap().player_.GetMoney();
 		Open(new SubForm(4));
@@ -256,9 +260,15 @@ public class BackendScreenTest : IDisposable
 		// The receiver is another device, a user of its own.
 		string device = UnityEngine.SystemInfo.deviceUniqueIdentifier;
 		UnityEngine.SystemInfo.deviceUniqueIdentifier = "receiver";
-		StartGame(null);
-		system.BririlinService.GetInstance().ConnectLogin(true, true);
-		UnityEngine.SystemInfo.deviceUniqueIdentifier = device;
+		try
+		{
+			StartGame(null);
+			system.BririlinService.GetInstance().ConnectLogin(true, true);
+		}
+		finally
+		{
+			UnityEngine.SystemInfo.deviceUniqueIdentifier = device;
+		}
 		Assert.Equal("0", Data("ban"));
 		Assert.NotEqual(money, Ap().player_.GetMoney());
 		Open(new SubForm(SubForm.TYPE_MIGRATION));
@@ -268,6 +278,13 @@ public class BackendScreenTest : IDisposable
 		Assert.Contains("データ移行が完了しました", screen);
 		Assert.Equal(2, MigrationState(code));
 		Assert.Equal(money, Ap().player_.GetMoney());
+		Assert.Equal("1", Data("ban"));
+
+		// A clean sender leaves the banned receiver banned.
+		SetData(sender, "set.ban=0");
+		string ans = server_.Handle("migration_start", stubs.backend.BackendServer.Parse("fid=" + sender + "\npkg=p\ndata=d", '\n'));
+		code = stubs.backend.BackendServer.Parse(ans, '\n')[0][1];
+		server_.Handle("migration_complete", stubs.backend.BackendServer.Parse("code=" + code + "\nfid=" + system.BririlinService.GetInstance().GetFriendId(), '\n'));
 		Assert.Equal("1", Data("ban"));
 	}
 
@@ -457,6 +474,7 @@ public class BackendScreenTest : IDisposable
 	public void MovieForStaminaOnTheMovieAdPathWithTheMedalBonus()
 	{
 		Start();
+		ThirdPartyPlatform.isUseTapJoyMovie = false;
 		try
 		{
 			foreach (bool completed in new bool[] { false, true })

@@ -306,6 +306,11 @@ public class SubFormScreenTest
 		Assert.Contains("職業", Drawn());
 		Key(DOWN);
 		Assert.Contains("知識の状態", Drawn());
+		Assert.Contains("取得知識はありません", Drawn());
+		((Human)crews.ElementAt(0)).crew_.knowLv_[5].Set(1);
+		app_.Update();
+		Assert.Contains("料理", Drawn());
+		Assert.DoesNotContain("取得知識はありません", Drawn());
 		Key(UP);
 		Key(SELECT);
 		Assert.Contains("装飾品", Drawn());

@@ -83,7 +83,8 @@ namespace form
 				g.SetColor (246, 247, 243);
 				g.FillRect (18, 22, 190, 129);
 				
-				for (int _t = 0, s = 0; s < crew.knowExp_.Length; s++) {
+				int _t = 0;
+				for (int s = 0; s < crew.knowExp_.Length; s++) {
 					if (mode_ != 2 || object_ == null) {
 						if ((int)crew.knowExp_[s] <= 0 && (int)crew.knowLv_[s] <= 0) {
 							continue;

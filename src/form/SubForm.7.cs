@@ -112,7 +112,6 @@ namespace form
 		public int x_;
 		public int y_;
 		public string[] selectButtons_;
-		public int _t;
 		public int focus_;
 		public int humanCharaIndex_;
 		public int pagesNum_;

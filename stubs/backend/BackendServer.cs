@@ -424,9 +424,12 @@ namespace stubs.backend
 			}
 			if (op == "migration_complete")
 			{
-				// The receiving device's user takes the sender's ban, as a new game keeps it.
+				// The receiving device's user is banned when the sender or the receiver was: only the ban-off lifts a ban.
 				Dictionary<string, string> user = LoadUser(Get(req, "fid"));
-				user["ban"] = Value(LoadUser(mig["fid"]), "ban");
+				if (Number(user, "ban") == 0)
+				{
+					user["ban"] = Value(LoadUser(mig["fid"]), "ban");
+				}
 				SaveUser(user);
 				mig["state"] = "" + MIGRATION_DONE;
 				WriteMap(file, mig);
