@@ -48,15 +48,16 @@ public class CryptHelper
         des.Key = System.Text.Encoding.UTF8.GetBytes(Key);
         des.IV = _key1;
         byte[] toE = new byte[enText.Length];
+        int len = 0, n;
         using (MemoryStream ms = new MemoryStream(enText))
         {
             using (CryptoStream cs = new CryptoStream(ms, des.CreateDecryptor(), CryptoStreamMode.Read))
             {
-                cs.Read(toE, 0, toE.Length);
+                while ((n = cs.Read(toE, len, toE.Length - len)) > 0) len += n;
                 cs.Close();
                 ms.Close();
             }
         }
-        return Encoding.UTF8.GetString(toE).Replace("\0", string.Empty);
+        return Encoding.UTF8.GetString(toE, 0, len);
     }
 }

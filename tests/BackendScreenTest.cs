@@ -141,6 +141,10 @@ public class BackendScreenTest : IDisposable
 		string screen = Open(SubForm.CreateCheckVersion(new SubForm(4)));
 		Assert.Contains("最新版があります", screen);
 		Assert.Contains("あとで", screen);
+		Key(SELECT);
+		Assert.Equal(4, Top());
+		Key(SOFT2);
+		Open(SubForm.CreateCheckVersion(new SubForm(4)));
 		Key(RIGHT);
 		screen = Key(SELECT);
 		Assert.Contains("アプリを終了して", screen);

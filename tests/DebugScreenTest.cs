@@ -263,8 +263,9 @@ public class DebugScreenTest : GamePlay, IDisposable
 		Press(SELECT);
 		Assert.Contains("取得済み褒美はありません", Dialog());
 		apdat_.treasureList_[0].isGet_ = 1;
+		apdat_.prizeList_[4].prize_ = new int[] { 5, 0 };
 		Press(SELECT);
-		Assert.Contains("ID:", Screen());
+		Assert.Contains("ID:4:", Screen());
 		Press(RIGHT);
 		Assert.Equal(1, (int)apdat_.prizeList_[2].isGet_);
 

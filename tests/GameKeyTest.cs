@@ -174,6 +174,14 @@ public class GameKeyTest : GamePlay
 		Assert.Same(owner, Storey(0).mapchips_[0][3].GetHouseHuman());
 		Assert.Equal(3, owner.homeX_);
 		Assert.Equal(100000 - 20, ap_.player_.GetMoney());
+		// To another storey: each storey's bonus is counted anew, so the crew's parameter stays.
+		for (int i = 0; i < 2; i++) ap_.player_.AddEffectChipParamUp(Storey(i), Storey(i).ColParam(true));
+		int param = ap_.player_.paramAdd_[0].Get();
+		Press(SEL, S1);
+		To(0, 0);
+		Press(SEL);
+		Assert.Same(owner, Storey(1).mapchips_[0][0].GetHouseHuman());
+		Assert.Equal(param, ap_.player_.paramAdd_[0].Get());
 		ap_.player_.AddMoney(0, 19 - ap_.player_.GetMoney());
 		Press(SEL);
 		Assert.Equal(-1, game_.replaceModel_);
@@ -199,6 +207,7 @@ public class GameKeyTest : GamePlay
 		Assert.Equal(1, game_.state_);
 		Assert.Same(Storey(0), ap_.player_.GetCurrentMap());
 		Assert.Equal(-1, Crew(1).homeLevel_);
+		game_.SetScale(50);
 		Press(SEL);
 		Assert.Equal(2, Storey(0).mapchips_[0][0].modelID_);
 		Assert.Equal(100000 - 100, ap_.player_.GetMoney());
@@ -207,8 +216,10 @@ public class GameKeyTest : GamePlay
 		Wait(80);
 		Assert.True(ap_.eventList_[124].CheckEvent());
 		Assert.NotEqual(SubForm.TYPE_CAMERA_MOVE_TO_EVENT, TopType());
-		// The event's message, where it shows one.
+		// The event's message, where it shows one; then the zoom eases back.
 		if (TopType() == 3) Press(SEL);
+		Wait(12);
+		Assert.Equal(50, game_.GetScale());
 		Choose(6);
 		To(3, 0);
 		Press(SEL);
@@ -249,6 +260,11 @@ public class GameKeyTest : GamePlay
 		Press(S1);
 		Assert.Same(Storey(0), ap_.player_.GetCurrentMap());
 		Press(S2);
+		Assert.Equal(0, game_.state_);
+		// Off the ship's storeys the place mode ends.
+		Choose(1);
+		ap_.player_.SetShipStorey(1);
+		Press(0);
 		Assert.Equal(0, game_.state_);
 		Choose(1);
 		Press(1024);

@@ -320,6 +320,7 @@ namespace form
 				if (apdat_.player_.GetCurrentMap().baseType_ != 1)
 				{
 					ChangeState(0);
+					return true;
 				}
 				MoveCursor();
 
@@ -725,6 +726,13 @@ namespace form
 
 							int replaceModelID = chip.GetModelID();
 
+							// 入れ替え先の建物の中身を保存
+							ShipInChip chipBuilding = chip.building_;
+							Vector replaceCaptureCrew = chipBuilding == null ? null : chipBuilding.captureCrew_;
+							Vector<object[]> itemForReplace = chipBuilding == null ? null : chipBuilding.GetWarehouseItem();
+							Human replaceHuman = chipBuilding == null ? null : chipBuilding.GetHouseHuman();
+							Vector<int[]> replaceShopList = chipBuilding == null ? null : chipBuilding.shopGoods_;
+
 							chip.Build(map, replaceModel_, 0);
 
 							// 替える前の建物を更新
@@ -752,7 +760,17 @@ namespace form
 							}
 							else
 							{
-								replaceChip.Build(map, replaceModelID, 0);
+								replaceChip.Build(replaceMap, replaceModelID, 0);
+								if (replaceHuman != null)
+								{
+									replaceChip.building_.humanHouseID_ = replaceHuman.id_;
+									replaceHuman.homeX_ = replaceX_;
+									replaceHuman.homeY_ = replaceY_;
+									replaceHuman.homeLevel_ = replaceLevel_;
+								}
+								replaceChip.building_.captureCrew_ = replaceCaptureCrew;
+								replaceChip.building_.SetWarehouseItem(itemForReplace);
+								replaceChip.building_.shopGoods_ = replaceShopList;
 							}
 
 							if(chipHuman != null)
@@ -772,6 +790,7 @@ namespace form
 							ResetOffscreen();
 
 							apdat_.player_.AddEffectChipParamUp(map, map.ColParam(true));
+							apdat_.player_.AddEffectChipParamUp(replaceMap, replaceMap.ColParam(true));
 
 							apdat_.player_.UpdataMapInfo();
 							apdat_.player_.AddMoney(2, -20);

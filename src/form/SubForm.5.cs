@@ -115,7 +115,7 @@ namespace form
 					{
 						g.DrawString(value1_ + "分", 240f, y, 4);
 					}
-					else if (row == 18)
+					else if (kind == 18)
 					{
 						g.DrawString("ランク " + ((int)value2_ + 1), 240f, y, 4);
 					}

@@ -317,10 +317,11 @@ namespace form
 					int msgID = dialog_.result_;
 					dialog_ = null;
 					Pop();
-					// Button 0 is "quit app"; "later" only closes the dialog.
+					// Button 0 is "quit app"; "later" goes on to the next form.
 					if(msgID == 0){
 						return Push(CreateAppliEnd());
 					}
+					return Push(nextForm_);
 				}
 				if(th_ == null){
 					// The result is read only once th_ is null; threadState_ 2 is success, and
@@ -452,6 +453,7 @@ namespace form
 					if(ext.util.Lib.CheckLength(apdat_.eventList_, (int)value1_)){
 						apdat_.eventList_[(int)value1_].ExeEvent();
 					}
+					scaleFrame_ = 0;
 					processStep_ = 3;
 				}
 			}else if(processStep_ == 3){

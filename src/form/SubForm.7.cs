@@ -1123,8 +1123,8 @@ namespace form
 			return form;
 		}
 
-		// The tester's menu: a label and {the menu number ProDebug acts on}. DrawDebug shows the egg rank on
-		// row 18 by position, so the value-only row TYPE_START_GAME stands where the empty number 15 would be.
+		// The tester's menu: a label and {the menu number ProDebug acts on}; the value-only row TYPE_START_GAME
+		// stands where the empty number 15 would be.
 		private static readonly object[][] DEBUG_MENU_LIST = new object[][]
 		{
 			new object[] { "お金", new int[] { 0 } },

@@ -223,7 +223,7 @@ public partial class SubForm : MyFormBase,java.lang.JRunnable
 						// Push without return, so the time update below still runs on this frame.
 						Push( MakeDialog( value1_+"分進めました" ) );
 						apdat_.player_.UpdateRealTimeData(((int)value1_) * TYPE_OPEN_LAND_AREA, true);
-						apdat_.player_.highSpeedTime_.Set(-((int)value1_)*TYPE_OPEN_LAND_AREA);
+						apdat_.player_.highSpeedTime_.Set(apdat_.player_.highSpeedTime_.Get()-((int)value1_)*TYPE_OPEN_LAND_AREA);
 						
 						// Keeps highSpeedTime_ at zero or above.
 						if (apdat_.player_.highSpeedTime_.Get() < 0)
@@ -522,7 +522,7 @@ public partial class SubForm : MyFormBase,java.lang.JRunnable
 				else if(menuNo==TYPE_VISIT_CITY_EVENT){
 					if ( canvas_.CheckKeyPulse( MyConst.KEY_SUBMIT ) ) {
 					  ary1_=new java.util.Vector();
-					  for(int n=0;n<apdat_.treasureList_.Length;n++){
+					  for(int n=0;n<apdat_.prizeList_.Length;n++){
 					    Prize prize=apdat_.prizeList_[n];
 					    // Only prizes not yet received, of type 5, whose treasure has been
 					    // obtained are listed.

@@ -222,7 +222,7 @@ namespace game
 			return System.Math.Max(0, next - GetTime());
 		}
 
-		// Lets sec seconds pass for stamina and high speed; moveClock also moves the game clock.
+		// Lets sec seconds pass for stamina; moveClock also moves the game clock.
 		public void UpdateRealTimeData(int sec, bool moveClock)
 		{
 			if (sec <= 0)
@@ -240,7 +240,6 @@ namespace game
 			{
 				UseStamina(-add);
 			}
-			highSpeedTime_.Set(System.Math.Max(0, highSpeedTime_.Get() - sec));
 		}
 
 		public void EventFlagOn(int no)
