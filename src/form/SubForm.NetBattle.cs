@@ -26,39 +26,39 @@ namespace form
 					g.SetOrigin(g.GetOriginX(), g.GetOriginY() - 10);
 				}
 				g.PushOrigin(0, (!IsNetBattle()) ? 0 : (-10), false);
-				g.DrawImage(offScreen_.Image, 0f, (float)(TYPE_OPEN_LAND_MAP + (view_.GetGameHeight() - 240) / 2));
+				g.DrawImage(offScreen_.Image, 0f, 55 + (view_.GetGameHeight() - 240) / 2);
 				g.PopOrigin();
 				if (MyFormBase.apdat_.player_.IsCheerBattle() || IsNetBattle())
 				{
 					g.SetOrigin(0, 0);
-					int num = (view_.GetGameHeight() - 240) / 2 + 20;
+					int boxY = (view_.GetGameHeight() - 240) / 2 + 20;
 					if (IsNetBattle())
 					{
-						num -= 12;
+						boxY -= 12;
 					}
 					Vector vector = netBattle_.GetLineFighter((Vector)netBattle_.force_[0], 0);
-					int num2 = 0;
-					for (int num3 = vector.Size() - 1; 0 <= num3; num3--)
+					int slot = 0;
+					for (int i = vector.Size() - 1; 0 <= i; i--)
 					{
-						SearchFighter searchFighter = (SearchFighter)vector.ElementAt(num3);
-						int num4 = TYPE_BATTLE_OPTION - (num2 + 1) * 30 + 1 + (view_.GetGameWidth() - 240) / 2;
-						DrawFighterBox(g, searchFighter, num4, 1 + num);
-						num2++;
+						SearchFighter fighter = (SearchFighter)vector.ElementAt(i);
+						int x = 120 - (slot + 1) * 30 + 1 + (view_.GetGameWidth() - 240) / 2;
+						DrawFighterBox(g, fighter, x, 1 + boxY);
+						slot++;
 					}
 					vector = netBattle_.GetLineFighter((Vector)netBattle_.force_[1], 0);
-					num2 = 0;
-					for (int num5 = vector.Size() - 1; 0 <= num5; num5--)
+					slot = 0;
+					for (int i = vector.Size() - 1; 0 <= i; i--)
 					{
-						SearchFighter searchFighter2 = (SearchFighter)vector.ElementAt(num5);
-						int num6 = TYPE_BATTLE_OPTION + num2 * 30 + (view_.GetGameWidth() - 240) / 2;
-						DrawFighterBox(g, searchFighter2, num6, 1 + num);
-						num2++;
+						SearchFighter fighter = (SearchFighter)vector.ElementAt(i);
+						int x = 120 + slot * 30 + (view_.GetGameWidth() - 240) / 2;
+						DrawFighterBox(g, fighter, x, 1 + boxY);
+						slot++;
 					}
 					Lib.SetCenterOrigin(g);
 				}
 				else
 				{
-					MyFormBase.apdat_.DrawSubBox(g, 1, 13, 238, TYPE_BUILD_INFO);
+					MyFormBase.apdat_.DrawSubBox(g, 1, 13, 238, 40);
 					g.SetColor(255, 255, 255);
 					if (IsNetBattle())
 					{
@@ -70,21 +70,21 @@ namespace form
 						}
 						else
 						{
-							int num7 = 4;
-							int num8 = 19;
-							int width = TYPE_FINAL_EVO_EXE;
+							int x = 4;
+							int y = 19;
+							int width = 112;
 							int height = 12;
-							TextLayout.Draw(g, MyFormBase.LT("", text), (float)num7, (float)num8, (float)width, (float)height, Graphics.GetColorOfRGB(255, 255, 255), 0, TYPE_PRIZE_TERM_LIST);
-							num7 += TYPE_BATTLE_OPTION;
-							TextLayout.Draw(g, MyFormBase.LT("<0>海賊団", netBattleData_.name_), (float)num7, (float)num8, (float)width, (float)height, Graphics.GetColorOfRGB(255, 255, 255), 0, TYPE_PRIZE_TERM_LIST);
+							TextLayout.Draw(g, MyFormBase.LT("", text), x, y, width, height, Graphics.GetColorOfRGB(255, 255, 255), 0, 34);
+							x += 120;
+							TextLayout.Draw(g, MyFormBase.LT("<0>海賊団", netBattleData_.name_), x, y, width, height, Graphics.GetColorOfRGB(255, 255, 255), 0, 34);
 						}
 						g.DrawString(MyFormBase.LT("<0>人", string.Empty + netBattle_.GetTotalForceNum(0)), 53f, 34f, 2);
 						g.DrawString(MyFormBase.LT("<0>人", string.Empty + netBattle_.GetTotalForceNum(1)), 186f, 34f, 2);
 						if (0 < netBattle_.battleTime_)
 						{
-							MyFormBase.apdat_.DrawNumImage(g, TYPE_GET_EVENT, (long)(netBattle_.battleTime_ / TYPE_MEDAL_HISTORY), TYPE_CHEER_CMD_LVUP, TYPE_INFORMATION, 0, 4);
-							MyFormBase.apdat_.resCom_.DrawSeb(g, 118f, 36f, TYPE_GET_EVENT, 10);
-							MyFormBase.apdat_.DrawNumImage(g, TYPE_GET_EVENT, StringUtil.FormatString(string.Empty + netBattle_.battleTime_ % TYPE_MEDAL_HISTORY, 2, '0'), TYPE_OPEN_MAIL, TYPE_INFORMATION, 0, 4);
+							MyFormBase.apdat_.DrawNumImage(g, 56, netBattle_.battleTime_ / 100, 118, 36, 0, 4);
+							MyFormBase.apdat_.resCom_.DrawSeb(g, 118f, 36f, 56, 10);
+							MyFormBase.apdat_.DrawNumImage(g, 56, StringUtil.FormatString(string.Empty + netBattle_.battleTime_ % 100, 2, '0'), 133, 36, 0, 4);
 						}
 						else
 						{
@@ -101,13 +101,13 @@ namespace form
 						}
 						else
 						{
-							int num9 = 4;
-							int num10 = 19;
-							int width2 = TYPE_FINAL_EVO_EXE;
+							int x = 4;
+							int y = 19;
+							int width2 = 112;
 							int height2 = 12;
-							TextLayout.Draw(g, MyFormBase.apdat_.player_.saveName_, (float)num9, (float)num10, (float)width2, (float)height2, Graphics.GetColorOfRGB(255, 255, 255), 0, TYPE_PRIZE_TERM_LIST);
-							num9 += TYPE_BATTLE_OPTION;
-							TextLayout.Draw(g, netBattle_.shipData_.name_, (float)num9, (float)num10, (float)width2, (float)height2, Graphics.GetColorOfRGB(255, 255, 255), 0, TYPE_PRIZE_TERM_LIST);
+							TextLayout.Draw(g, MyFormBase.apdat_.player_.saveName_, x, y, width2, height2, Graphics.GetColorOfRGB(255, 255, 255), 0, 34);
+							x += 120;
+							TextLayout.Draw(g, netBattle_.shipData_.name_, x, y, width2, height2, Graphics.GetColorOfRGB(255, 255, 255), 0, 34);
 						}
 						g.DrawString(MyFormBase.LT("<0>人", string.Empty + netBattle_.GetTotalForceNum(0)), 53f, 34f, 2);
 						g.DrawString(MyFormBase.LT("<0>人", string.Empty + netBattle_.GetTotalForceNum(1)), 186f, 34f, 2);
@@ -117,7 +117,7 @@ namespace form
 				if (!GameDefines.ISForShenHe && IsNetBattle())
 				{
 					g.ClearClip();
-					MyFormBase.apdat_.DrawSubBox(g, 1, 168, 238, TYPE_LOGIN_BONUS);
+					MyFormBase.apdat_.DrawSubBox(g, 1, 168, 238, 37);
 					if (0 < netBattle_.battleTime_)
 					{
 						g.SetColor(255, 255, 255);
@@ -125,10 +125,10 @@ namespace form
 						g.DrawString(MyFormBase.LT("通算<0>戦", (long)MyFormBase.apdat_.player_.netManager_.GetTotalBattleNum()), 54f, 189f, 2);
 						g.DrawString(Language.TranslateText("Net海賊ﾗﾝｸ ", true) + netBattleData_.rank_, 187f, 172f, 2);
 						g.DrawString(MyFormBase.LT("通算<0>戦", (long)netBattleData_.GetTotalBattleNum()), 187f, 189f, 2);
-						int num11 = -7;
-						MyFormBase.apdat_.DrawNumImage(g, TYPE_GET_EVENT, (long)(netBattle_.battleTime_ / TYPE_MEDAL_HISTORY), TYPE_CHEER_CMD_LVUP, 191 + num11, 0, 4);
-						MyFormBase.apdat_.resCom_.DrawSeb(g, 118f, (float)(191 + num11), TYPE_GET_EVENT, 10);
-						MyFormBase.apdat_.DrawNumImage(g, TYPE_GET_EVENT, StringUtil.FormatString(string.Empty + netBattle_.battleTime_ % TYPE_MEDAL_HISTORY, 2, '0'), TYPE_OPEN_MAIL, 191 + num11, 0, 4);
+						int offsetY = -7;
+						MyFormBase.apdat_.DrawNumImage(g, 56, netBattle_.battleTime_ / 100, 118, 191 + offsetY, 0, 4);
+						MyFormBase.apdat_.resCom_.DrawSeb(g, 118f, 191 + offsetY, 56, 10);
+						MyFormBase.apdat_.DrawNumImage(g, 56, StringUtil.FormatString(string.Empty + netBattle_.battleTime_ % 100, 2, '0'), 133, 191 + offsetY, 0, 4);
 					}
 					else
 					{
@@ -147,7 +147,7 @@ namespace form
 
 		private void DrawExButton(Graphics g, string text, int color, int x, int y, int anchor, bool enable, int keyID)
 		{
-			int[] sprite = MyFormBase.apdat_.resWindow_.seb[TYPE_NET_BATTLE_DATA].GetSprite(0, 0);
+			int[] sprite = MyFormBase.apdat_.resWindow_.seb[87].GetSprite(0, 0);
 			int num = sprite[4];
 			if ((anchor & 2) != 0)
 			{
@@ -161,11 +161,11 @@ namespace form
 			{
 				y -= sprite[5] / 2;
 			}
-			else if ((anchor & TYPE_USE_DRUG_ITEM) != 0)
+			else if ((anchor & 64) != 0)
 			{
 				y -= sprite[5];
 			}
-			MyFormBase.apdat_.resWindow_.DrawSeb(g, (float)x, (float)y, TYPE_NET_BATTLE_DATA);
+			MyFormBase.apdat_.resWindow_.DrawSeb(g, x, y, 87);
 			g.SetColor(color);
 			g.DrawString2(text, (float)(x + num / 2), (float)(y + 8), 2);
 			if (keyID != -1)
@@ -191,119 +191,119 @@ namespace form
 
 		private void DrawCheerButton(Graphics g, int x, int y, FieldBase battle, bool dummy, int selectIndex, bool fontDraw)
 		{
-			g.SetColor(TYPE_UPDATE_INFO, 168, 250);
+			g.SetColor(121, 168, 250);
 			g.DrawRect(x, y, 39f, 29f);
 			int num = AppData.isTH() ? 9 : 8;
-			g.SetColor(52, TYPE_NEW_GAME_THREAD, 255);
+			g.SetColor(52, 125, 255);
 			g.FillRect(x + 1, y + 1, 38f, 28f);
 			if (fontDraw)
 			{
 				g.SetColor(255, 255, 255);
 				g.DrawString(LF(string.Empty + num + ",,"), "声援", (float)(x + 20), (float)(y + 3), 2);
 			}
-			MyFormBase.apdat_.resWindow_.DrawSeb(g, (float)(x + 9), (float)(y + 17), TYPE_MEDAL_HISTORY);
-			MyFormBase.apdat_.DrawNumImage(g, TYPE_LOGIN_BONUS, (long)battle.commandPoint_, x + 26, y + 17);
-			int num2 = 0;
-			int num3 = 0;
+			MyFormBase.apdat_.resWindow_.DrawSeb(g, x + 9, y + 17, 100);
+			MyFormBase.apdat_.DrawNumImage(g, 37, battle.commandPoint_, x + 26, y + 17);
+			int percent = 0;
+			int gaugeWidth = 0;
 			if (!dummy)
 			{
-				g.SetColor(8, 12, TYPE_SET_SKILL);
+				g.SetColor(8, 12, 62);
 				g.FillRect(x + 8, y + 25, 26f, 2f);
-				num2 = Lib.GetRatio((long)battle.commandGauge_, 1250L);
+				percent = Lib.GetRatio(battle.commandGauge_, 1250L);
 				if (9 <= battle.commandPoint_)
 				{
-					num2 = TYPE_MEDAL_HISTORY;
+					percent = 100;
 				}
-				num3 = 26 * num2 / TYPE_MEDAL_HISTORY;
-				if (0 < num3)
+				gaugeWidth = 26 * percent / 100;
+				if (0 < gaugeWidth)
 				{
-					g.SetColor(255, 136, TYPE_BUILD_INFO);
-					g.FillRect(x + 8, y + 25, num3, 2f);
+					g.SetColor(255, 136, 40);
+					g.FillRect(x + 8, y + 25, gaugeWidth, 2f);
 				}
-				int num4 = 1 + battle.GetGaugeAddLv();
-				MyFormBase.apdat_.resCom_.DrawSeb(g, (float)(x + 9), (float)(y + 30 - 3 + 1), TYPE_MEDAL_SHOP, 12);
-				MyFormBase.apdat_.DrawNumImage(g, TYPE_MEDAL_SHOP, (long)num4, x + 26 + 5, y + 30 - 3 + 1, 0, 4);
+				int gaugeLevel = 1 + battle.GetGaugeAddLv();
+				MyFormBase.apdat_.resCom_.DrawSeb(g, x + 9, y + 30 - 3 + 1, 45, 12);
+				MyFormBase.apdat_.DrawNumImage(g, 45, gaugeLevel, x + 26 + 5, y + 30 - 3 + 1, 0, 4);
 			}
 			for (int i = 0; i < MyFormBase.apdat_.player_.GetCheerCommand().Size(); i++)
 			{
 				Cheer cheer = MyFormBase.apdat_.player_.GetCheerCommand().ElementAt(i);
 				int commandPoint = battle.GetCommandPoint(cheer);
-				int num5 = x + TYPE_LOSE + i * 32;
-				int num6 = y;
-				g.SetColor(TYPE_BATTLE_OPTION, LIST_WINDOW_W, 255);
-				g.DrawRect(num5, num6, 29f, 29f);
-				bool flag = false;
+				int buttonX = x + 42 + i * 32;
+				int buttonY = y;
+				g.SetColor(120, 229, 255);
+				g.DrawRect(buttonX, buttonY, 29f, 29f);
+				bool selected = false;
 				if (dummy && i == selectIndex)
 				{
-					flag = true;
+					selected = true;
 				}
-				g.SetColor((!flag || loopCounter_ / 4 % 2 != 0) ? Graphics.GetColorOfRGB(TYPE_OPEN_QUEST, 215, 255) : Graphics.GetColorOfRGB(24, 185, 225));
-				g.FillRect(num5 + 1, num6 + 1, 28f, 28f);
+				g.SetColor((!selected || loopCounter_ / 4 % 2 != 0) ? Graphics.GetColorOfRGB(54, 215, 255) : Graphics.GetColorOfRGB(24, 185, 225));
+				g.FillRect(buttonX + 1, buttonY + 1, 28f, 28f);
 				if (fontDraw)
 				{
 					if (MyFormBase.Jp())
 					{
 						g.SetColor(AppData.COLOR_FONT_BLACK);
-						g.DrawString(cheer.name_, (float)(num5 + 15), (float)(num6 + 3), 2);
-						g.SetColor((cheer.nameColor_ == 0) ? Graphics.GetColorOfRGB(236, TYPE_PICTURE_BOOK, 52) : Graphics.GetColorOfRGB(52, TYPE_PICTURE_BOOK, 236));
-						g.DrawString(cheer.effectName_, (float)(num5 + 15), (float)(num6 + 16), 2);
+						g.DrawString(cheer.name_, buttonX + 15, buttonY + 3, 2);
+						g.SetColor((cheer.nameColor_ == 0) ? Graphics.GetColorOfRGB(236, 96, 52) : Graphics.GetColorOfRGB(52, 96, 236));
+						g.DrawString(cheer.effectName_, buttonX + 15, buttonY + 16, 2);
 					}
 					else
 					{
-						int num7 = num5 + 1 + 14;
-						int num8 = num6 + 5;
+						int textX = buttonX + 1 + 14;
+						int textY = buttonY + 5;
 						g.SetColor(AppData.COLOR_FONT_BLACK);
-						g.DrawString(LF(string.Empty + num + ",,+2"), cheer.name_, (float)num7, (float)num8, 2);
-						g.SetColor((cheer.nameColor_ == 0) ? Graphics.GetColorOfRGB(236, TYPE_PICTURE_BOOK, 52) : Graphics.GetColorOfRGB(52, TYPE_PICTURE_BOOK, 236));
-						g.DrawString(LF(string.Empty + num + ",,+2"), cheer.effectName_, (float)(num5 + 15), (float)(num6 + 16), 2);
+						g.DrawString(LF(string.Empty + num + ",,+2"), cheer.name_, textX, textY, 2);
+						g.SetColor((cheer.nameColor_ == 0) ? Graphics.GetColorOfRGB(236, 96, 52) : Graphics.GetColorOfRGB(52, 96, 236));
+						g.DrawString(LF(string.Empty + num + ",,+2"), cheer.effectName_, buttonX + 15, buttonY + 16, 2);
 					}
 				}
-				int index = TYPE_MEDAL_SHOP;
+				int index = 45;
 				if (!dummy && (battle.commandPoint_ < commandPoint || 0 < battle.battleCommandEffect_[i]))
 				{
-					Lib.FillAlpha(g, true, Lib.GetColorOfRGB(0, 0, 0), num5, num6, 30, 30, TYPE_MOVIE_STAMINA);
-					index = TYPE_BUILD_WHARF_BLOCK;
+					Lib.FillAlpha(g, true, Lib.GetColorOfRGB(0, 0, 0), buttonX, buttonY, 30, 30, 128);
+					index = 46;
 				}
 				if (0 < battle.battleCommandEffect_[i])
 				{
-					g.SetColor(8, 12, TYPE_SET_SKILL);
-					g.FillRect(num5 + 2, num6 + 26 + 1, 26f, 2f);
-					num2 = Lib.GetRatio((long)battle.battleCommandEffect_[i], 1000L);
-					num3 = 26 * num2 / TYPE_MEDAL_HISTORY;
-					if (0 < num3)
+					g.SetColor(8, 12, 62);
+					g.FillRect(buttonX + 2, buttonY + 26 + 1, 26f, 2f);
+					percent = Lib.GetRatio(battle.battleCommandEffect_[i], 1000L);
+					gaugeWidth = 26 * percent / 100;
+					if (0 < gaugeWidth)
 					{
-						g.SetColor(255, 136, TYPE_BUILD_INFO);
-						g.FillRect(num5 + 2, num6 + 26 + 1, num3, 2f);
+						g.SetColor(255, 136, 40);
+						g.FillRect(buttonX + 2, buttonY + 26 + 1, gaugeWidth, 2f);
 					}
 				}
 				else
 				{
 					if (cheer.type_ == 5 && 9 <= battle.cheerUpNum_)
 					{
-						MyFormBase.apdat_.resCom_.DrawSeb(g, (float)(num5 + 26 - 16 + 5), (float)(num6 + 24), TYPE_GOOD_BYE);
+						MyFormBase.apdat_.resCom_.DrawSeb(g, buttonX + 26 - 16 + 5, buttonY + 24, 61);
 					}
 					else
 					{
-						MyFormBase.apdat_.DrawNumImage(g, index, (long)commandPoint, num5 + 26, num6 + 24);
+						MyFormBase.apdat_.DrawNumImage(g, index, commandPoint, buttonX + 26, buttonY + 24);
 					}
 					if (battle.commandPoint_ >= commandPoint && battle.IsBattleState() && fontDraw)
 					{
-						GameView.AddTouch(g, 4, num5, num6, 30, 30, CHEER_COMMAND_KEY[i][0]);
+						GameView.AddTouch(g, 4, buttonX, buttonY, 30, 30, CHEER_COMMAND_KEY[i][0]);
 					}
 				}
 			}
 			if (cheerCommandReserve_ != -1)
 			{
-				int num5 = x + TYPE_LOSE + cheerCommandReserve_ * 32;
-				int num6 = y;
-				int num9 = loopCounter_ / 4 % 2;
-				int num10 = num5 - num9;
-				int num11 = num6 - num9;
-				int num12 = 30 + num9 * 2;
-				int num13 = 30 + num9 * 2;
+				int buttonX = x + 42 + cheerCommandReserve_ * 32;
+				int buttonY = y;
+				int shift = loopCounter_ / 4 % 2;
+				int frameX = buttonX - shift;
+				int frameY = buttonY - shift;
+				int frameW = 30 + shift * 2;
+				int frameH = 30 + shift * 2;
 				g.SetColor(255, 255, 255);
-				g.DrawRect(num10 - 1, num11 - 1, num12 + 2 - 1, num13 + 2 - 1);
-				g.DrawRect(num10, num11, num12 - 1, num13 - 1);
+				g.DrawRect(frameX - 1, frameY - 1, frameW + 2 - 1, frameH + 2 - 1);
+				g.DrawRect(frameX, frameY, frameW - 1, frameH - 1);
 			}
 		}
 
@@ -315,24 +315,24 @@ namespace form
 			{
 				Cheer cheer = MyFormBase.apdat_.player_.GetCheerCommand().ElementAt(i);
 				int commandPoint = battle.GetCommandPoint(cheer);
-				int num = x + TYPE_LOSE + i * 32;
-				int num2 = y;
+				int buttonX = x + 42 + i * 32;
+				int buttonY = y;
 				if (MyFormBase.Jp())
 				{
 					g.SetColor(AppData.COLOR_FONT_BLACK);
-					g.DrawString(cheer.name_, (float)(num + 15), (float)(num2 + 3), 2);
-					g.SetColor((cheer.nameColor_ == 0) ? Graphics.GetColorOfRGB(236, TYPE_PICTURE_BOOK, 52) : Graphics.GetColorOfRGB(52, TYPE_PICTURE_BOOK, 236));
-					g.DrawString(cheer.effectName_, (float)(num + 15), (float)(num2 + 16), 2);
+					g.DrawString(cheer.name_, buttonX + 15, buttonY + 3, 2);
+					g.SetColor((cheer.nameColor_ == 0) ? Graphics.GetColorOfRGB(236, 96, 52) : Graphics.GetColorOfRGB(52, 96, 236));
+					g.DrawString(cheer.effectName_, buttonX + 15, buttonY + 16, 2);
 				}
 				else
 				{
-					int num3 = num + 1 + 14;
-					int num4 = num2 + 5;
-					int num5 = AppData.isTH() ? 9 : 8;
+					int textX = buttonX + 1 + 14;
+					int textY = buttonY + 5;
+					int fontSize = AppData.isTH() ? 9 : 8;
 					g.SetColor(AppData.COLOR_FONT_BLACK);
-					g.DrawString(LF(string.Empty + num5 + ",,+2"), cheer.name_, (float)num3, (float)num4, 2);
-					g.SetColor((cheer.nameColor_ == 0) ? Graphics.GetColorOfRGB(236, TYPE_PICTURE_BOOK, 52) : Graphics.GetColorOfRGB(52, TYPE_PICTURE_BOOK, 236));
-					g.DrawString(LF(string.Empty + num5 + ",,+2"), cheer.effectName_, (float)(num + 15), (float)(num2 + 16), 2);
+					g.DrawString(LF(string.Empty + fontSize + ",,+2"), cheer.name_, textX, textY, 2);
+					g.SetColor((cheer.nameColor_ == 0) ? Graphics.GetColorOfRGB(236, 96, 52) : Graphics.GetColorOfRGB(52, 96, 236));
+					g.DrawString(LF(string.Empty + fontSize + ",,+2"), cheer.effectName_, buttonX + 15, buttonY + 16, 2);
 				}
 				if (0 < battle.battleCommandEffect_[i])
 				{
@@ -340,7 +340,7 @@ namespace form
 				}
 				if (battle.commandPoint_ >= commandPoint && battle.IsBattleState())
 				{
-					GameView.AddTouch(g, 4, num, num2, 30, 30, CHEER_COMMAND_KEY[i][0]);
+					GameView.AddTouch(g, 4, buttonX, buttonY, 30, 30, CHEER_COMMAND_KEY[i][0]);
 				}
 			}
 		}
@@ -386,7 +386,7 @@ namespace form
 		private void InitNetBattleResult()
 		{
 			MyFormBase.apdat_.PlayBgm(-1);
-			MyFormBase.apdat_.PlaySe((mode_ == 0) ? TYPE_LOGIN_BONUS : 23);
+			MyFormBase.apdat_.PlaySe((mode_ == 0) ? 37 : 23);
 		}
 
 		private bool ProNetBattleResult()
@@ -422,7 +422,7 @@ namespace form
 		private void DrawNetBattleResult(Graphics g)
 		{
 			Lib.SetCenterOrigin(g);
-			DrawWinLoseBox(g, TYPE_GET_EVENT, TYPE_PRIZON_CREW_LIST, mode_ == 0);
+			DrawWinLoseBox(g, 56, 38, mode_ == 0);
 			string[] array = null;
 			if ((int)value1_ == 0)
 			{
@@ -441,7 +441,7 @@ namespace form
 					MyFormBase.LT("通算 <0>勝 <1>敗", MyFormBase.apdat_.player_.netManager_.GetTotalWin() + "\t" + MyFormBase.apdat_.player_.netManager_.GetTotalLose())
 				};
 			}
-			MyFormBase.apdat_.DrawSubBox(g, 13, 135, 213, TYPE_CITY_SIZE_UP + (array.Length - 2) * 24);
+			MyFormBase.apdat_.DrawSubBox(g, 13, 135, 213, 58 + (array.Length - 2) * 24);
 			for (int i = 0; i < array.Length; i++)
 			{
 				if ((int)value1_ == 0 && i == 0 || (int)value1_ == 1 && (i == 0 || i == 1))
@@ -457,7 +457,7 @@ namespace form
 			}
 			if (object_ != null)
 			{
-				MyFormBase.apdat_.player_.netManager_.DrawBonus(g, (object[])object_, TYPE_BATTLE_OPTION, 193 + (array.Length - 2) * 24, frame_);
+				MyFormBase.apdat_.player_.netManager_.DrawBonus(g, (object[])object_, 120, 193 + (array.Length - 2) * 24, frame_);
 			}
 		}
 
@@ -476,21 +476,21 @@ namespace form
 			{
 				if (select_ == 0)
 				{
-					int num = MyFormBase.apdat_.player_.GetResearchPointMax(1) - MyFormBase.apdat_.player_.GetResearchPoint(1);
-					if (0 < num)
+					int room = MyFormBase.apdat_.player_.GetResearchPointMax(1) - MyFormBase.apdat_.player_.GetResearchPoint(1);
+					if (0 < room)
 					{
-						int num2 = 0;
-						if (MyFormBase.apdat_.player_.medalBank_.Get() <= num)
+						int amount = 0;
+						if (MyFormBase.apdat_.player_.medalBank_.Get() <= room)
 						{
-							num2 = MyFormBase.apdat_.player_.medalBank_.Get();
+							amount = MyFormBase.apdat_.player_.medalBank_.Get();
 						}
 						else
 						{
-							num2 = num;
+							amount = room;
 						}
-						MyFormBase.apdat_.player_.medalBank_.Add(-num2);
-						MyFormBase.apdat_.player_.AddResearchPoint(0, 1, num2);
-						MonkeyGameLog.SendPlayerCoinData(0 + "", num2 + "", MyFormBase.apdat_.GetMedal() + "", "SFProMedalBank", "1");
+						MyFormBase.apdat_.player_.medalBank_.Add(-amount);
+						MyFormBase.apdat_.player_.AddResearchPoint(0, 1, amount);
+						MonkeyGameLog.SendPlayerCoinData(0 + "", amount + "", MyFormBase.apdat_.GetMedal() + "", "SFProMedalBank", "1");
 					}
 				}
 				return Pop();
@@ -504,25 +504,25 @@ namespace form
 
 		private void DrawMedalBank(Graphics g)
 		{
-			int num = MyFormBase.apdat_.player_.GetResearchPointMax(1) - MyFormBase.apdat_.player_.GetResearchPoint(1);
+			int room = MyFormBase.apdat_.player_.GetResearchPointMax(1) - MyFormBase.apdat_.player_.GetResearchPoint(1);
 			string text = string.Empty;
-			int num2;
-			if (num <= 0)
+			int amount;
+			if (room <= 0)
 			{
 				text = Language.TranslateText("引落せません", true);
 			}
 			else
 			{
-				num2 = 0;
-				if (MyFormBase.apdat_.player_.medalBank_.Get() <= num)
+				amount = 0;
+				if (MyFormBase.apdat_.player_.medalBank_.Get() <= room)
 				{
-					num2 = MyFormBase.apdat_.player_.medalBank_.Get();
+					amount = MyFormBase.apdat_.player_.medalBank_.Get();
 				}
 				else
 				{
-					num2 = num;
+					amount = room;
 				}
-				text = MyFormBase.LT("", (long)num2);
+				text = MyFormBase.LT("", amount);
 			}
 			string[] array = new string[]
 			{
@@ -530,25 +530,25 @@ namespace form
 				Language.TranslateText("戻る", true)
 			};
 			int[] array2 = DrawSubCommandBox(g, MyFormBase.LT("残り <0>枚", string.Empty + MyFormBase.apdat_.player_.medalBank_), array, select_, 131072);
-			int num3 = array2[0];
-			int num4 = array2[2];
+			int boxX = array2[0];
+			int boxW = array2[2];
 			for (int i = 0; i < 2; i++)
 			{
-				int num5 = array2[1];
-				string text2 = string.Empty;
+				int noteY = array2[1];
+				string note = string.Empty;
 				if (i == 0)
 				{
-					num5 -= 26;
-					text2 = Language.TranslateText("あふれたメダルの保管庫", true);
+					noteY -= 26;
+					note = Language.TranslateText("あふれたメダルの保管庫", true);
 				}
 				if (i == 1)
 				{
-					num5 += array2[3];
-					text2 = Language.TranslateText("消費してから受け取って下さい", true);
+					noteY += array2[3];
+					note = Language.TranslateText("消費してから受け取って下さい", true);
 				}
-				MyFormBase.DrawMiniBox(g, num3 + (num4 - 214) / 2, num5 + 4, 214);
+				MyFormBase.DrawMiniBox(g, boxX + (boxW - 214) / 2, noteY + 4, 214);
 				g.SetColor(AppData.COLOR_FONT_BLACK);
-				g.DrawString(text2, (float)(num3 + num4 / 2), (float)(num5 + 4 + 4), 2);
+				g.DrawString(note, boxX + boxW / 2, noteY + 4 + 4, 2);
 			}
 		}
 
@@ -560,7 +560,7 @@ namespace form
 				MyFormBase.LT("Net海賊ﾗﾝｸ <0>に昇格!", (long)(MyFormBase.apdat_.player_.netManager_.netBattleRank_ + 1)),
 				Language.TranslateText("ご褒美にﾒﾀﾞﾙ10枚ｹﾞｯﾄ!", true)
 			};
-			jingle_ = TYPE_VISIT_CITY_EVENT;
+			jingle_ = 44;
 			Vector vector = MyFormBase.apdat_.player_.GetSearceForce(false);
 			leftHuman_ = (Human)vector.ElementAt(Lib.Random(vector.Size()));
 			rightHuman_ = (Human)vector.ElementAt(Lib.Random(vector.Size()));
@@ -589,22 +589,22 @@ namespace form
 			g.SetClip(2f, 24f, 225f, 80f);
 			resEvent_.DrawSeb(g, 2f, 24f, 0);
 			g.ClearClip();
-			MyFormBase.DrawMiniBox(g, TYPE_WHARF_QUEST, TYPE_PRIZE_TERM_LIST, TYPE_GET_TAP_JOY);
+			MyFormBase.DrawMiniBox(g, 51, 34, 126);
 			g.SetColor(AppData.COLOR_FONT_BLACK);
 			g.DrawString(Language.TranslateText("週一回の報告", true), 114f, 37f, 2);
-			leftHuman_.crew_.Draw(g, TYPE_LOGIN_BONUS, TYPE_SUGOROKU_STAGE_SELECT, 0, 26, loopCounter_ % MyFormBase.apdat_.resBody_.seb[26].GetMaxFrame());
-			rightHuman_.crew_.Draw(g, 189, TYPE_SUGOROKU_STAGE_SELECT, 0, 27, loopCounter_ % MyFormBase.apdat_.resBody_.seb[27].GetMaxFrame());
-			MyFormBase.apdat_.DrawSubBox(g, 8, TYPE_NET_BATTLE_RANK, 213, TYPE_LOW_COST_DIALOG);
+			leftHuman_.crew_.Draw(g, 37, 98, 0, 26, loopCounter_ % MyFormBase.apdat_.resBody_.seb[26].GetMaxFrame());
+			rightHuman_.crew_.Draw(g, 189, 98, 0, 27, loopCounter_ % MyFormBase.apdat_.resBody_.seb[27].GetMaxFrame());
+			MyFormBase.apdat_.DrawSubBox(g, 8, 108, 213, 66);
 			g.SetColor(255, 255, 255);
 			int num = frame_ * 4;
-			if (TYPE_LOW_COST_DIALOG < num)
+			if (66 < num)
 			{
-				num = TYPE_LOW_COST_DIALOG;
+				num = 66;
 			}
 			g.SetClip(8f, 108f, 213f, num);
 			for (int i = 0; i < textAry_.Length; i++)
 			{
-				g.DrawString(textAry_[i], 114f, (float)(TYPE_GET_TAP_JOY + i * 18), 2);
+				g.DrawString(textAry_[i], 114f, 126 + i * 18, 2);
 			}
 			MyFormBase.apdat_.resCom_.DrawSeb(g, 207f, 165f, 20);
 			g.ClearClip();
@@ -640,17 +640,17 @@ namespace form
 
 		private void DrawAutoSave(Graphics g)
 		{
-			int[] sprite = MyFormBase.apdat_.resCom_.seb[TYPE_NET_BATTLE_RESULT].GetSprite(0, 0);
-			int num = (view_.GetGameWidth() - 240) / 2 + (240 - sprite[4] - 2);
-			int num2 = view_.GetGameHeight() - sprite[5] - 4;
-			MyFormBase.apdat_.resCom_.DrawSeb(g, (float)num, (float)num2, TYPE_NET_BATTLE_RESULT);
-			int num3 = sprite[4];
+			int[] sprite = MyFormBase.apdat_.resCom_.seb[92].GetSprite(0, 0);
+			int x = (view_.GetGameWidth() - 240) / 2 + (240 - sprite[4] - 2);
+			int y = view_.GetGameHeight() - sprite[5] - 4;
+			MyFormBase.apdat_.resCom_.DrawSeb(g, x, y, 92);
+			int barWidth = sprite[4];
 			int ratio = Lib.GetRatio((long)MyFormBase.apdat_.saveLine_, 28L);
-			num3 = num3 * ratio / TYPE_MEDAL_HISTORY;
-			if (0 < num3)
+			barWidth = barWidth * ratio / 100;
+			if (0 < barWidth)
 			{
 				g.SetColor(25, 255, 25);
-				g.FillRect(num, num2 + sprite[5] + 1, num3, 2f);
+				g.FillRect(x, y + sprite[5] + 1, barWidth, 2f);
 			}
 		}
 
