@@ -168,46 +168,46 @@ namespace form
 			g.DrawRect((float)11, (float)45, (float)206, (float)126);
 			g.SetColor(246, 247, 243);
 			g.FillRect((float)12, (float)46, (float)205, (float)125);
-			int num = 51;
-			int num2 = 0;
-			int num3 = num + 1;
-			int num4 = 228;
-			int num5 = 114;
+			int y = 51;
+			int listX = 0;
+			int listY = y + 1;
+			int listWidth = 228;
+			int listHeight = 114;
 			if (this.processStep_ == 0)
 			{
-				this.AddTouchSlipScroll(g, num2, num3, num4, num5, 24, this.ary1_.Size(), 6);
+				this.AddTouchSlipScroll(g, listX, listY, listWidth, listHeight, 24, this.ary1_.Size(), 6);
 				this.DrawSlipScroll(g, 221, 44, 128, this.ary1_.Size(), 6);
 			}
-			g.SetClip(num2, num3, num4, num5);
+			g.SetClip(listX, listY, listWidth, listHeight);
 			string s2 = string.Empty;
 			// Check boxes, their touch areas and the arrows show only away from base while a ship
 			// is current.
-			bool flag = this.isBase_ == (sbyte)0 && MyFormBase.apdat_.player_.currentShip_ != null;
-			int num6 = this.scrollValue_;
+			bool showChecks = this.isBase_ == 0 && MyFormBase.apdat_.player_.currentShip_ != null;
+			int row = this.scrollValue_;
 			// Draws six rows from scrollValue_, matching the six visible rows given to the scroll
 			// helpers.
-			while (num6 < this.scrollValue_ + 5 + 1 && num6 < this.ary1_.Size())
+			while (row < this.scrollValue_ + 5 + 1 && row < this.ary1_.Size())
 			{
 				// Row top in pixels. camY_ is the pixel scroll offset, while scrollValue_ is the
-				// first row drawn. With num3 at 52, row 3 and camY_ at 48, the row starts at
+				// first row drawn. With listY at 52, row 3 and camY_ at 48, the row starts at
 				// 52+72-48-2 = 74.
-				num = num3 + 24 * num6 - (int)this.camY_ - 2;
-				object[] array = (object[])this.ary1_.ElementAt(num6);
+				y = listY + 24 * row - (int)this.camY_ - 2;
+				object[] array = (object[])this.ary1_.ElementAt(row);
 				if (this.processStep_ == 0)
 				{
-					FillCommandArea(g, (this.select_ == num6), 16, num + 1, 196, 15, MyFormBase.Camera(131072 | num6));
+					FillCommandArea(g, (this.select_ == row), 16, y + 1, 196, 15, MyFormBase.Camera(131072 | row));
 				}
 				// A null entry at index 0 is the bulk action row. A null entry anywhere else is an
 				// empty cell.
-				if (num6 == 0 && array == null)
+				if (row == 0 && array == null)
 				{
 					string s3 = string.Empty;
 					// Totals the bounty of Character entries whose flag byte is 0; these are the
 					// rows drawn with check frame 1. Two such entries of 1500 and 2000 give 3500.
 					if (this.isBase_ == (sbyte)0 || MyFormBase.apdat_.player_.currentShip_ == null)
 					{
-						int num7 = 0;
-						int num8 = 0;
+						int total = 0;
+						int checkedCount = 0;
 						for (int i = 0; i < this.ary1_.Size(); i++)
 						{
 							object[] array2 = (object[])this.ary1_.ElementAt(i);
@@ -216,26 +216,26 @@ namespace form
 								Crew crew = (Crew)array2[0];
 								if (crew is Character && ((sbyte[])array2[2])[0] == 0)
 								{
-									num8++;
-									num7 += (int)(crew as Character).GetPrizePrice();
+									checkedCount++;
+									total += (crew as Character).GetPrizePrice();
 								}
 							}
 						}
-						if (flag)
+						if (showChecks)
 						{
 							// With check boxes shown, the total appears only when at least one
 							// entry is counted.
-							if (0 < num8)
+							if (0 < checkedCount)
 							{
-								g.SetColor(TYPE_MOVIE_STAMINA, TYPE_MOVIE_STAMINA, TYPE_MOVIE_STAMINA);
-								g.DrawString(bririlin.unity.util.Language.TranslateText("ﾁｪｯｸした敵を", true), (float)17, (float)(num + 3));
+								g.SetColor(128, 128, 128);
+								g.DrawString(bririlin.unity.util.Language.TranslateText("ﾁｪｯｸした敵を", true), 17, y + 3);
 								g.SetColor(255, 255, 255);
-								g.DrawStringBold(MyFormBase.LT("<0>G清算", main.AppData.CommaSeparate(num7)), (float)213, (float)(num + 3), Graphics.GetColorOfRGB(TYPE_MOVIE_STAMINA, TYPE_MOVIE_STAMINA, 255), 0x4);
+								g.DrawStringBold(MyFormBase.LT("<0>G清算", main.AppData.CommaSeparate(total)), 213, y + 3, Graphics.GetColorOfRGB(128, 128, 255), 0x4);
 							}
 							else
 							{
 								g.SetColor(255, 255, 255);
-								g.DrawStringBold(bririlin.unity.util.Language.TranslateText("チェックされていません", true), (float)114, (float)(num + 3), Graphics.GetColorOfRGB(255, TYPE_MOVIE_STAMINA, TYPE_MOVIE_STAMINA), 0x2);
+								g.DrawStringBold(bririlin.unity.util.Language.TranslateText("チェックされていません", true), 114, y + 3, Graphics.GetColorOfRGB(255, 128, 128), 0x2);
 							}
 						}
 						else
@@ -243,7 +243,7 @@ namespace form
 							// Reached only without a current ship, and the settle line shows even
 							// when the total is 0.
 							g.SetColor(255, 255, 255);
-							g.DrawStringBold(MyFormBase.LT("<0>Ｇ清算する", main.AppData.CommaSeparate(num7)), (float)114, (float)(num + 3), Graphics.GetColorOfRGB(TYPE_MOVIE_STAMINA, TYPE_MOVIE_STAMINA, 255), 0x2);
+							g.DrawStringBold(MyFormBase.LT("<0>Ｇ清算する", main.AppData.CommaSeparate(total)), 114, y + 3, Graphics.GetColorOfRGB(128, 128, 255), 0x2);
 						}
 					}
 					else
@@ -251,81 +251,81 @@ namespace form
 						// Reached only at base with a current ship.
 						s3 = bririlin.unity.util.Language.TranslateText("まとめて船へ", true);
 						g.SetColor(255, 255, 255);
-						g.DrawStringBold(s3, (float)114, (float)(num + 3), Graphics.GetColorOfRGB(TYPE_MOVIE_STAMINA, TYPE_MOVIE_STAMINA, 255), 0x2);
+						g.DrawStringBold(s3, 114, y + 3, Graphics.GetColorOfRGB(128, 128, 255), 0x2);
 					}
 				}
 				if (array != null)
 				{
-					Crew crew2 = (Crew)array[0];
-					sbyte b = ((sbyte[])array[2])[0];
-					int num9 = 2;
+					Crew crew = (Crew)array[0];
+					sbyte checkFlag = ((sbyte[])array[2])[0];
+					int dx = 2;
 					// The portrait is clipped to a 21x17 window, and only the selected row
 					// animates, cycling through the frames of body sprite 5.
-					g.ClipRect(21 + num9, num, 21, 17, true);
-					crew2.Draw(g, 33 + num9, num + 24, 0, 5, (this.select_ != num6) ? 0 : (this.loopCounter_ % MyFormBase.apdat_.resBody_.seb[5].GetMaxFrame()));
+					g.ClipRect(21 + dx, y, 21, 17, true);
+					crew.Draw(g, 33 + dx, y + 24, 0, 5, (this.select_ != row) ? 0 : (this.loopCounter_ % MyFormBase.apdat_.resBody_.seb[5].GetMaxFrame()));
 					g.PopClip();
-					if (flag)
+					if (showChecks)
 					{
-						MyFormBase.apdat_.resWindow_.DrawSeb(g, 7 + num9, num, TYPE_WHARF_SMITH_2, (sbyte)((b != 0) ? 0 : 1));
+						MyFormBase.apdat_.resWindow_.DrawSeb(g, 7 + dx, y, 83, (sbyte)((checkFlag != 0) ? 0 : 1));
 						if (this.processStep_ == 0)
 						{
 							// The touch id carries the row index in its low bits. The base value
 							// has its low 16 bits clear.
-							GameView.AddTouch(g, 4, 3 + num9, num - 4, 24, 24, 2424832 | num6);
+							GameView.AddTouch(g, 4, 3 + dx, y - 4, 24, 24, 2424832 | row);
 						}
 					}
-					if (crew2 is Character)
+					if (crew is Character)
 					{
-						MyFormBase.apdat_.resWindow_.DrawSeb(g, (float)(TYPE_MEDAL_SHOP + num9), (float)(num + 2), (sbyte)7, (sbyte)1);
-						MyFormBase.apdat_.DrawNumImage(g, TYPE_LOGIN_BONUS, (long)(crew2 as Character).GetReaderLv(), TYPE_OPEN_QUEST + num9, num + 4 + 8 - 2);
+						MyFormBase.apdat_.resWindow_.DrawSeb(g, 45 + dx, y + 2, 7, 1);
+						MyFormBase.apdat_.DrawNumImage(g, 37, (crew as Character).GetReaderLv(), 54 + dx, y + 4 + 8 - 2);
 						g.SetColor(AppData.COLOR_FONT_BLACK);
-						g.DrawString((crew2 as Character).GetAnotherName(), (float)(TYPE_SET_SKILL + num9), (float)(num + 4));
+						g.DrawString((crew as Character).GetAnotherName(), 62 + dx, y + 4);
 						if ((int)this.value2_ == 0)
 						{
-							Lib.DrawMoney(g, (crew2 as Character).GetPrizePrice(), 203 + num9, num + 4, 0x4, 1);
+							Lib.DrawMoney(g, (crew as Character).GetPrizePrice(), 203 + dx, y + 4, 0x4, 1);
 						}
 						else if ((int)this.value2_ == 1)
 						{
-							int num10 = (crew2 as Character).masterJob_.Size();
-							if (0 < num10)
+							int masterCount = (crew as Character).masterJob_.Size();
+							if (0 < masterCount)
 							{
-								int num11 = 171;
-								int num12 = num + 4;
-								MyFormBase.apdat_.resWindow_.DrawSeb(g, (float)num11, (float)num12, TYPE_WHARF_SMITH);
-								MyFormBase.apdat_.DrawNumImage(g, 30, (long)num10, num11 + 18, num12, (sbyte)0, (sbyte)2);
+								int badgeX = 171;
+								int badgeY = y + 4;
+								MyFormBase.apdat_.resWindow_.DrawSeb(g, badgeX, badgeY, 53);
+								MyFormBase.apdat_.DrawNumImage(g, 30, masterCount, badgeX + 18, badgeY, 0, 2);
 							}
 						}
 						else if ((int)this.value2_ == 2)
 						{
 							g.SetColor(AppData.COLOR_FONT_BLACK);
-							g.DrawString((crew2 as Character).GetJobName(), (float)203, (float)(num + 4), 0x4);
+							g.DrawString((crew as Character).GetJobName(), 203, y + 4, 0x4);
 						}
 					}
-					if (flag && num6 == this.select_)
+					if (showChecks && row == this.select_)
 					{
-						DrawLRArrow(g, 8, num + 4 + 4, 213, false);
+						DrawLRArrow(g, 8, y + 4 + 4, 213, false);
 					}
 				}
-				else if (num6 != 0 && array == null)
+				else if (row != 0 && array == null)
 				{
-					g.SetColor(TYPE_BATTLE_OPTION, TYPE_BATTLE_OPTION, TYPE_BATTLE_OPTION);
-					g.DrawRect((float)23, (float)(num + 1), (float)16, (float)14);
+					g.SetColor(120, 120, 120);
+					g.DrawRect(23, y + 1, 16, 14);
 					g.SetColor(137, 137, 137);
-					g.FillRect((float)24, (float)(num + 1 + 1), (float)15, (float)13);
+					g.FillRect(24, y + 1 + 1, 15, 13);
 					if (MyFormBase.Jp())
 					{
 						g.SetColor(255, 255, 255);
-						g.DrawString("空", (float)26, (float)(num + 1 + 2));
+						g.DrawString("空", 26, y + 1 + 2);
 					}
 					else
 					{
-						g.SetColor(TYPE_BATTLE_OPTION, TYPE_BATTLE_OPTION, TYPE_BATTLE_OPTION);
-						g.DrawString(MyFormBase.LT("空"), (float)42, (float)(num + 1 + 2));
+						g.SetColor(120, 120, 120);
+						g.DrawString(MyFormBase.LT("空"), 42, y + 1 + 2);
 					}
 				}
 				g.SetColor(241, 232, 216);
-				g.FillRect((float)12, (float)(num + 18), (float)205, (float)1);
-				num6++;
+				g.FillRect(12, y + 18, 205, 1);
+				row++;
 			}
 			g.ClearClip();
 			MyFormBase.DrawMiniBox(g, 8, 177, 214);
@@ -350,56 +350,56 @@ namespace form
 				g.SetOrigin(0, 0);
 				MyFormBase.FillFullAlpha(g);
 				global::ext.util.Lib.SetCenterOrigin(g);
-				// num13 lifts the overlay 20 px, and its absolute value is added back to heights
+				// offsetY lifts the overlay 20 px, and its absolute value is added back to heights
 				// and gaps. For example, the band starts at y 91 with height 73.
-				int num13 = -20;
-				MyFormBase.apdat_.DrawSubBox(g, 24, 81 + num13, 193, 26);
+				int offsetY = -20;
+				MyFormBase.apdat_.DrawSubBox(g, 24, 81 + offsetY, 193, 26);
 				// select_ must point at a non-null entry holding a Character, because array3[0]
 				// and masterJob_ are used without checks.
 				object[] array3 = (object[])this.ary1_.ElementAt(this.select_);
 				Crew crew3 = (Crew)array3[0];
 				g.SetColor(255, 255, 255);
-				g.DrawString(crew3.GetName(), (float)120, (float)(89 + num13), 0x2);
-				int num14 = 0;
-				int num15 = 111 + num13;
-				int num16 = 240;
-				int num17 = 53 + JMath.Abs(num13);
-				global::ext.util.Lib.FillGradationRectV(g, num14, num15, num16, num17, global::ext.util.Lib.GetColorOfRGB(247, 218, 114), global::ext.util.Lib.GetColorOfRGB(255, 253, 201), (sbyte)2);
+				g.DrawString(crew3.GetName(), 120, 89 + offsetY, 0x2);
+				int bandX = 0;
+				int bandY = 111 + offsetY;
+				int bandWidth = 240;
+				int bandHeight = 53 + JMath.Abs(offsetY);
+				global::ext.util.Lib.FillGradationRectV(g, bandX, bandY, bandWidth, bandHeight, global::ext.util.Lib.GetColorOfRGB(247, 218, 114), global::ext.util.Lib.GetColorOfRGB(255, 253, 201), 2);
 				g.SetColor(214, 152, 41);
-				g.FillRect((float)num14, (float)num15, (float)num16, (float)1);
-				g.FillRect((float)num14, (float)(num15 + num17), (float)num16, (float)1);
+				g.FillRect(bandX, bandY, bandWidth, 1);
+				g.FillRect(bandX, bandY + bandHeight, bandWidth, 1);
 				MyFormBase.apdat_.jobList_[0].DrawSample(g, 0, 37, 159, 5, 0);
 				MyFormBase.apdat_.jobList_[0].DrawSample(g, 0, 87, 159, 6, 0);
 				crew3.Draw(g, 62, 153, 0, 50, 0);
 				data.Balloon.DrawFukidashi(g, 21, 62, 134);
-				int num18 = (crew3 as Character).masterJob_.Size();
-				if (0 < num18)
+				int masterCount = (crew3 as Character).masterJob_.Size();
+				if (0 < masterCount)
 				{
-					int num19 = 26;
-					int num20 = 118 + num13;
-					int num21 = 0;
+					int badgeX = 26;
+					int badgeY = 118 + offsetY;
+					int shiftX = 0;
 					// Outside Japanese, the badge and its number both shift 10 px left. When
 					// isKO() holds, the number is drawn 1 px higher.
 					if (!MyFormBase.Jp())
 					{
-						num21 = -10;
+						shiftX = -10;
 					}
-					MyFormBase.apdat_.resWindow_.DrawSeb(g, (float)(num19 + num21), (float)num20, TYPE_NET_BATTLE_RESULT);
-					int[] sprite = MyFormBase.apdat_.resWindow_.seb[TYPE_NET_BATTLE_RESULT].GetSprite(0, 1);
+					MyFormBase.apdat_.resWindow_.DrawSeb(g, badgeX + shiftX, badgeY, 92);
+					int[] sprite = MyFormBase.apdat_.resWindow_.seb[92].GetSprite(0, 1);
 					if (AppData.isKO())
 					{
-						num20--;
+						badgeY--;
 					}
-					MyFormBase.apdat_.DrawNumImage(g, 30, (long)num18, num19 - ((!MyFormBase.Jp()) ? 10 : 0) + sprite[6] + 1, num20 + sprite[7] + 2, (sbyte)0, (sbyte)2);
+					MyFormBase.apdat_.DrawNumImage(g, 30, masterCount, badgeX - ((!MyFormBase.Jp()) ? 10 : 0) + sprite[6] + 1, badgeY + sprite[7] + 2, 0, 2);
 				}
 				// Buttons start at 115-20+5 = 100 and step by 23+10 = 33, so they sit at 100 and
 				// 133.
-				int num22 = 115 + num13 + JMath.Abs(num13) / 4;
+				int buttonY = 115 + offsetY + JMath.Abs(offsetY) / 4;
 				for (int j = 0; j < 2; j++)
 				{
-					string s4 = (this.isBase_ != (sbyte)0) ? bririlin.unity.util.Language.TranslateText("逃がす", true) : bririlin.unity.util.Language.TranslateText("清算する", true);
-					this._drawSelectBox(g, (j != 0) ? s4 : bririlin.unity.util.Language.TranslateText("仲間にひきこむ", true), (int)TYPE_CHECK_VERSION, num22, j == (int)this.value1_, MyFormBase.Slist(917504 | j, (sbyte)0));
-					num22 += 23 + JMath.Abs(num13) / 2;
+					string secondLabel = (this.isBase_ != 0) ? bririlin.unity.util.Language.TranslateText("逃がす", true) : bririlin.unity.util.Language.TranslateText("清算する", true);
+					this._drawSelectBox(g, (j != 0) ? secondLabel : bririlin.unity.util.Language.TranslateText("仲間にひきこむ", true), 106, buttonY, j == (int)this.value1_, MyFormBase.Slist(917504 | j, 0));
+					buttonY += 23 + JMath.Abs(offsetY) / 2;
 				}
 				MyFormBase.apdat_.DrawSubBox(g, 2, 168, 236, 26);
 				g.SetColor(255, 255, 255);
@@ -412,23 +412,23 @@ namespace form
 					long prizeFriendPrice = character.GetPrizeFriendPrice();
 					if (0 < friendMedalCost)
 					{
-						string s5 = MyFormBase.LT("<0>Ｇと", main.AppData.CommaSeparate(prizeFriendPrice));
-						string s6 = bririlin.unity.util.Language.TranslateText("で「仲間」にします", true);
-						int num23 = g.GetFont(null).StringWidth(s5);
-						int num24 = g.GetFont(null).StringWidth(s6);
-						int num25 = 18 + Lib.GetNumWidth(friendMedalCost) * 8;
+						string priceText = MyFormBase.LT("<0>Ｇと", main.AppData.CommaSeparate(prizeFriendPrice));
+						string suffixText = bririlin.unity.util.Language.TranslateText("で「仲間」にします", true);
+						int priceWidth = g.GetFont(null).StringWidth(priceText);
+						int suffixWidth = g.GetFont(null).StringWidth(suffixText);
+						int medalWidth = 18 + Lib.GetNumWidth(friendMedalCost) * 8;
 						// The line is centred on x 120 by summing its parts: text, a 2 px gap, an
 						// 18 px medal icon plus 8 px per digit, a gap, then text. With text widths
 						// 60 and 80 and a cost of 25, the total is 60+2+34+2+80 = 178, so drawing
 						// starts at 120-89 = 31.
-						int num26 = TYPE_BATTLE_OPTION - (num23 + 2 + num25 + 2 + num24) / 2;
-						g.DrawString(s5, (float)num26, (float)176);
-						num26 += num23 + 2;
-						MyFormBase.apdat_.resCom_.DrawSeb(g, (float)num26, (float)174, 44, (sbyte)1);
-						num26 += 18;
-						MyFormBase.apdat_.DrawNumImage(g, 30, (long)friendMedalCost, num26, 177);
-						num26 += Lib.GetNumWidth(friendMedalCost) * 8 + 2;
-						g.DrawString(s6, (float)num26, (float)176);
+						int drawX = 120 - (priceWidth + 2 + medalWidth + 2 + suffixWidth) / 2;
+						g.DrawString(priceText, drawX, 176);
+						drawX += priceWidth + 2;
+						MyFormBase.apdat_.resCom_.DrawSeb(g, drawX, 174, 44, 1);
+						drawX += 18;
+						MyFormBase.apdat_.DrawNumImage(g, 30, friendMedalCost, drawX, 177);
+						drawX += Lib.GetNumWidth(friendMedalCost) * 8 + 2;
+						g.DrawString(suffixText, drawX, 176);
 					}
 					else
 					{
@@ -447,23 +447,23 @@ namespace form
 		{
 			// A 101x21 choice button. The Japanese label is drawn at x+51, near the middle; other
 			// languages are laid out in a 92x18 area.
-			int num = x;
-			int num2 = y;
-			g.SetColor(TYPE_GET_EVENT, TYPE_GET_OLD_CREW, 227);
-			g.DrawRect((float)num, (float)num2, (float)101, (float)21);
-			g.SetColor(TYPE_DEBUG_CAMPAIGN_LOG, 166, 237);
-			g.DrawRect((float)(num + 1), (float)(num2 + 1), (float)99, (float)19);
-			g.SetColor((!select) ? Graphics.GetColorOfRGB(TYPE_USE_DRUG_ITEM, TYPE_WHARF_SMITH_2, 153) : Graphics.GetColorOfRGB(225, 244, 254));
-			g.FillRect((float)(num + 2), (float)(num2 + 2), (float)98, (float)18);
-			FillCommandArea(g, select, num + 4, num2 + 3, (int)TYPE_NET_RANK_UP, 16, touchValue);
-			g.SetColor((!select) ? Graphics.GetColorOfRGB(255, 255, 255) : Graphics.GetColorOfRGB(9, TYPE_WHARF_BUILD_END, TYPE_PICTURE_BOOK));
+			int left = x;
+			int top = y;
+			g.SetColor(56, 115, 227);
+			g.DrawRect(left, top, 101, 21);
+			g.SetColor(129, 166, 237);
+			g.DrawRect(left + 1, top + 1, 99, 19);
+			g.SetColor((!select) ? Graphics.GetColorOfRGB(64, 83, 153) : Graphics.GetColorOfRGB(225, 244, 254));
+			g.FillRect(left + 2, top + 2, 98, 18);
+			FillCommandArea(g, select, left + 4, top + 3, 94, 16, touchValue);
+			g.SetColor((!select) ? Graphics.GetColorOfRGB(255, 255, 255) : Graphics.GetColorOfRGB(9, 48, 96));
 			if (MyFormBase.Jp())
 			{
-				g.DrawString(s, (float)(num + TYPE_WHARF_QUEST), (float)(num2 + 5), 0x2);
+				g.DrawString(s, left + 51, top + 5, 0x2);
 			}
 			else
 			{
-				TextLayout.Draw(g, s, num + 5, num2 + 2, (float)92, (float)18, (!select) ? Graphics.GetColorOfRGB(255, 255, 255) : Graphics.GetColorOfRGB(9, TYPE_WHARF_BUILD_END, TYPE_PICTURE_BOOK), (short)0, (short)TYPE_PRIZE_TERM_LIST);
+				TextLayout.Draw(g, s, left + 5, top + 2, 92, 18, (!select) ? Graphics.GetColorOfRGB(255, 255, 255) : Graphics.GetColorOfRGB(9, 48, 96), 0, 34);
 			}
 		}
 

@@ -49,7 +49,7 @@ namespace form
 					
 					if(i == 0)
 					{
-						g.SetColor(178, 192, TYPE_AGREE_TO_HIGH_SCORE);
+						g.SetColor(178, 192, 132);
 						g.DrawLine(box[WNDRET_BOX_LEFT] + 1, dy - 20 - 1, box[WNDRET_BOX_RIGHT] - 1, dy - 20 - 1, 1);
 					}
 					
@@ -67,13 +67,13 @@ namespace form
 	
 					if(i == 0)
 					{
-						apdat_.resCom_.DrawSeb(g, tx, ty - 2, TYPE_MEDAL_HISTORY, 0);
-						g.DrawString(LT("ゲームデータを送る"), tx + TYPE_LOSE, ty);
+						apdat_.resCom_.DrawSeb(g, tx, ty - 2, 100, 0);
+						g.DrawString(LT("ゲームデータを送る"), tx + 42, ty);
 					}
 					else
 					{
-						apdat_.resCom_.DrawSeb(g, tx, ty - 2, TYPE_MEDAL_HISTORY, 1);
-						g.DrawString(LT("ゲームデータを受け取る"), tx + TYPE_LOSE, ty);
+						apdat_.resCom_.DrawSeb(g, tx, ty - 2, 100, 1);
+						g.DrawString(LT("ゲームデータを受け取る"), tx + 42, ty);
 					}
 				
 					// The low bits of the touch id carry the row index (0 = send, 1 = receive).
@@ -130,7 +130,7 @@ namespace form
 					box[WNDRET_BOX_TOP] + 5,
 					box[WNDRET_BOX_WIDTH] - 10,
 					dy - 5 - (box[WNDRET_BOX_TOP] + 5),
-					g.GetColor(), 4, TYPE_PRIZE_TERM_LIST);
+					g.GetColor(), 4, 34);
 
 				Lib.SetFontSize(g, font, backSize);
 			}
@@ -321,7 +321,7 @@ namespace form
 			
 			if(processStep_ == 0)
 			{
-				apdat_.DrawVerticalScroll(g, 0, TYPE_QUEST_CLEAR, 3, 176, scrollValue_, apdat_.campaignLog_.Count - 1, 11);
+				apdat_.DrawVerticalScroll(g, 0, 41, 3, 176, scrollValue_, apdat_.campaignLog_.Count - 1, 11);
 				
 				g.SetColor(255, 255, 255);
 				
@@ -358,7 +358,7 @@ namespace form
 			{
 				CampaignLog log = apdat_.campaignLog_[select_];
 				
-				apdat_.DrawVerticalScroll(g, 0, TYPE_QUEST_CLEAR, 3, 176, scrollValue_, log.log_.Count - 1, 11);
+				apdat_.DrawVerticalScroll(g, 0, 41, 3, 176, scrollValue_, log.log_.Count - 1, 11);
 				
 				g.SetColor(255, 255, 255);
 				
@@ -376,13 +376,13 @@ namespace form
 
 					int y = dy + line * 15;
 					
-					string n = apdat_.campaignList_[log.log_[i][0]].name_;
-					int fuga = log.log_[i][1];
-					int hoge = log.log_[i][2];
+					string name = apdat_.campaignList_[log.log_[i][0]].name_;
+					int first = log.log_[i][1];
+					int second = log.log_[i][2];
 
-					g.DrawString(n, 20, y);
+					g.DrawString(name, 20, y);
 					// Shows the total with its two parts, for example 3 and 2 as "5(3+2)体".
-					g.DrawString((fuga+hoge) + "(" + fuga + "+" + hoge + ")体", 240, y, 4);
+					g.DrawString((first+second) + "(" + first + "+" + second + ")体", 240, y, 4);
 					
 					if(focus_ == i)
 					{
@@ -397,14 +397,14 @@ namespace form
 			}
 			
 			surface.GameView.AddTouch(g, 23, 20, 230, apdat_.resCom_.seb[18], 0, 16, TouchOption.Create().Margin(20, 5, 10, 10));
-			surface.GameView.AddTouch(g, 28, TYPE_OPEN_LAND_AREA, 230, apdat_.resCom_.seb[18], 2, 17, TouchOption.Create().Margin(0, 0, 0, 4));
-			surface.GameView.AddTouch(g, 28, TYPE_MEDAL_HISTORY, 220, apdat_.resCom_.seb[18], 3, 19, TouchOption.Create().Margin(0, 0, 4, 0));
+			surface.GameView.AddTouch(g, 28, 60, 230, apdat_.resCom_.seb[18], 2, 17, TouchOption.Create().Margin(0, 0, 0, 4));
+			surface.GameView.AddTouch(g, 28, 100, 220, apdat_.resCom_.seb[18], 3, 19, TouchOption.Create().Margin(0, 0, 4, 0));
 			surface.GameView.AddTouch(g, 23, 140, 230, apdat_.resCom_.seb[18], 1, 18, TouchOption.Create().Margin(5, 20, 10, 10));
 			
 			g.SetColor(main.AppData.COLOR_COMMAND_BG);
 			g.DrawRect(180, 210, 60, 30);
 			g.DrawString("決定", 210, 219, 2);
-			surface.GameView.AddTouch(g, 5, 180, 210, TYPE_OPEN_LAND_AREA, 30);
+			surface.GameView.AddTouch(g, 5, 180, 210, 60, 30);
 		}
 		
 	
@@ -1013,7 +1013,7 @@ namespace form
 
 			g.SetColor(138, 142, 203);
 			g.DrawRect(bx, by, 220, 37);
-			Lib.FillGradationRectV(g, bx + 1, by + 1, 219, TYPE_INFORMATION, Lib.GetColorOfRGB(22,28,TYPE_ALL_SIGNAL), Lib.GetColorOfRGB(24,32,186), 2);
+			Lib.FillGradationRectV(g, bx + 1, by + 1, 219, 36, Lib.GetColorOfRGB(22,28,86), Lib.GetColorOfRGB(24,32,186), 2);
 
 			string[] tag = StringUtil.Split(bonus.explain_, "</bold>");
 			
@@ -1062,25 +1062,25 @@ namespace form
 				
 				string ss = (string)base2[0];
 				
-				int[] hoge = (int[])base2[1];
+				int[] widthAndFlag = (int[])base2[1];
 
-				if(hoge[1] == 0)
+				if(widthAndFlag[1] == 0)
 				{
 					g.SetColor(255, 255, 255);
 					g.DrawStringBold(ss, tx, by + 5, Graphics.GetColorOfRGB(0, 146, 251));
 				}
 				else
 				{
-					g.SetColor(TYPE_GET_EVENT, 195, 235);
+					g.SetColor(56, 195, 235);
 					g.DrawString(ss, tx, by + 5);
 				}
 	
-				tx += hoge[0];
+				tx += widthAndFlag[0];
 			}
 			
 			// 増資効果
 			g.SetColor(248, 240, 185);
-			g.DrawString(LF("10,,+1"), bonus.name_, bx + TYPE_NET_BATTLE_ITEM_LIST, by + 22, 2);
+			g.DrawString(LF("10,,+1"), bonus.name_, bx + 110, by + 22, 2);
 			
 			// タッチ
 			if(1 < l.Size())
@@ -1089,10 +1089,10 @@ namespace form
 				{
 					// Two touch zones start at bx and bx + 110 (221 / 2 in integers), with ids
 					// 0x00220000 | 0 for left and | 1 for right.
-					surface.GameView.AddTouch(g, TYPE_PRIZE_TERM_LIST, bx + i * 221 / 2, by, TYPE_NET_BATTLE_ITEM_LIST, TYPE_PRIZON_CREW_LIST, 0x00220000 | i);
+					surface.GameView.AddTouch(g, 34, bx + i * 221 / 2, by, 110, 38, 0x00220000 | i);
 				}
 				
-				DrawLRArrow(g, bx + 20, by + 10, bx + 221 - TYPE_BUILD_INFO - 4, false);
+				DrawLRArrow(g, bx + 20, by + 10, bx + 221 - 40 - 4, false);
 			}
 		}
 		
@@ -1124,7 +1124,7 @@ namespace form
 
 				Skill skill = c.GetSkill(i);
 				
-				for(int if2=0; if2<skill.cost_; if2++)
+				for(int j=0; j<skill.cost_; j++)
 				{
 					skill.DrawIcon(g, x + dx, y);
 				
@@ -1160,10 +1160,10 @@ namespace form
 			x -= 7 + PARAM_PLUS_NUM_W / 2;
 			y -= 157;
 			
-			// viewMode cycles 0, 1, 2, each held for TYPE_OPEN_LAND_AREA frames of loopCounter_.
+			// viewMode cycles 0, 1, 2, each held for 60 frames of loopCounter_.
 			// For a shield, modes 1 and 2 show text only and return; mode 0 falls through to the
 			// parameters.
-			int viewMode = (loopCounter_ / TYPE_OPEN_LAND_AREA) % 3;
+			int viewMode = (loopCounter_ / 60) % 3;
 
 			MyFormBase.DrawMiniBox(g, x + 7, y + 157, EXPLAIN_W);
 
@@ -1200,7 +1200,7 @@ namespace form
 			
 			for(int i=0; i<6 && equip != null; i++)
 			{
-				apdat_.resWindow_.DrawSeb(g, 15 + i * TYPE_LOGIN_BONUS + x + miniW, 159 + y, 15, i);
+				apdat_.resWindow_.DrawSeb(g, 15 + i * 37 + x + miniW, 159 + y, 15, i);
 
 				int v = equip.GetParam(i, job, crew);
 
@@ -1210,7 +1210,7 @@ namespace form
 					continue;
 				}
 
-				Lib.DrawMiniNum(g, v, i * TYPE_LOGIN_BONUS + TYPE_LOGIN_BONUS + x + miniW / 2, 162 + y, 2);
+				Lib.DrawMiniNum(g, v, i * 37 + 37 + x + miniW / 2, 162 + y, 2);
 			}
 		}
 		

@@ -1067,7 +1067,7 @@ namespace form
 				if (alpha != 0)
 				{
 					g.PushOrigin(0, 0, false);
-					g.PushClip(0f, 0f, (float)view_.GetGameWidth(), (float)view_.GetGameHeight());
+					g.PushClip(0f, 0f, view_.GetGameWidth(), view_.GetGameHeight());
 					g.BeginGLRender(true);
 					// The two blend weights always add up to 255, so the black fill and the
 					// existing picture are mixed in proportion.
@@ -1104,8 +1104,8 @@ namespace form
 			string[] parts = bririlin.unity.util.StringUtil.Split(main.AppData.eventMsgs_[eventID], ",", true);
 			int messageNo = JInteger.ParseInt(parts[0]);
 			int type = JInteger.ParseInt(parts[1]);
-			string var_event = parts[2];
-			return SubForm.MakeEvent(type, var_event, rep);
+			string text = parts[2];
+			return SubForm.MakeEvent(type, text, rep);
 		}
 
 		/// <summary>
