@@ -32,23 +32,23 @@ namespace form {
         private void _draw(Graphics g, bool current) {
             try {
                 if ((((int) this.wait_) > 0) && (((int) this.waitArg_) == 1)) {
-                    int num2 = this.formMan_.GetFormIndex(this);
-                    if (0 < num2) {
-                        FormBase base2 = this.formMan_.GetForm(num2 - 1);
-                        SubForm form2 = null;
+                    int formIndex = formMan_.GetFormIndex(this);
+                    if (0 < formIndex) {
+                        FormBase lowerForm = formMan_.GetForm(formIndex - 1);
+                        SubForm lowerSubForm = null;
                         // Form id 4 marks a SubForm, so only then is the cast made.
-                        if (base2.GetId() == 4) {
-                            form2 = (SubForm) base2;
+                        if (lowerForm.GetId() == 4) {
+                            lowerSubForm = (SubForm) lowerForm;
                         }
                         // waitArg_ 1 lets the lower SubForm skip its own visibility checks and
                         // draw its own lower form in turn. It is set back to 0 afterwards, not to
                         // whatever value it had before.
-                        if (form2 != null) {
-                            form2.waitArg_ = (XInt) 1;
+                        if (lowerSubForm != null) {
+                            lowerSubForm.waitArg_ = (XInt) 1;
                         }
-                        base2.Draw(g);
-                        if (form2 != null) {
-                            form2.waitArg_ = (XInt) 0;
+                        lowerForm.Draw(g);
+                        if (lowerSubForm != null) {
+                            lowerSubForm.waitArg_ = (XInt) 0;
                         }
                     }
                 }
@@ -573,7 +573,7 @@ namespace form {
                 // and select 0: (0 - 1 + 3) % 3 = 2.
                 this.select_ = ((this.select_ - 1) + this.selectButtons_.Length) % this.selectButtons_.Length;
             }
-            else if (this.canvas_.CheckKeyPulse(0x100000) || (Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_USE_DRUG_ITEM))) {
+            else if (canvas_.CheckKeyPulse(0x100000) || (Config.DEBUG_CMD && canvas_.CheckKeyState(0x40))) {
                 // result_ is stored before Pop so the owner can read which button was chosen.
                 this.result_ = this.select_;
                 this.Pop();
@@ -589,7 +589,7 @@ namespace form {
                     this.Pop();
                     return true;
                 }
-                if (MyFormBase.apdat_.IsPushSoftLabel(TYPE_WHARF_SHOP_SELECT)) {
+                if (MyFormBase.apdat_.IsPushSoftLabel(47)) {
                 }
             }
             return true;
@@ -604,56 +604,56 @@ namespace form {
         /// view. With a game width of 480, the origin x is (480 - 240) / 2 = 120.
         /// </summary>
         private void DrawDialog(Graphics g, bool addSubButton) {
-            this.DrawWindow(g, 0xd2, TYPE_NET_BATTLE_ITEM_LIST, Language.TranslateText("メッセージ", true), 12, 9, 28, MyFormBase.WNDFLAG_BOX);
+            DrawWindow(g, 0xd2, 110, Language.TranslateText("メッセージ", true), 12, 9, 28, MyFormBase.WNDFLAG_BOX);
             int originX = g.GetOriginX();
             int originY = g.GetOriginY();
             int x = (this.view_.GetGameWidth() - 240) / 2;
             int y = (this.view_.GetGameHeight() - 240) / 2;
             g.SetOrigin(x, y);
-            int num3 = 0;
+            int pieceCount = 0;
             // Each split yields at least one piece, so text with no breaks counts 2. Spacing only
             // grows to 8 once there is at least one "\n" or "<br>".
-            num3 = StringUtil.Split(this.text_, "\n").Length;
-            num3 += StringUtil.Split(this.text_, "<br>").Length;
+            pieceCount = StringUtil.Split(text_, "\n").Length;
+            pieceCount += StringUtil.Split(text_, "<br>").Length;
             int lineSpace = 6;
-            if (2 < num3) {
+            if (2 < pieceCount) {
                 lineSpace += 2;
             }
-            TextLayout.Draw(g, this.text_, 26f, 92f, 186f, 57f, Graphics.GetColorOfRGB(6, 6, 6), lineSpace, TYPE_PRIZE_TERM_LIST);
+            TextLayout.Draw(g, text_, 26f, 92f, 186f, 57f, Graphics.GetColorOfRGB(6, 6, 6), lineSpace, 34);
             Font font = g.GetFont(null);
             // Type 6 shows its buttons only when saveState_ is 2.
             if ((this.type_ != 6) || (this.saveState_ == 2)) {
                 int max = 0;
                 for (int j = 0; j < this.selectButtons_.Length; j++) {
-                    int num7 = font.StringWidth(this.selectButtons_[j]);
-                    if (max < num7) {
-                        max = num7;
+                    int width = font.StringWidth(selectButtons_[j]);
+                    if (max < width) {
+                        max = width;
                     }
                 }
-                // The pitch starts at TYPE_SOFUKO_SHOP. If the widest label (+2) is wider, the
+                // The pitch starts at 84. If the widest label (+2) is wider, the
                 // pitch becomes 1.5 times that width: a width of 82 gives 123. With more than two
                 // buttons the pitch is just the widest width, so they fit side by side.
                 max += 2;
-                int num8 = TYPE_SOFUKO_SHOP;
-                if (num8 < max) {
-                    num8 = (max * 15) / 10;
+                int pitch = 84;
+                if (pitch < max) {
+                    pitch = (max * 15) / 10;
                 }
                 if (2 < this.selectButtons_.Length) {
-                    num8 = max;
+                    pitch = max;
                 }
                 for (int k = 0; k < this.selectButtons_.Length; k++) {
-                    // Buttons are centred on TYPE_BATTLE_OPTION. With 2 buttons and pitch 100, the
+                    // Buttons are centred on x 120. With 2 buttons and pitch 100, the
                     // centres sit at -50 and +50 from it, using integer division.
-                    int num10 = (TYPE_BATTLE_OPTION - (((this.selectButtons_.Length - 1) * num8) / 2)) + (k * num8);
+                    int centerX = (120 - (((selectButtons_.Length - 1) * pitch) / 2)) + (k * pitch);
                     if (k == this.select_) {
                         g.SetColor(AppData.COLOR_COMMAND_BG);
-                        g.FillRect((float) ((num10 - (max / 2)) - 5), (float) 0x9a, max + 10, 14f);
+                        g.FillRect((centerX - (max / 2)) - 5, 0x9a, max + 10, 14f);
                     }
                     g.SetColor(Graphics.GetColorOfRGB(7, 7, 7));
                     if (k == this.select_) {
                         g.SetColor(AppData.COLOR_COMMAND_TEXT);
                     }
-                    g.DrawString(this.selectButtons_[k], (float) num10, (float) 0x9b, 2);
+                    g.DrawString(selectButtons_[k], centerX, 0x9b, 2);
                     // A single button registers a touch without a rectangle. Several buttons each
                     // register their own rectangle with code 0x20000 | k, so a touch carries the
                     // button index.
@@ -661,7 +661,7 @@ namespace form {
                         surface.GameView.AddTouch(4);
                     }
                     else {
-                        surface.GameView.AddTouch(g, 3, (num10 - (max / 2)) - 5, 0x9a, max + 10, 14, 0x20000 | k);
+                        surface.GameView.AddTouch(g, 3, (centerX - (max / 2)) - 5, 0x9a, max + 10, 14, 0x20000 | k);
                     }
                 }
             }
@@ -669,7 +669,7 @@ namespace form {
             // to the dialog box.
             if (addSubButton) {
                 g.SetOrigin(originX, originY);
-                MyFormBase.apdat_.DrawSubscriptionAd(g, TYPE_NET_BATTLE_GET_CREW, TYPE_GET_TAP_JOY, 1);
+                MyFormBase.apdat_.DrawSubscriptionAd(g, 105, 126, 1);
             }
         }
 
