@@ -55,7 +55,7 @@ namespace form
 				object[][] entries = (object[][])object_;
 				// The scroll bar gets the last index as its maximum and a page size of 11,
 				// matching the row loop below.
-				apdat_.DrawVerticalScroll(g, 0, TYPE_QUEST_CLEAR, 3, 176, scrollValue_, entries.Length - 1, 11);
+				apdat_.DrawVerticalScroll(g, 0, 41, 3, 176, scrollValue_, entries.Length - 1, 11);
 				g.SetColor(255, 255, 255);
 				int line = 0;
 				int top = 20;
@@ -136,26 +136,26 @@ namespace form
 						// inside that list.
 						g.DrawString("←" + cfg.MyConfig.DEBUG_SUBSCRIPTION_LIST[cfg.MyConfig.DEBUG_SUBSCRIPTION_MODE] + "→", 240f, y, 4);
 					}
-					else if (kind == TYPE_PRIZE_TERM_LIST)
+					else if (kind == 34)
 					{
 						g.DrawString("←" + cfg.MyConfig.DEBUG_SUBSCRIPTION_LIST[cfg.MyConfig.DEBUG_AD_OFF_MODE] + "→", 240f, y, 4);
 					}
-					else if (kind == TYPE_LOGIN_BONUS)
+					else if (kind == 37)
 					{
 						// The position value5_ (value6_ for effects) maps through AppData.BGM or
 						// AppData.SE to a sound index, and the row shows that sound's name and a
 						// one-based position: value5_ 0 with 12 BGM entries reads 1/12.
 						g.DrawString("←" + apdat_.resSound_.sound[AppData.BGM[(int)value5_]].GetName() + " " + ((int)value5_ + 1) + "/" + AppData.BGM.Length + "→", 240f, y, 4);
 					}
-					else if (kind == TYPE_PRIZON_CREW_LIST)
+					else if (kind == 38)
 					{
 						g.DrawString("←" + apdat_.resSound_.sound[AppData.SE[(int)value6_]].GetName() + " " + ((int)value6_ + 1) + "/" + AppData.SE.Length + "→", 240f, y, 4);
 					}
-					else if (kind == TYPE_LOSE)
+					else if (kind == 42)
 					{
 						g.DrawString("←" + apdat_.player_.netManager_.netBattleRank_ + "→", 240f, y, 4);
 					}
-					else if (kind == TYPE_WHARF_SHOP_SELECT)
+					else if (kind == 47)
 					{
 						string[] difficulties = new string[]
 						{
@@ -170,25 +170,25 @@ namespace form
 					{
 						g.DrawString("← [" + value8_ + "] →", 240f, y, 4);
 					}
-					else if (kind == TYPE_WHARF_SMITH)
+					else if (kind == 53)
 					{
 						// This row and the next read saved system slots directly: int slot 11, and
 						// long slot 5 formatted as a time.
 						g.DrawString("← " + apdat_.sysSave_.ints[11] + " →", 240f, y, 4);
 					}
-					else if (kind == TYPE_GET_EVENT)
+					else if (kind == 56)
 					{
 						g.DrawString(Lib.GetTimeStr(apdat_.sysSave_.lngs[5]), 240f, y, 4);
 					}
-					else if (kind == TYPE_START_GAME)
+					else if (kind == 57)
 					{
-						g.DrawString((long)apdat_.player_.GetAnalysisUp(), 240f, y, 4);
+						g.DrawString(apdat_.player_.GetAnalysisUp(), 240f, y, 4);
 					}
-					else if (kind == TYPE_CITY_SIZE_UP)
+					else if (kind == 58)
 					{
-						g.DrawString(apdat_.campaignLog_.Count + "件", 240f, (float)y, 4);
+						g.DrawString(apdat_.campaignLog_.Count + "件", 240f, y, 4);
 					}
-					else if (kind == TYPE_RANK_UP)
+					else if (kind == 59)
 					{
 						int lastBalloon = apdat_.fukidashiList_.Length - 1;
 						// The balloon row shows value9_ against the last valid index and draws
@@ -198,33 +198,33 @@ namespace form
 						data.Balloon.DrawFukidashi(g, (int)value9_, 210, y + top);
 						g.SetColor(255, 255, 255);
 					}
-					else if (kind == TYPE_GOOD_BYE)
+					else if (kind == 61)
 					{
 						int lastChar = apdat_.charList_.Length - 1;
 						// value10_ must be a valid charList_ index; the row shows it against the
 						// last index, then draws that character's sprite and its anotherName_.
 						string anotherName = apdat_.charList_[(int)value10_].anotherName_;
 						g.DrawString(value10_.ToString() + "/" + lastChar, 100f, y, 4);
-						apdat_.charList_[(int)value10_].Draw(g, 225f, y + 12, TYPE_CITY_SIZE_UP, 0);
+						apdat_.charList_[(int)value10_].Draw(g, 225f, y + 12, 58, 0);
 						g.DrawString(anotherName, 200f, y, 4);
 					}
-					else if (kind == TYPE_SET_SKILL)
+					else if (kind == 62)
 					{
 						int lastPrize = apdat_.prizeList_.Length - 1;
 						// This row shows only the prize index; page 18 previews the reward of the
 						// same value11_.
 						g.DrawString(value11_.ToString() + "/" + lastPrize, 100f, y, 4);
 					}
-					else if (kind == TYPE_JOB_CHANGE)
+					else if (kind == 63)
 					{
 						BririlinService bririlinService = BririlinService.GetInstance();
 						g.DrawString(bririlinService.GetCheatCount() + "回", 240f, y, 4);
 					}
-					else if (kind == TYPE_USE_DRUG_ITEM)
+					else if (kind == 64)
 					{
 						g.DrawString(string.Empty + app_.GetResolutionScaleRatio(), 240f, y, 4);
 					}
-					else if (kind == TYPE_DEBUG)
+					else if (kind == 65)
 					{
 						bririlin.unity.system.BririlinBase instance = bririlin.unity.system.BririlinBase.GetInstance();
 						g.DrawString(instance.GetFriendId() + "   BAN:" + apdat_.ban_.Get(), 240f, y, 4);
@@ -241,7 +241,7 @@ namespace form
 			{
 				// On this page ary1_ holds WharfBlock objects, and each row shows a name and the
 				// count from GetNum.
-				apdat_.DrawVerticalScroll(g, 0, TYPE_QUEST_CLEAR, 3, 176, scrollValue_, ary1_.Size() - 1, 11);
+				apdat_.DrawVerticalScroll(g, 0, 41, 3, 176, scrollValue_, ary1_.Size() - 1, 11);
 				g.SetColor(255, 255, 255);
 				int line = 0;
 				int top = 20;
@@ -260,7 +260,7 @@ namespace form
 			}
 			else if (processStep_ == 2)
 			{
-				apdat_.DrawVerticalScroll(g, 0, TYPE_QUEST_CLEAR, 3, 176, scrollValue_, this.ary1_.Size() - 1, 11);
+				apdat_.DrawVerticalScroll(g, 0, 41, 3, 176, scrollValue_, this.ary1_.Size() - 1, 11);
 				g.SetColor(255, 255, 255);
 				int line = 0;
 				int top = 20;
@@ -292,7 +292,7 @@ namespace form
 				{
 					dataList = apdat_.equipList_;
 				}
-				apdat_.DrawVerticalScroll(g, 0, TYPE_QUEST_CLEAR, 3, 176, scrollValue_, dataList.Length - 1, 11);
+				apdat_.DrawVerticalScroll(g, 0, 41, 3, 176, scrollValue_, dataList.Length - 1, 11);
 				g.SetColor(255, 255, 255);
 				int line = 0;
 				int top = 20;
@@ -313,17 +313,17 @@ namespace form
 			{
 				// This page shows 8 rows instead of 11, and the scroll bar uses the same page
 				// size.
-				apdat_.DrawVerticalScroll(g, 0, TYPE_QUEST_CLEAR, 3, 176, scrollValue_, apdat_.enemyModelList_.Length - 1, 8);
+				apdat_.DrawVerticalScroll(g, 0, 41, 3, 176, scrollValue_, apdat_.enemyModelList_.Length - 1, 8);
 				g.SetColor(255, 255, 255);
 				// The evolution stage comes from the level in value1_: 0 below 25, 1 from 25, and
-				// 2 from TYPE_WHARF_SHOP_BAR up; the second test runs after the first, so it wins
+				// 2 from 50 up; the second test runs after the first, so it wins
 				// when both hold.
 				int evolution = 0;
 				if (25 <= (int)value1_)
 				{
 					evolution = 1;
 				}
-				if (TYPE_WHARF_SHOP_BAR <= (int)value1_)
+				if (50 <= (int)value1_)
 				{
 					evolution = 2;
 				}
@@ -343,16 +343,16 @@ namespace form
 					line++;
 				}
 				// All three boxes describe the focused monster, offset by box index times
-				// TYPE_WHARF_SHOP_BAR, so focus_ must be a valid enemyModelList_ index.
+				// 50, so focus_ must be a valid enemyModelList_ index.
 				for (int box = 0; box < 3; box++)
 				{
 					EnemyModel focusModel = apdat_.enemyModelList_[this.focus_];
-					this.DrawDebugEggShopBox(g, focusModel, TYPE_MEDAL_SHOP + box * TYPE_WHARF_SHOP_BAR, 160, box);
+					this.DrawDebugEggShopBox(g, focusModel, 45 + box * 50, 160, box);
 				}
 			}
 			else if (processStep_ == 6)
 			{
-				apdat_.DrawVerticalScroll(g, 0, TYPE_QUEST_CLEAR, 3, 176, scrollValue_, apdat_.itemElementList_.Length - 1, 11);
+				apdat_.DrawVerticalScroll(g, 0, 41, 3, 176, scrollValue_, apdat_.itemElementList_.Length - 1, 11);
 				g.SetColor(255, 255, 255);
 				int line = 0;
 				int top = 20;
@@ -375,7 +375,7 @@ namespace form
 				// The active campaign list is fetched again on each draw, so its size and order
 				// follow the player's current state.
 				Vector<Campaign> activeCampaign = apdat_.player_.GetActiveCampaign();
-				apdat_.DrawVerticalScroll(g, 0, TYPE_QUEST_CLEAR, 3, 176, scrollValue_, activeCampaign.Size() - 1, 11);
+				apdat_.DrawVerticalScroll(g, 0, 41, 3, 176, scrollValue_, activeCampaign.Size() - 1, 11);
 				g.SetColor(255, 255, 255);
 				int line = 0;
 				int top = 20;
@@ -394,7 +394,7 @@ namespace form
 			}
 			else if (processStep_ == 8)
 			{
-				apdat_.DrawVerticalScroll(g, 0, TYPE_QUEST_CLEAR, 3, 176, scrollValue_, apdat_.sugorokuItem_.Length - 1, 11);
+				apdat_.DrawVerticalScroll(g, 0, 41, 3, 176, scrollValue_, apdat_.sugorokuItem_.Length - 1, 11);
 				g.SetColor(255, 255, 255);
 				int line = 0;
 				int top = 20;
@@ -412,12 +412,12 @@ namespace form
 			}
 			else if (processStep_ == 9)
 			{
-				apdat_.DrawVerticalScroll(g, 0, TYPE_QUEST_CLEAR, 3, 176, scrollValue_, list1_.Length - 1, 11);
+				apdat_.DrawVerticalScroll(g, 0, 41, 3, 176, scrollValue_, list1_.Length - 1, 11);
 				g.SetColor(255, 255, 255);
 				int line = 0;
-				// Rows start at TYPE_BUILD_INFO instead of 20 because the crew count line is drawn
+				// Rows start at 40 instead of 20 because the crew count line is drawn
 				// at y 20 above them.
-				int top = TYPE_BUILD_INFO;
+				int top = 40;
 				string[] labels = new string[]
 				{
 					"ランク",
@@ -472,12 +472,12 @@ namespace form
 				string explain = System.Text.RegularExpressions.Regex.Replace(apdat_.jobList_[list1_[1]].explain_, "(<co=[0-9a-fA-F,]+>|</co>)", string.Empty);
 				g.DrawString(explain, 120f, 145f, 2);
 				// The sample animates by taking loopCounter_ modulo the frame count of body sheet
-				// TYPE_START_GAME, so the frame wraps back to 0 after the last.
-				apdat_.jobList_[list1_[1]].DrawSample(g, list1_[3], TYPE_BATTLE_OPTION, 200, TYPE_START_GAME, loopCounter_ % apdat_.resBody_.seb[TYPE_START_GAME].GetMaxFrame());
+				// 57, so the frame wraps back to 0 after the last.
+				apdat_.jobList_[list1_[1]].DrawSample(g, list1_[3], 120, 200, 57, loopCounter_ % apdat_.resBody_.seb[57].GetMaxFrame());
 			}
 			else if (processStep_ == 10)
 			{
-				apdat_.DrawVerticalScroll(g, 0, TYPE_QUEST_CLEAR, 3, 176, scrollValue_, ary1_.Size() - 1, 11);
+				apdat_.DrawVerticalScroll(g, 0, 41, 3, 176, scrollValue_, ary1_.Size() - 1, 11);
 				g.SetColor(255, 255, 255);
 				int line = 0;
 				int top = 20;
@@ -512,7 +512,7 @@ namespace form
 			}
 			else if (processStep_ == 11)
 			{
-				apdat_.DrawVerticalScroll(g, 0, TYPE_QUEST_CLEAR, 3, 176, scrollValue_, ary1_.Size() - 1, 11);
+				apdat_.DrawVerticalScroll(g, 0, 41, 3, 176, scrollValue_, ary1_.Size() - 1, 11);
 				g.SetColor(255, 255, 255);
 				int line = 0;
 				int top = 20;
@@ -574,23 +574,23 @@ namespace form
 				// from 0 to 3.
 				for (int unit = 0; unit < units.Length; unit++)
 				{
-					g.DrawString(units[unit], 20f, TYPE_WHARF_SHOP_BAR + unit * 15);
+					g.DrawString(units[unit], 20f, 50 + unit * 15);
 					if (focus_ == unit)
 					{
-						g.DrawString("⇒", 0f, TYPE_WHARF_SHOP_BAR + unit * 15);
+						g.DrawString("⇒", 0f, 50 + unit * 15);
 					}
 				}
 			}
 			else if (processStep_ == 14)
 			{
-				apdat_.DrawVerticalScroll(g, 0, TYPE_QUEST_CLEAR, 3, 176, this.scrollValue_, apdat_.medalList_.Length - 1, 11);
+				apdat_.DrawVerticalScroll(g, 0, 41, 3, 176, this.scrollValue_, apdat_.medalList_.Length - 1, 11);
 				g.SetColor(255, 255, 255);
 				int line = 0;
 				int top = 20;
 				for (int row = this.scrollValue_; row < this.scrollValue_ + 11 && row < apdat_.medalList_.Length; row++)
 				{
 					int y = top + line * 15;
-					g.DrawString(apdat_.medalList_[row].name_, 20f, (float)y);
+					g.DrawString(apdat_.medalList_[row].name_, 20f, y);
 					string status = "　　　";
 					// Rows whose IsListUp returns true show a sale tag, and other rows show
 					// full-width spaces in its place.
@@ -604,10 +604,10 @@ namespace form
 						apdat_.medalList_[row].buyCount_,
 						"回 → ",
 						status
-					}), 240f, (float)y, 4);
+					}), 240f, y, 4);
 					if (this.focus_ == row)
 					{
-						g.DrawString("⇒", 0f, (float)(top + line * 15));
+						g.DrawString("⇒", 0f, top + line * 15);
 					}
 					line++;
 				}
@@ -622,7 +622,7 @@ namespace form
 			}
 			else if (processStep_ == 16)
 			{
-				apdat_.DrawVerticalScroll(g, 0, TYPE_QUEST_CLEAR, 3, 176, scrollValue_, ary1_.Size() - 1, 11);
+				apdat_.DrawVerticalScroll(g, 0, 41, 3, 176, scrollValue_, ary1_.Size() - 1, 11);
 				g.SetColor(255, 255, 255);
 				int line = 0;
 				int top = 20;
@@ -644,7 +644,7 @@ namespace form
 				// Coin sets are fetched from the MyCoin instance on each draw, and each row shows
 				// its id, number and remaining days.
 				System.Collections.Generic.List<CoinSet> coinList = MyCoin.GetInstance().GetCoinList();
-				apdat_.DrawVerticalScroll(g, 0, TYPE_QUEST_CLEAR, 3, 176, scrollValue_, coinList.Count - 1, 11);
+				apdat_.DrawVerticalScroll(g, 0, 41, 3, 176, scrollValue_, coinList.Count - 1, 11);
 				g.SetColor(255, 255, 255);
 				int line = 0;
 				int top = 20;
@@ -660,10 +660,10 @@ namespace form
 						coinSet.Num,
 						" : ",
 						coinSet.RemainDays
-					}), 20f, (float)y);
+					}), 20f, y);
 					if (focus_ == row)
 					{
-						g.DrawString("⇒", 0f, (float)(top + line * 15));
+						g.DrawString("⇒", 0f, top + line * 15);
 					}
 					line++;
 				}
@@ -674,13 +674,13 @@ namespace form
 				// straight back, and only its first element is used.
 				ary3_ = new Vector();
 				Prize prize = apdat_.prizeList_[(int)value11_];
-				int prizeType = (int)prize.prize_[0];
+				int prizeType = prize.prize_[0];
 				// Type 5 prizes become kind 1 entries that hold a treasure id, and every other
 				// type becomes a kind 0 entry with a reward array.
 				int kind = ((prizeType != 5) ? 0 : 1);
 				if (prizeType == 5)
 				{
-					int treasureId = (int)prize.prize_[1];
+					int treasureId = prize.prize_[1];
 					ary3_.AddElement(new object[]
 					{
 						new JInteger(kind),
@@ -704,28 +704,28 @@ namespace form
 					{
 						reward = new int[2];
 						reward[0] = 3;
-						reward[1] = (int)prize.prize_[1];
+						reward[1] = prize.prize_[1];
 					}
 					else if (prizeType == 4 || prizeType == 3)
 					{
 						reward = new int[3];
 						reward[0] = 0;
 						reward[1] = (prizeType == 4) ? 0 : 1;
-						reward[2] = (int)prize.prize_[1];
+						reward[2] = prize.prize_[1];
 					}
 					else if (prizeType == 1)
 					{
 						reward = new int[3];
 						reward[0] = 1;
-						reward[1] = (int)prize.prize_[1];
-						reward[2] = (int)prize.prize_[2];
+						reward[1] = prize.prize_[1];
+						reward[2] = prize.prize_[2];
 					}
 					else if (prizeType == 2)
 					{
 						reward = new int[3];
 						reward[0] = 2;
-						reward[1] = (int)prize.prize_[1];
-						reward[2] = (int)prize.prize_[2];
+						reward[1] = prize.prize_[1];
+						reward[2] = prize.prize_[2];
 					}
 					ary3_.AddElement(new object[]
 					{
@@ -754,12 +754,12 @@ namespace form
 					{
 						pointData = apdat_.treasureList_[info[2]];
 					}
-					DrawTreasureBox(g, pointData, TYPE_NET_BATTLE_RESULT, TYPE_NET_BATTLE_ENTRANCE);
+					DrawTreasureBox(g, pointData, 92, 88);
 					g.SetColor(144, 220, 255);
 					g.DrawString(entryPrize.GetName(), 120f, 160f, 2);
 					g.SetColor(255, 255, 255);
 					g.DrawString(LT("秘宝 ｢<0>｣ ゲット", apdat_.treasureList_[info[2]].name_), 120f, 181f, 2);
-					apdat_.resCom_.DrawSeb(g, 213f, 225f, TYPE_INFORMATION);
+					apdat_.resCom_.DrawSeb(g, 213f, 225f, 36);
 				}
 				else if (resultKind == 0)
 				{
@@ -777,15 +777,15 @@ namespace form
 						// medal sentence.
 						if (Jp())
 						{
-							message = Player.GetPointName(gain[1]) + LT((gain[1] != 1) ? " ｢<0>個｣ ゲット" : " ｢<0>枚｣ ゲット", (long)gain[2]);
+							message = Player.GetPointName(gain[1]) + LT((gain[1] != 1) ? " ｢<0>個｣ ゲット" : " ｢<0>枚｣ ゲット", gain[2]);
 						}
 						else if (gain[1] == 1)
 						{
-							message = LT("ﾒﾀﾞﾙ <0>枚 がもらえる！", (long)gain[2]);
+							message = LT("ﾒﾀﾞﾙ <0>枚 がもらえる！", gain[2]);
 						}
 						else
 						{
-							message = Player.GetPointName(gain[1]) + LT(" ｢<0>個｣ ゲット", (long)gain[2]);
+							message = Player.GetPointName(gain[1]) + LT(" ｢<0>個｣ ゲット", gain[2]);
 						}
 					}
 					else if (gain[0] == 1)
@@ -819,15 +819,15 @@ namespace form
 			// All four arrow touch areas use sprite entry 18 of resCom_, each with its own frame
 			// from 0 to 3, its own code and its own margin.
 			surface.GameView.AddTouch(g, 23, 20, 230, apdat_.resCom_.seb[18], 0, 16, TouchOption.Create().Margin(20, 5, 10, 10));
-			surface.GameView.AddTouch(g, 28, TYPE_OPEN_LAND_AREA, 230, apdat_.resCom_.seb[18], 2, 17, TouchOption.Create().Margin(0, 0, 0, 4));
-			surface.GameView.AddTouch(g, 28, TYPE_MEDAL_HISTORY, 220, apdat_.resCom_.seb[18], 3, 19, TouchOption.Create().Margin(0, 0, 4, 0));
+			surface.GameView.AddTouch(g, 28, 60, 230, apdat_.resCom_.seb[18], 2, 17, TouchOption.Create().Margin(0, 0, 0, 4));
+			surface.GameView.AddTouch(g, 28, 100, 220, apdat_.resCom_.seb[18], 3, 19, TouchOption.Create().Margin(0, 0, 4, 0));
 			surface.GameView.AddTouch(g, 23, 140, 230, apdat_.resCom_.seb[18], 1, 18, TouchOption.Create().Margin(5, 20, 10, 10));
 			g.SetColor(AppData.COLOR_COMMAND_BG);
 			// The confirm box is drawn at 180,210 with size 60 by 30, and a touch area with first
 			// argument 5 is registered at the same corner.
 			g.DrawRect(180f, 210f, 60f, 30f);
 			g.DrawString("決定", 210f, 219f, 2);
-			surface.GameView.AddTouch(g, 5, 180, 210, TYPE_OPEN_LAND_AREA, 30);
+			surface.GameView.AddTouch(g, 5, 180, 210, 60, 30);
 		}
 	}
 }

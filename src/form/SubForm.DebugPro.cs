@@ -36,10 +36,10 @@ public partial class SubForm : MyFormBase,java.lang.JRunnable
 				// Each row's element 1 is an int[] whose first value is the menu number. Dispatch
 				// therefore follows the data, not the row position in select_.
 				int menuNo = ((int[]) menu[1])[0];
-				// Only the BGM row puts TYPE_WHARF_BLOCK_LV_LIMIT on slot 0. Its branch reads that
+				// Only the BGM row puts label 49 on slot 0. Its branch reads that
 				// label to stop the music.
-				if(menuNo==TYPE_LOGIN_BONUS){
-					SetSoftLabel( TYPE_WHARF_BLOCK_LV_LIMIT, 3 );
+				if(menuNo==37){
+					SetSoftLabel( 49, 3 );
 				}else{
 					SetSoftLabel( 0, 3 );
 				}
@@ -61,7 +61,7 @@ public partial class SubForm : MyFormBase,java.lang.JRunnable
 					}
 					if ( canvas_.CheckKeyRepeat( MyConst.KEY_RIGHT ) )
 					{
-						apdat_.player_.AddResearchPoint(4, 0, TYPE_WHARF_SHOP_BAR);
+						apdat_.player_.AddResearchPoint(4, 0, 50);
 					}
 				}
 				else if(menuNo==2){
@@ -77,7 +77,7 @@ public partial class SubForm : MyFormBase,java.lang.JRunnable
 				else if(menuNo==3){
 					if ( canvas_.CheckKeyPulse( MyConst.KEY_SUBMIT ) ) {
 						for(int n=0;n<apdat_.itemList_.Length;n++){
-							apdat_.itemList_[n].Add(TYPE_WEB);
+							apdat_.itemList_[n].Add(99);
 						}
 						return Push( MakeDialog( "アイテムを全て+99しました" ) );
 					}
@@ -193,7 +193,7 @@ public partial class SubForm : MyFormBase,java.lang.JRunnable
 						apdat_.player_.AddBririlinPoint(-100);
 					}
 					if ( canvas_.CheckKeyRepeat( MyConst.KEY_RIGHT ) ) {
-						apdat_.player_.AddBririlinPoint(TYPE_MEDAL_HISTORY);
+						apdat_.player_.AddBririlinPoint(100);
 					}
 				}
 				else if(menuNo==15){
@@ -214,16 +214,15 @@ public partial class SubForm : MyFormBase,java.lang.JRunnable
 					if ( canvas_.CheckKeyRepeat( MyConst.KEY_RIGHT ) ) {
 						value1_=(XInt)((int)value1_+1);
 					}
-					// The advance is at least one unit. It is applied as value1_ ×
-					// TYPE_OPEN_LAND_AREA.
+					// The advance is at least one unit. It is applied as value1_ × 60.
 					if((int)value1_<1){
 						value1_=(XInt)1;
 					}
 					if ( canvas_.CheckKeyPulse( MyConst.KEY_SUBMIT ) ) {
 						// Push without return, so the time update below still runs on this frame.
 						Push( MakeDialog( value1_+"分進めました" ) );
-						apdat_.player_.UpdateRealTimeData(((int)value1_) * TYPE_OPEN_LAND_AREA, true);
-						apdat_.player_.highSpeedTime_.Set(apdat_.player_.highSpeedTime_.Get()-((int)value1_)*TYPE_OPEN_LAND_AREA);
+						apdat_.player_.UpdateRealTimeData(((int)value1_) * 60, true);
+						apdat_.player_.highSpeedTime_.Set(apdat_.player_.highSpeedTime_.Get()-((int)value1_)*60);
 						
 						// Keeps highSpeedTime_ at zero or above.
 						if (apdat_.player_.highSpeedTime_.Get() < 0)
@@ -273,8 +272,8 @@ public partial class SubForm : MyFormBase,java.lang.JRunnable
 						Push( MakeDialog( "全員の職業を<br>"+apdat_.jobList_[(int)value3_].name_ ) );
 						for(int n=0;n<apdat_.humans_[0].Size();n++){
 							Human human = (Human)apdat_.humans_[0].ElementAt(n);
-							if( (object)human.crew_ is Character ){
-								Character ch=(Character)(object)human.crew_;
+							if( human.crew_ is Character ){
+								Character ch=(Character)human.crew_;
 								ch.lv_=(XInt)1;
 								ch.exp_=(XInt)0;
 								ch.jobID_=(int)value3_;
@@ -305,10 +304,10 @@ public partial class SubForm : MyFormBase,java.lang.JRunnable
 						
 						ary1_=new java.util.Vector();
 						for(int n=0;n<apdat_.wharfBlockList_.Length;n++){
-							WharfBlock ct=apdat_.wharfBlockList_[n];
+							WharfBlock block=apdat_.wharfBlockList_[n];
 							// Only type 1 blocks that are not destroyed are listed for editing.
-							if(ct.type_!=1 || ct.destruct_==1){ continue; }
-							ary1_.Add(ct);
+							if(block.type_!=1 || block.destruct_==1){ continue; }
+							ary1_.Add(block);
 						}
 					}
 				}
@@ -318,10 +317,10 @@ public partial class SubForm : MyFormBase,java.lang.JRunnable
 						
 						ary1_=new java.util.Vector();
 						for(int n=0;n<apdat_.shipInChipModel_.Length;n++){
-							ShipInChipModel ct=apdat_.shipInChipModel_[n];
+							ShipInChipModel model=apdat_.shipInChipModel_[n];
 							// Only models with a nonzero visitNone_ are listed.
-							if( ct.visitNone_==0) { continue; }
-							ary1_.Add(ct);
+							if( model.visitNone_==0) { continue; }
+							ary1_.Add(model);
 						}
 					}
 				}
@@ -381,7 +380,7 @@ public partial class SubForm : MyFormBase,java.lang.JRunnable
 						cfg.MyConfig.DEBUG_SUBSCRIPTION_MODE=(cfg.MyConfig.DEBUG_SUBSCRIPTION_MODE+1+lmax)%lmax;
 					}
 				}
-				else if(menuNo==TYPE_PRIZE_TERM_LIST){
+				else if(menuNo==34){
 					// This mode also wraps over DEBUG_SUBSCRIPTION_LIST.Length.
 					int lmax = cfg.MyConfig.DEBUG_SUBSCRIPTION_LIST.Length;
 					if ( canvas_.CheckKeyRepeat( MyConst.KEY_LEFT ) ) {
@@ -391,7 +390,7 @@ public partial class SubForm : MyFormBase,java.lang.JRunnable
 						cfg.MyConfig.DEBUG_AD_OFF_MODE=(cfg.MyConfig.DEBUG_AD_OFF_MODE+1+lmax)%lmax;
 					}
 				}
-				else if(menuNo==TYPE_TREASURE_LV_UP_DIALOG){
+				else if(menuNo==35){
 					if ( canvas_.CheckKeyPulse( MyConst.KEY_SUBMIT ) ) {
 						// Sets the reserve count to 1 whatever it was before.
 						apdat_.player_.shipExtensionReserveNum_.Set(1);
@@ -399,7 +398,7 @@ public partial class SubForm : MyFormBase,java.lang.JRunnable
 					}
 				}
 
-				else if(menuNo==TYPE_INFORMATION){
+				else if(menuNo==36){
 					if ( canvas_.CheckKeyPulse( MyConst.KEY_SUBMIT ) ) {
 						java.util.Vector<Campaign> list1 = apdat_.player_.GetActiveCampaign();
 						// Step 7 is entered only with at least one active campaign. Step 7 itself
@@ -411,7 +410,7 @@ public partial class SubForm : MyFormBase,java.lang.JRunnable
 						}
 					}
 				}
-				else if(menuNo==TYPE_LOGIN_BONUS){
+				else if(menuNo==37){
 					if ( canvas_.CheckKeyRepeat( MyConst.KEY_LEFT ) ) {
 						value5_=(XInt)(((int)value5_+main.AppData.BGM.Length-1)%main.AppData.BGM.Length);
 					}
@@ -420,11 +419,11 @@ public partial class SubForm : MyFormBase,java.lang.JRunnable
 					}
 					if ( canvas_.CheckKeyPulse( MyConst.KEY_SUBMIT ) ) {
 						apdat_.PlayBgm(main.AppData.BGM[(int)value5_]);
-					}else if(apdat_.IsPushSoftLabel(TYPE_WHARF_BLOCK_LV_LIMIT)){
+					}else if(apdat_.IsPushSoftLabel(49)){
 						apdat_.PlayBgm(-1);
 					}
 				}
-				else if(menuNo==TYPE_PRIZON_CREW_LIST){
+				else if(menuNo==38){
 					if ( canvas_.CheckKeyRepeat( MyConst.KEY_LEFT ) ) {
 						value6_=(XInt)(((int)value6_+main.AppData.SE.Length-1)%main.AppData.SE.Length);
 					}
@@ -435,7 +434,7 @@ public partial class SubForm : MyFormBase,java.lang.JRunnable
 						apdat_.PlayBgm(main.AppData.SE[(int)value6_]);
 					}
 				}
-				else if(menuNo==TYPE_DECIDE_NEW_FRIEND){
+				else if(menuNo==39){
 					if ( canvas_.CheckKeyPulse( MyConst.KEY_SUBMIT ) ) {
 						// Return at once so the back-key check below is skipped on the frame that
 						// enters the sub-screen.
@@ -443,7 +442,7 @@ public partial class SubForm : MyFormBase,java.lang.JRunnable
 						return true;
 					}
 				}
-				else if(menuNo==TYPE_BUILD_INFO){
+				else if(menuNo==40){
 					if ( canvas_.CheckKeyPulse( MyConst.KEY_SUBMIT ) ) {
 						// A fresh array puts every slot at 0. Slots 0..3 are colour, job, bonus
 						// count and sex. Row 4 is the confirm row.
@@ -452,7 +451,7 @@ public partial class SubForm : MyFormBase,java.lang.JRunnable
 						return true;
 					}
 				}
-				else if(menuNo==TYPE_QUEST_CLEAR){
+				else if(menuNo==41){
 					if ( canvas_.CheckKeyPulse( MyConst.KEY_SUBMIT ) ) {
 						for(int n=0;n<apdat_.shipList_.Length;n++){
 							apdat_.shipList_[n].destroy_=1;
@@ -460,7 +459,7 @@ public partial class SubForm : MyFormBase,java.lang.JRunnable
 						return Push( MakeDialog( "海賊船が復活しました" ) );
 					}
 				}
-				else if(menuNo==TYPE_LOSE){
+				else if(menuNo==42){
 					if ( canvas_.CheckKeyRepeat( MyConst.KEY_LEFT ) ) {
 						apdat_.player_.netManager_.netBattleRank_--;
 						// Net battle rank has a floor of 1 and no ceiling.
@@ -470,7 +469,7 @@ public partial class SubForm : MyFormBase,java.lang.JRunnable
 						apdat_.player_.netManager_.netBattleRank_++;
 					}
 				}
-				else if(menuNo==TYPE_ADD_SHIP_SIZE){
+				else if(menuNo==43){
 					if ( canvas_.CheckKeyPulse( MyConst.KEY_SUBMIT ) ) {
 						ary1_=new java.util.Vector();
 						for(int n=0;n<apdat_.eventList_.Length;n++){
@@ -484,7 +483,7 @@ public partial class SubForm : MyFormBase,java.lang.JRunnable
 								int moveCode=eVnt.moveScript_[s][0];
 								if(moveCode==3 || moveCode==14){
 									jumpType=moveCode;
-									jumpValue=(int)(eVnt.moveScript_[s][1]);
+									jumpValue=eVnt.moveScript_[s][1];
 									break;
 								}
 							}
@@ -519,7 +518,7 @@ public partial class SubForm : MyFormBase,java.lang.JRunnable
 					  processStep_=10;
 					}
 				}
-				else if(menuNo==TYPE_VISIT_CITY_EVENT){
+				else if(menuNo==44){
 					if ( canvas_.CheckKeyPulse( MyConst.KEY_SUBMIT ) ) {
 					  ary1_=new java.util.Vector();
 					  for(int n=0;n<apdat_.prizeList_.Length;n++){
@@ -527,9 +526,9 @@ public partial class SubForm : MyFormBase,java.lang.JRunnable
 					    // Only prizes not yet received, of type 5, whose treasure has been
 					    // obtained are listed.
 					    if(prize.isGet_!=0){ continue; }
-						int type=(int)prize.prize_[0];
+						int type=prize.prize_[0];
 					    if(type!=5){ continue; }
-					    Treasure treasure=apdat_.treasureList_[(int)(prize.prize_[1])];
+					    Treasure treasure=apdat_.treasureList_[prize.prize_[1]];
 					    if(treasure.isGet_==0){ continue; }
 					    ary1_.Add(new object[]{prize,treasure});
 					  }
@@ -539,7 +538,7 @@ public partial class SubForm : MyFormBase,java.lang.JRunnable
 					  processStep_=11;
 					}
 				}
-				else if(menuNo==TYPE_MEDAL_SHOP){
+				else if(menuNo==45){
 					if ( canvas_.CheckKeyPulse( MyConst.KEY_SUBMIT ) ) {
 					  ary1_=new java.util.Vector();
 					  for(int n=0;n<apdat_.eventList_.Length;n++){
@@ -553,12 +552,12 @@ public partial class SubForm : MyFormBase,java.lang.JRunnable
 					  processStep_=12;
 					}
 				}
-				else if(menuNo==TYPE_BUILD_WHARF_BLOCK){
+				else if(menuNo==46){
 					if ( canvas_.CheckKeyPulse( MyConst.KEY_SUBMIT ) ) {
 						processStep_=13;
 					}
 				}
-				else if(menuNo==TYPE_WHARF_SHOP_SELECT){
+				else if(menuNo==47){
 					if ( canvas_.CheckKeyRepeat( MyConst.KEY_LEFT ) ) {
 						value7_=(XInt)(((int)value7_+3-1)%3);
 					}
@@ -581,19 +580,19 @@ public partial class SubForm : MyFormBase,java.lang.JRunnable
 
 				}
 
-				else if(menuNo==TYPE_WHARF_BUILD_END){
+				else if(menuNo==48){
 					if ( canvas_.CheckKeyPulse( MyConst.KEY_SUBMIT ) ) {
 						processStep_=14;
 					}
 				}
 
-				else if(menuNo==TYPE_WHARF_BLOCK_LV_LIMIT){
+				else if(menuNo==49){
 					if ( canvas_.CheckKeyPulse( MyConst.KEY_SUBMIT ) ) {
 						processStep_=15;
 					}
 				}
 
-				else if(menuNo==TYPE_WHARF_SHOP_BAR){
+				else if(menuNo==50){
 					if ( canvas_.CheckKeyPulse( MyConst.KEY_SUBMIT ) ) {
 						for(int n=0;n<apdat_.courseDataList_.Length;n++){
 							apdat_.courseDataList_[n].clearNum_=(XInt)0;
@@ -601,7 +600,7 @@ public partial class SubForm : MyFormBase,java.lang.JRunnable
 						return Push( MakeDialog( "全てのｸｴｽﾄのｸﾘｱ数を0にしました" ) );
 					}
 				}
-				else if(menuNo==TYPE_WHARF_QUEST){
+				else if(menuNo==51){
 					if ( canvas_.CheckKeyPulse( MyConst.KEY_SUBMIT ) ) {
 						for(int n=0;n<apdat_.searchEventList_.Length;n++){
 							apdat_.searchEventList_[n].exeNum_=(XInt)0;
@@ -619,20 +618,20 @@ public partial class SubForm : MyFormBase,java.lang.JRunnable
 					}
 					// Keys 1 and 2 jump by fixed amounts without wrapping.
 					if( canvas_.CheckKeyRepeat(1) ) {
-						value8_=(XInt)((int)value8_+TYPE_MEDAL_HISTORY);
+						value8_=(XInt)((int)value8_+100);
 					}
 					if( canvas_.CheckKeyRepeat(2) ) {
-						value8_=(XInt)((int)value8_+TYPE_WHARF_SHOP_BAR);
+						value8_=(XInt)((int)value8_+50);
 					}
 					if ( canvas_.CheckKeyPulse( MyConst.KEY_SUBMIT ) ) {
 						// Talk 234 is opened with its own extra arguments.
 						if((int)value8_==234){
-							return Push(MakeTalkForm((int)value8_,-97,TYPE_INSTALL_BONUS,"","Debug Mode"));
+							return Push(MakeTalkForm((int)value8_,-97,76,"","Debug Mode"));
 						}
 						return Push(MakeTalkForm((int)value8_,0,0,"","Debug Mode"));
 				    }
 				}
-				else if(menuNo==TYPE_WHARF_SMITH){
+				else if(menuNo==53){
 					// The orientation is kept in sysSave_.ints[11] and wraps over 0..3. A negative
 					// stored value is treated as 0. If both keys repeat, left wins: 0 left gives
 					// (0-1+4)%4 = 3.
@@ -648,14 +647,14 @@ public partial class SubForm : MyFormBase,java.lang.JRunnable
 				 	}
 
 				 }
-				 else if(menuNo==TYPE_OPEN_QUEST){
+				 else if(menuNo==54){
 					 if ( canvas_.CheckKeyPulse( MyConst.KEY_SUBMIT ) ) {
 						 // 720000 is 200 × 3600, the 200 hours named in the dialog.
 						 apdat_.save_.ints[17]+=720000;
 						 return Push( MakeDialog( "+"+200+"時間しました" ) );
 					 }
 				 }
-				 else if(menuNo==TYPE_OPEN_LAND_MAP){
+				 else if(menuNo==55){
 					 if ( canvas_.CheckKeyPulse( MyConst.KEY_SUBMIT ) ) {
 						 ary1_=new java.util.Vector();
 						   for(int n=0;n<apdat_.eventList_.Length;n++){
@@ -667,15 +666,15 @@ public partial class SubForm : MyFormBase,java.lang.JRunnable
 
 					 }
 				 }
-				 else if(menuNo==TYPE_GET_EVENT){
+				 else if(menuNo==56){
 					 if ( canvas_.CheckKeyPulse( MyConst.KEY_SUBMIT ) ) {
 						apdat_.sysSave_.lngs[5]=0L;
 						return Push( MakeDialog( "待ち時間を消去" ) );
 					 }
 				 }
-				 else if(menuNo==TYPE_START_GAME){
+				 else if(menuNo==57){
 				 }
-				 else if(menuNo==TYPE_CITY_SIZE_UP){
+				 else if(menuNo==58){
 					 if ( canvas_.CheckKeyPulse( MyConst.KEY_SUBMIT ) ) {
 						// The log form opens only when campaignLog_ has entries. Otherwise submit
 						// does nothing.
@@ -684,7 +683,7 @@ public partial class SubForm : MyFormBase,java.lang.JRunnable
 						}
 					 }
 				 }
-				 else if(menuNo==TYPE_RANK_UP){
+				 else if(menuNo==59){
 					 int lenH=apdat_.fukidashiList_.Length;
 					 if ( canvas_.CheckKeyRepeat( MyConst.KEY_LEFT ) ) {
 						 value9_=(XInt)(((int)value9_+lenH-1)%lenH);
@@ -693,12 +692,12 @@ public partial class SubForm : MyFormBase,java.lang.JRunnable
 						 value9_=(XInt)(((int)value9_+1)%lenH);
 					 }
 				 }
-				 else if(menuNo==TYPE_OPEN_LAND_AREA){
+				 else if(menuNo==60){
 					 if ( canvas_.CheckKeyPulse( MyConst.KEY_SUBMIT ) ) {
 						 processStep_ =17;
 					 }
 				 }
-				 else if(menuNo==TYPE_GOOD_BYE){
+				 else if(menuNo==61){
 					 int lenC=apdat_.charList_.Length;
 					 if ( canvas_.CheckKeyRepeat( MyConst.KEY_LEFT ) ) {
 						 value10_=(XInt)(((int)value10_+lenC-1)%lenC);
@@ -707,7 +706,7 @@ public partial class SubForm : MyFormBase,java.lang.JRunnable
 						 value10_=(XInt)(((int)value10_+1)%lenC);
 					 }
 				 }
-				 else if(menuNo==TYPE_SET_SKILL){
+				 else if(menuNo==62){
 					 int lenP=apdat_.prizeList_.Length;
 					 if ( canvas_.CheckKeyRepeat( MyConst.KEY_LEFT ) ) {
 						 value11_=(XInt)(((int)value11_+lenP-1)%lenP);
@@ -726,7 +725,7 @@ public partial class SubForm : MyFormBase,java.lang.JRunnable
 						 type_ =TYPE_SOFUKO_SHOP;
 					 }
 				 }
-				 else if(menuNo==TYPE_JOB_CHANGE){
+				 else if(menuNo==63){
 					 if ( canvas_.CheckKeyPulse( MyConst.KEY_SUBMIT ) ) {
 						 system.BririlinService service = system.BririlinService.GetInstance();
 						 // The dialog tells the tester that the database ban flag has to be
@@ -735,20 +734,20 @@ public partial class SubForm : MyFormBase,java.lang.JRunnable
 						 return Push( MakeDialog( "チートカウントを\nリセットしました\nDBのBANフラグを下げてください" ) );
 					 }
 				 }
-				 else if(menuNo==TYPE_USE_DRUG_ITEM){
+				 else if(menuNo==64){
 					 if ( canvas_.CheckKeyPulse( MyConst.KEY_SUBMIT ) ) {
 						 // The ratio is truncated to int before the compare. Equal to
-						 // TYPE_MEDAL_HISTORY switches to the half ratio, and any other value
+						 // 100 switches to the half ratio, and any other value
 						 // switches to 100.
 						 int ratio=(int)app_.GetResolutionScaleRatio();
-						 if(ratio==TYPE_MEDAL_HISTORY){
+						 if(ratio==100){
 							 app_.SetResolutionScaleRatio(app_.GetHalfResolutionScaleRatio());
 						 }else{
 							 app_.SetResolutionScaleRatio(100f);
 						 }
 					 }
 				 }
-				 else if(menuNo==TYPE_DEBUG){
+				 else if(menuNo==65){
 					 if ( canvas_.CheckKeyPulse( MyConst.KEY_SUBMIT ) ) {
 						 processStep_ = 19;
 						 // This runs this object's JRunnable on a background thread. Step 19 waits
@@ -827,7 +826,7 @@ public partial class SubForm : MyFormBase,java.lang.JRunnable
 						for(int f=0;f<apdat_.player_.GetFarmMax();f++){ 
 							bool findFlag=true;
 							for(int n=0;n<list1.Size();n++){
-								object[] fItemSp=(object[])list1.ElementAt(n);
+								object[] fItemSp=list1.ElementAt(n);
 								int[] fItem=(int[])fItemSp[0];
 								if(fItem[1]!=f){ continue; }
 								findFlag=false;
@@ -841,9 +840,9 @@ public partial class SubForm : MyFormBase,java.lang.JRunnable
 						
 						// Mark the model as found before the monster is created and added.
 						apdat_.enemyModelList_[focus_].newFind_=1;
-						Monster item1=new Monster(apdat_.enemyModelList_[focus_],(int)value1_,4);
-						apdat_.player_.AddFarmMonster(item1,fIndex);
-						Assets.MonkeyScript.MonkeyGameLog.SendPlayerPetData(item1.type_+"",item1.modelID_+"","1","debug",apdat_.player_.GetFarmMonsterNum2(item1.modelID_),apdat_.player_.GetFarmMonsterTypeLev(item1.modelID_),apdat_.player_.GetBattleMonsterNum(),apdat_.player_.GetFarmMonsterAllNum(),apdat_.player_.GetFarmMonsterLev(),apdat_.player_.farmMonsters_.Size());
+						Monster monster=new Monster(apdat_.enemyModelList_[focus_],(int)value1_,4);
+						apdat_.player_.AddFarmMonster(monster,fIndex);
+						Assets.MonkeyScript.MonkeyGameLog.SendPlayerPetData(monster.type_+"",monster.modelID_+"","1","debug",apdat_.player_.GetFarmMonsterNum2(monster.modelID_),apdat_.player_.GetFarmMonsterTypeLev(monster.modelID_),apdat_.player_.GetBattleMonsterNum(),apdat_.player_.GetFarmMonsterAllNum(),apdat_.player_.GetFarmMonsterLev(),apdat_.player_.farmMonsters_.Size());
 						return Push( MakeDialog( "たまご屋に"+apdat_.enemyModelList_[focus_].name_+"を追加" ) );
 					}
 		}else if(processStep_==6){
@@ -888,13 +887,13 @@ public partial class SubForm : MyFormBase,java.lang.JRunnable
 					}
 		}else if(processStep_==9){
 
-			int step2Num=list1_.Length;
+			int rowCount=list1_.Length;
 			
 			if(canvas_.CheckKeyRepeat( MyConst.KEY_UP )){
-				focus_=(focus_+step2Num-1)%step2Num;
+				focus_=(focus_+rowCount-1)%rowCount;
 			}
 			if(canvas_.CheckKeyRepeat( MyConst.KEY_DOWN )){
-				focus_=(focus_+1)%step2Num;
+				focus_=(focus_+1)%rowCount;
 			}
 			// Colour wraps over 0..4, job over jobList_, bonus count has a floor of 0 and no cap,
 			// and sex toggles 0/1.
@@ -943,21 +942,21 @@ public partial class SubForm : MyFormBase,java.lang.JRunnable
 					int job=list1_[1];
 					int bonus=list1_[2];
 					int sex=list1_[3];
-					Job job1 = apdat_.jobList_[job];
+					Job bonusJob = apdat_.jobList_[job];
 					CharModel model=apdat_.charList_[0].CreateChar(job,-1,-1,-1,-1,sex);
-					Character C=new Character(model,1);
-					C.racialLv_=(XInt)colorID;
-					apdat_.player_.AddWharfCrew(C);
-					Assets.MonkeyScript.MonkeyGameLog.SendPlayerCharacterData(C.jobID_,C.modelID_,Assets.MonkeyScript.MonkeyGameLog.CharacterDoType.get,Assets.MonkeyScript.MonkeyGameLog.CharacterGetType.debug,"DEBUG_PRO_ADD_CHAR",apdat_.humans_[0].Size(),apdat_.GetHumanSizeByZhiye(C.jobID_));
+					Character character=new Character(model,1);
+					character.racialLv_=(XInt)colorID;
+					apdat_.player_.AddWharfCrew(character);
+					Assets.MonkeyScript.MonkeyGameLog.SendPlayerCharacterData(character.jobID_,character.modelID_,Assets.MonkeyScript.MonkeyGameLog.CharacterDoType.get,Assets.MonkeyScript.MonkeyGameLog.CharacterGetType.debug,"DEBUG_PRO_ADD_CHAR",apdat_.humans_[0].Size(),apdat_.GetHumanSizeByZhiye(character.jobID_));
 
 					// Bonuses cycle through jobs by n % job count. For example, 7 bonuses with 3
 					// jobs give jobs 0,1,2,0,1,2,0. Once every job is mastered, masterJob_ is
 					// cleared so the remaining bonuses still apply.
 					for(int n=0;n<bonus;n++){
-						job1=apdat_.jobList_[n%apdat_.jobList_.Length];
-						C.AddJobMasterBonus(job1);
-						if(C.IsAllMasterJob()){
-							C.masterJob_.RemoveAllElements();
+						bonusJob=apdat_.jobList_[n%apdat_.jobList_.Length];
+						character.AddJobMasterBonus(bonusJob);
+						if(character.IsAllMasterJob()){
+							character.masterJob_.RemoveAllElements();
 						}
 					}
 					return Push( MakeDialog( "追加しました" ) );
@@ -966,8 +965,8 @@ public partial class SubForm : MyFormBase,java.lang.JRunnable
 			}
 		}else if(processStep_==10){
 				  focus_=ScrollControl(ary1_.Size(),11,focus_);
-				  object[] s=(object[])ary1_.ElementAt(focus_);
-				  FixEvent event1=(FixEvent)(s[0]);
+				  object[] entry=(object[])ary1_.ElementAt(focus_);
+				  FixEvent event1=(FixEvent)(entry[0]);
 					if ( canvas_.CheckKeyRepeat( MyConst.KEY_LEFT ) ) {
 						event1.exeNum_--;
 						if((int)(event1.exeNum_)<0){ event1.exeNum_ = (XInt)0; }
@@ -977,8 +976,8 @@ public partial class SubForm : MyFormBase,java.lang.JRunnable
 					}
 		}else if(processStep_==11){
 				  focus_=ScrollControl(ary1_.Size(),11,focus_);
-				  object[] s=(object[])ary1_.ElementAt(focus_);
-					Prize prize=(Prize)(s[0]);
+				  object[] entry=(object[])ary1_.ElementAt(focus_);
+					Prize prize=(Prize)(entry[0]);
 					if ( canvas_.CheckKeyRepeat( MyConst.KEY_LEFT ) || canvas_.CheckKeyRepeat( MyConst.KEY_RIGHT ) ) {
 						// Toggles isGet_ between 0 and 1.
 						prize.isGet_=prize.isGet_!=0?(sbyte)0:(sbyte)1;
@@ -1001,31 +1000,31 @@ public partial class SubForm : MyFormBase,java.lang.JRunnable
 			if ( canvas_.CheckKeyRepeat( MyConst.KEY_DOWN ) ) {
 				focus_=(focus_+1)%4;
 			}
-			bool pushLt=false;
-			bool pushRt=false;
+			bool pressed=false;
+			bool decrease=false;
 			if ( canvas_.CheckKeyRepeat( MyConst.KEY_LEFT ) ) {
-				pushLt=true;
-				pushRt=true;
+				pressed=true;
+				decrease=true;
 			}
 			else if ( canvas_.CheckKeyRepeat( MyConst.KEY_RIGHT ) ) {
-				pushLt=true;
-				pushRt=false;
+				pressed=true;
+				decrease=false;
 			}
-			// pushLt means a step is applied and pushRt means it is negated. Left subtracts, right
-			// adds. The rows step by 1, TYPE_OPEN_LAND_AREA, 3600 (an hour) or 86400 (a day).
-			if(pushLt){
+			// pressed means a step is applied and decrease means it is negated. Left subtracts, right
+			// adds. The rows step by 1, 60, 3600 (an hour) or 86400 (a day).
+			if(pressed){
 				int add=0;
 				if(focus_==0){ add=1; }
-				if(focus_==1){ add=TYPE_OPEN_LAND_AREA; }
+				if(focus_==1){ add=60; }
 				if(focus_==2){ add=3600; }
 				if(focus_==3){ add=86400; }
-				if(pushRt){ add=-add; }
+				if(decrease){ add=-add; }
 				apdat_.player_.AddDebugTime(add);
 			}
 
 		}else if(processStep_==14){
-			int num = apdat_.medalList_.Length;
-			focus_=ScrollControl(num,11,focus_);
+			int medalCount = apdat_.medalList_.Length;
+			focus_=ScrollControl(medalCount,11,focus_);
 
 			MedalItem medal = apdat_.medalList_[focus_];
 			
