@@ -173,11 +173,11 @@ namespace form
 
 					if (focus_ == null)
 					{
-						for (int up = 0; up < apdat_.humans_.Length && focus_ == null; up++)
+						for (int group = 0; group < apdat_.humans_.Length && focus_ == null; group++)
 						{
-							for (int i = 0; i < apdat_.humans_[up].Size() && focus_ == null; i++)
+							for (int i = 0; i < apdat_.humans_[group].Size() && focus_ == null; i++)
 							{
-								Human human = (Human)apdat_.humans_[up].ElementAt(i);
+								Human human = (Human)apdat_.humans_[group].ElementAt(i);
 								if (currentMap is DeckMap || currentMap is WharfMap)
 								{
 									if (!(human.map_ is DeckMap) && !(human.map_ is WharfMap))
@@ -189,9 +189,9 @@ namespace form
 								{
 									continue;
 								}
-								int[] a = human.GetDrawPos();
-								int sx = a[0] - 10;
-								int sy = a[1] - human.GetHeight()[0] - 30;
+								int[] drawPos = human.GetDrawPos();
+								int sx = drawPos[0] - 10;
+								int sy = drawPos[1] - human.GetHeight()[0] - 30;
 								bool hit = sx < mx  && mx < sx + 20 && sy < my && my < sy + 30;
 								if (hit && human.Visible())
 								{
@@ -293,7 +293,7 @@ namespace form
 							}
 							if (sicChip.building_.GetModel().IsPrizon())
 							{
-								return Push(new SubForm(38));
+								return Push(new SubForm(SubForm.TYPE_PRIZON_CREW_LIST));
 							}
 							return Push(SubForm.CreateBuildInfo(sicChip.building_));
 						}
@@ -305,10 +305,10 @@ namespace form
 							{
 								return true;
 							}
-							int type3 = model.type_;
-							if (type3 == 0 || type3 == 1)
+							int type = model.type_;
+							if (type == 0 || type == 1)
 							{
-								return Push(new SubForm(MAP_SELECT_W));
+								return Push(new SubForm(21));
 							}
 						}
 					}
@@ -375,8 +375,8 @@ namespace form
 
 						for (int i = 0; i < apdat_.humans_[0].Size(); i++)
 						{
-							Human h = (Human)apdat_.humans_[0].ElementAt(i);
-							apdat_.player_.SetMyRoom(h);
+							Human human = (Human)apdat_.humans_[0].ElementAt(i);
+							apdat_.player_.SetMyRoom(human);
 						}
 						if (!apdat_.eventList_[124].CheckEvent() && 0 < map.noRoadChips_.Size())
 						{

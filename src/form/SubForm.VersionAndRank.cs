@@ -173,7 +173,7 @@ namespace form
 				g.PopClip();
 				apdat_.resWindow_.DrawSeb(g, 45+dx , y+2, 7, 1);
 				
-				apdat_.DrawNumImage(g, 37, (long)crew.GetReaderLv(), 54+dx, y+4+8-2);
+				apdat_.DrawNumImage(g, 37, crew.GetReaderLv(), 54+dx, y+4+8-2);
 				
 				g.SetColor(AppData.COLOR_FONT_BLACK);
 				g.DrawString(crew.GetJobName(),62+dx, y+4);
@@ -183,10 +183,10 @@ namespace form
 					int size = crew.masterJob_.Size();
 					
 					if(0 < size){
-						int w = 171;
-						int h = y+4;
-						apdat_.resWindow_.DrawSeb(g, w, h, 53);
-						apdat_.DrawNumImage(g, 30, (long)size, w+18, h, 0 ,2);
+						int iconX = 171;
+						int iconY = y+4;
+						apdat_.resWindow_.DrawSeb(g, iconX, iconY, 53);
+						apdat_.DrawNumImage(g, 30, size, iconX+18, iconY, 0 ,2);
 						}
 				}
 				g.SetColor(241,232,216);
@@ -239,17 +239,17 @@ namespace form
 					}
 					
 					apdat_.resWindow_.DrawSeb(g, dx+fix, dy, 92);
-					int[] jm = apdat_.resWindow_.seb[92].GetSprite(0,1);
+					int[] sprite = apdat_.resWindow_.seb[92].GetSprite(0,1);
 					if(AppData.isKO()){
 						dy--;
-					}apdat_.DrawNumImage(g, 30, size, dx-(Jp()?0:10)+jm[6]+1, dy+jm[7]+2, 0, 2);
+					}apdat_.DrawNumImage(g, 30, size, dx-(Jp()?0:10)+sprite[6]+1, dy+sprite[7]+2, 0, 2);
 				}
 				
 				// Starts at 115-20+5 = 100 and steps 23+10 = 33, so the two choices sit at 100 and
 				// 133.
 				int line = 115+offsetY+java.lang.JMath.Abs(offsetY)/4;
 				for(int i=0; i<2; i++){
-					_drawSelectBox(g,i!=0?bririlin.unity.util.Language.TranslateText("清算する", true):bririlin.unity.util.Language.TranslateText("仲間にひきこむ", true),TYPE_CHECK_VERSION, line, i == (int)value1_, Slist(917504|i, 0) );
+					_drawSelectBox(g,i!=0?bririlin.unity.util.Language.TranslateText("清算する", true):bririlin.unity.util.Language.TranslateText("仲間にひきこむ", true),106, line, i == (int)value1_, Slist(917504|i, 0) );
 					line += 23+java.lang.JMath.Abs(offsetY)/2;
 				}
 				
@@ -279,7 +279,7 @@ namespace form
 						apdat_.resCom_.DrawSeb(g, x, 174, 44, 1);
 						x += 18;
 						
-						apdat_.DrawNumImage(g, 30, (long)costMedal, x, 177);
+						apdat_.DrawNumImage(g, 30, costMedal, x, 177);
 						
 						x += ext.util.Lib.GetNumWidth(costMedal)*8 + 2;
 						
@@ -410,13 +410,13 @@ namespace form
 					}else if(map_ is game.map.DeckMap){
 						game.map.DeckMap deck = apdat_.player_.currentShip_.GetShip().deck_;
 						game.map.DeckChip door = (game.map.DeckChip)deck.doorChips_.ElementAt(0);
-						int[] c = deck.GetCellCenter((int)door.GetAX(), (int)door.GetAY());
+						int[] c = deck.GetCellCenter(door.GetAX(), door.GetAY());
 						selectX_ = c[0];
 						selectY_ = c[1];
 						// Deck cell centres are shifted back by the wharf offset while moored.
 						if(apdat_.player_.wharf_ != null){
-							selectX_ -= (int)apdat_.player_.wharf_.x_;
-							selectY_ -= (int)apdat_.player_.wharf_.y_;
+							selectX_ -= apdat_.player_.wharf_.x_;
+							selectY_ -= apdat_.player_.wharf_.y_;
 						}
 					}
 					fadeFrame_ = 0;
@@ -432,10 +432,10 @@ namespace form
 			}else if(processStep_ == 2){
 				scaleFrame_++;
 				if(scaleFrame_ <= 10){
-					int sc = apdat_.frmGame_.GetScale();
+					int scale = apdat_.frmGame_.GetScale();
 					// Zooms to scale 100 over 10 frames; the cursor is re-read each frame so the
 					// pan starts from wherever the zoom leaves it.
-					apdat_.frmGame_.SetScale(Graph.Easing(sc, 100, 10, scaleFrame_, 100));
+					apdat_.frmGame_.SetScale(Graph.Easing(scale, 100, 10, scaleFrame_, 100));
 					int[] cur = apdat_.player_.GetCursor();
 					selectX_ = cur[0];
 					selectY_ = cur[1];
@@ -445,10 +445,10 @@ namespace form
 				// Pans for frames 1..39; at frame 40 the event runs only if value1_ is a valid
 				// index into eventList_.
 				if(frame_ < 40){
-					int ecx = Graph.Easing(selectX_, endX_, 40, frame_, 80);
-					int ecy = Graph.Easing(selectY_, endY_, 40, frame_, 80);
-					apdat_.player_.SetCursor(ecx, ecy);
-					apdat_.frmGame_.SetCursor(ecx, ecy);
+					int cursorX = Graph.Easing(selectX_, endX_, 40, frame_, 80);
+					int cursorY = Graph.Easing(selectY_, endY_, 40, frame_, 80);
+					apdat_.player_.SetCursor(cursorX, cursorY);
+					apdat_.frmGame_.SetCursor(cursorX, cursorY);
 				}else{
 					if(ext.util.Lib.CheckLength(apdat_.eventList_, (int)value1_)){
 						apdat_.eventList_[(int)value1_].ExeEvent();
@@ -460,8 +460,8 @@ namespace form
 				//サイズを戻す。
 				scaleFrame_++;
 				if(scaleFrame_ <= 10){
-					int sc = apdat_.frmGame_.GetScale();
-					apdat_.frmGame_.SetScale(Graph.Easing(sc, orgScale_, 10, scaleFrame_, 100));
+					int scale = apdat_.frmGame_.GetScale();
+					apdat_.frmGame_.SetScale(Graph.Easing(scale, orgScale_, 10, scaleFrame_, 100));
 					return true;
 				}
 				apdat_.player_.UpdataMapInfo();
@@ -536,9 +536,9 @@ namespace form
 					object[] memberInfo = (object[])ary1_.ElementAt(select_);
 					int[] id = (int[])memberInfo[1];
 					
-					system.BririlinService ks = system.BririlinService.GetInstance();
+					system.BririlinService service = system.BririlinService.GetInstance();
 					// The player's own row is recognised by comparing friend ids as strings.
-					if(ks.GetFriendId().Equals("" + id[0])){
+					if(service.GetFriendId().Equals("" + id[0])){
 						return Push(bririlin.unity.util.Language.TranslateText("自分には挑戦できません", true));
 					}
 					
@@ -604,21 +604,21 @@ namespace form
 				
 				DrawMiniBox(g, 0, LIST_WINDOW_H, LIST_WINDOW_W);
 				g.SetColor(AppData.COLOR_FONT_BLACK);
-				int yyy = 185;
-				g.DrawString(bririlin.unity.util.Language.TranslateText("自分", true), 4, yyy);
+				int footerY = 185;
+				g.DrawString(bririlin.unity.util.Language.TranslateText("自分", true), 4, footerY);
 				// The footer values are used only when exactly rank and BP were read.
 				if(list1_ != null && list1_.Length == 2){
-					g.DrawString(LT("BP <0>pt", AppData.CommaSeparate(list1_[1])), 52, yyy);
-					g.DrawString(LT("<0>位", (long)list1_[0]), CRT_WIDTH - 12 - 9, yyy, 4);
+					g.DrawString(LT("BP <0>pt", AppData.CommaSeparate(list1_[1])), 52, footerY);
+					g.DrawString(LT("<0>位", list1_[0]), CRT_WIDTH - 12 - 9, footerY, 4);
 				}else{
-					g.DrawString(LT("--位"), CRT_WIDTH - 12 - 9, yyy, 4);
+					g.DrawString(LT("--位"), CRT_WIDTH - 12 - 9, footerY, 4);
 				}
 			}
 		}
 		
-		void DrawNetRankBox(Graphics g, int rank, object[] obj, int x, int y){
-			string grade = (string)obj[0];
-			int[] id = (int[])obj[1];
+		void DrawNetRankBox(Graphics g, int rank, object[] memberInfo, int x, int y){
+			string grade = (string)memberInfo[0];
+			int[] id = (int[])memberInfo[1];
 			// Both the list and the bullet use the dense rank from id[6], not the loop index
 			// passed in, so tied BP share one place; it is shown plus one.
 			rank = id[6];
@@ -627,21 +627,21 @@ namespace form
 			g.FillRect(x+2,y,216,1);
 			
 			DrawCharBox(g, null, 0, x+3,y+1,0);
-			int t = 31;
+			int numSeb = 31;
 			// Colour set: 53 for first place, 27 for places 2 to 5, 31 for the rest; the rank icon
 			// drops 1 px for the first two.
 			if(rank == 0){
-				t = 53;
+				numSeb = 53;
 			}else if(rank <= 4){
-				t = 27;
+				numSeb = 27;
 			}
 			if(Jp() || bririlin.unity.util.Language.GetLanguageCode() == "ko"){
-				apdat_.DrawNumImage(g, t, (long)(rank+1), x+21+3-3, y+19+1, 0, 34);
-				apdat_.resWindow_.DrawSeb(g, x+21+3+5+ext.util.Lib.GetNumWidth(rank), y+19+1-6+(t==31?0:1), 101);
+				apdat_.DrawNumImage(g, numSeb, rank+1, x+21+3-3, y+19+1, 0, 34);
+				apdat_.resWindow_.DrawSeb(g, x+21+3+5+ext.util.Lib.GetNumWidth(rank), y+19+1-6+(numSeb==31?0:1), 101);
 			}else{
-				int num = rank+1;
-				apdat_.DrawNumImage(g, t, (long)num, x+17+10, y+19+1, 0, 34);
-				apdat_.resWindow_.DrawSeb(g, x+17-ext.util.Lib.GetNumWidth(num)*8/2, y+19+1-6+(t==31?0:1), 101);
+				int place = rank+1;
+				apdat_.DrawNumImage(g, numSeb, place, x+17+10, y+19+1, 0, 34);
+				apdat_.resWindow_.DrawSeb(g, x+17-ext.util.Lib.GetNumWidth(place)*8/2, y+19+1-6+(numSeb==31?0:1), 101);
 			}
 			
 			g.SetColor(AppData.COLOR_FONT_BLACK);
@@ -655,23 +655,23 @@ namespace form
 		}
 		
 		void ReloadNetRankData(){
-			system.BririlinService ks = system.BririlinService.GetInstance();
-			if(!ks.IsLogin()){
-				ks.ConnectLogin(true, false);
+			system.BririlinService service = system.BririlinService.GetInstance();
+			if(!service.IsLogin()){
+				service.ConnectLogin(true, false);
 			}
 			// Marks the fetch as in progress before any network call, so the worker's state is
 			// never left at a previous result.
 			threadState_ = 1;
 			try{
-				string fcs ="friendid, number, v0, v1, v2, v3, v4, v8, t_user.name";
-				string scs = "pid="+Config.PID+", ban=0, is_alive=1, reg_friend=1" +", d0=1, pkgid=" + ks.GetPackageId();
+				string fields ="friendid, number, v0, v1, v2, v3, v4, v8, t_user.name";
+				string conditions = "pid="+Config.PID+", ban=0, is_alive=1, reg_friend=1" +", d0=1, pkgid=" + service.GetPackageId();
 				
 				// Top 100 by v8 (BP), highest first; the shared BP column is v8.
-				GameDataRecord[][] gdr = ks.ConnectGameDataRanking(ks.GetFriendId(), fcs, 
-				                                                 scs, 
+				GameDataRecord[][] gdr = service.ConnectGameDataRanking(service.GetFriendId(), fields, 
+				                                                 conditions, 
 				                                                 "v8", "100", true, "DESC");
 				ary1_ = new java.util.Vector();
-				int pageRank = 0, maemae = -1;
+				int pageRank = 0, prevBP = -1;
 				if(gdr[0] != null){
 					for(int i=0; i<gdr[0].Length; i++){
 						
@@ -680,20 +680,20 @@ namespace form
 						int[] id = new int[7];
 						
 						string name = ext.util.Lib.ConvBlockWord(gdr[0][i].GetString("t_user.name"));
-						id[0] = (int)gdr[0][i].GetFriendId();
+						id[0] = gdr[0][i].GetFriendId();
 						id[1] = gdr[0][i].GetNumber();
-						id[2] = (int)gdr[0][i].GetValue("v0");
-						id[3] = (int)gdr[0][i].GetValue("v1") + (int)gdr[0][i].GetValue("v3");
-						id[4] = (int)gdr[0][i].GetValue("v2") + (int)gdr[0][i].GetValue("v4");
-						id[5] = (int)gdr[0][i].GetValue("v8");
-						// Dense ranking with maemae = -1 as the "no previous row" mark: BP 900,
+						id[2] = gdr[0][i].GetValue("v0");
+						id[3] = gdr[0][i].GetValue("v1") + gdr[0][i].GetValue("v3");
+						id[4] = gdr[0][i].GetValue("v2") + gdr[0][i].GetValue("v4");
+						id[5] = gdr[0][i].GetValue("v8");
+						// Dense ranking with prevBP = -1 as the "no previous row" mark: BP 900,
 						// 900, 800 give id[6] = 0, 0, 1.
-						if(maemae == -1){
+						if(prevBP == -1){
 							pageRank = 0;
-							maemae = id[5];
-						}else if(maemae != id[5]){
+							prevBP = id[5];
+						}else if(prevBP != id[5]){
 							pageRank++;
-							maemae = id[5];
+							prevBP = id[5];
 						}
 						id[6] = pageRank;
 						
@@ -704,7 +704,7 @@ namespace form
 				// read leaves it null so the footer shows "--位".
 				if(gdr[1] != null && gdr[1].Length > 0 && gdr[1][0] != null){
 					try{
-						list1_ = new int[]{(int)gdr[1][0].GetValue("_rank"),(int)gdr[1][0].GetValue("v8")};
+						list1_ = new int[]{gdr[1][0].GetValue("_rank"),gdr[1][0].GetValue("v8")};
 					}catch(System.Exception ex){
 						if(Config.DEBUG){
 							bririlin.unity.util.Log.Info(ex);
