@@ -1,4 +1,4 @@
-// Namespaces that the first commit imports but takes nothing from; each needs one type to exist.
+// Namespaces that the game's scripts import but take nothing from; each needs one type to exist.
 namespace bririlin.common.util { class Imported { } }
 namespace bririlin.unity.surface { class Imported { } }
 namespace ext.telrotia { class Imported { } }

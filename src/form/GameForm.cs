@@ -487,7 +487,7 @@ namespace form
 				return LT("甲板");
 			}
 			// The lowest storey is the first floor.
-			return LT("<0>階", (long)(apdat_.player_.currentShip_.GetShip().inMap_.Length - storey + 2));
+			return LT("<0>階", apdat_.player_.currentShip_.GetShip().inMap_.Length - storey + 2);
 		}
 
 		// The list of maps, the focused one in red.

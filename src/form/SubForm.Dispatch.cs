@@ -448,7 +448,7 @@ namespace form
 				string text = models[i].name_ + " " + models[i].buildCost_.Get() + "G";
 				if (models[i].noNumLimit_ == 1)
 				{
-					text += LT(" 残り<0>", (long)models[i].GetNum());
+					text += LT(" 残り<0>", models[i].GetNum());
 				}
 				ary1_.Add(new object[] { text, new int[] { models[i].type_ == 0 ? 5 : 1, i } });
 			}
@@ -703,29 +703,29 @@ namespace form
 		// player of the same net rank. No opponent fails the thread.
 		public void NetBattleThreadProcess()
 		{
-			system.BririlinService ks = system.BririlinService.GetInstance();
-			if (!ks.IsLogin())
+			system.BririlinService service = system.BririlinService.GetInstance();
+			if (!service.IsLogin())
 			{
-				ks.ConnectLogin(true, false);
+				service.ConnectLogin(true, false);
 			}
 			threadState_ = 1;
 			netBattleData_ = null;
-			string cond = "pid=" + bririlin.common.cfg.Config.PID + ", ban=0, is_alive=1, reg_friend=1, d0=1, pkgid=" + ks.GetPackageId();
+			string cond = "pid=" + bririlin.common.cfg.Config.PID + ", ban=0, is_alive=1, reg_friend=1, d0=1, pkgid=" + service.GetPackageId();
 			cond += text2_ != null ? ", friendid=" + text2_ : ", v0=" + MyFormBase.apdat_.player_.netManager_.netBattleRank_;
-			bririlin.unity.system.GameDataRecord[][] gdr = ks.ConnectGameDataRanking(ks.GetFriendId(), "friendid, v0, v1, v2, v3, v4, t_user.name", cond, "v8", "10", false, "DESC");
-			for (int i = 0; i < gdr[0].Length && netBattleData_ == null; i++)
+			bririlin.unity.system.GameDataRecord[][] ranking = service.ConnectGameDataRanking(service.GetFriendId(), "friendid, v0, v1, v2, v3, v4, t_user.name", cond, "v8", "10", false, "DESC");
+			for (int i = 0; i < ranking[0].Length && netBattleData_ == null; i++)
 			{
-				bririlin.unity.system.GameDataRecord r = gdr[0][i];
-				if (ks.GetFriendId().Equals(string.Empty + r.GetFriendId()))
+				bririlin.unity.system.GameDataRecord record = ranking[0][i];
+				if (service.GetFriendId().Equals(string.Empty + record.GetFriendId()))
 				{
 					continue;
 				}
 				game.NetBattleData data = new game.NetBattleData();
-				data.friendId_ = string.Empty + r.GetFriendId();
-				data.name_ = ext.util.Lib.ConvBlockWord(r.GetString("t_user.name"));
-				data.rank_ = r.GetValue("v0");
-				data.win_ = r.GetValue("v1") + r.GetValue("v3");
-				data.lose_ = r.GetValue("v2") + r.GetValue("v4");
+				data.friendId_ = string.Empty + record.GetFriendId();
+				data.name_ = ext.util.Lib.ConvBlockWord(record.GetString("t_user.name"));
+				data.rank_ = record.GetValue("v0");
+				data.win_ = record.GetValue("v1") + record.GetValue("v3");
+				data.lose_ = record.GetValue("v2") + record.GetValue("v4");
 				netBattleData_ = data;
 			}
 			if (netBattleData_ == null)
@@ -1123,7 +1123,7 @@ namespace form
 			return form;
 		}
 
-		// The tester's menu: a label and {the menu number ProDebug acts on}; the value-only row TYPE_START_GAME
+		// The tester's menu: a label and {the menu number ProDebug acts on}; the value-only row 57 (解析ｱｯﾌﾟ)
 		// stands where the empty number 15 would be.
 		private static readonly object[][] DEBUG_MENU_LIST = new object[][]
 		{
@@ -1142,7 +1142,7 @@ namespace form
 			new object[] { "ｽﾀﾐﾅﾗﾝｸ", new int[] { 12 } },
 			new object[] { "船を増築", new int[] { 13 } },
 			new object[] { "ﾌﾞﾘﾘﾝﾎﾟｲﾝﾄ", new int[] { 14 } },
-			new object[] { "解析ｱｯﾌﾟ", new int[] { TYPE_START_GAME } },
+			new object[] { "解析ｱｯﾌﾟ", new int[] { 57 } },
 			new object[] { "ｽﾀﾐﾅを0に", new int[] { 16 } },
 			new object[] { "時間を進める", new int[] { 17 } },
 			new object[] { "たまごを倉庫へ", new int[] { 18 } },
@@ -1160,37 +1160,37 @@ namespace form
 			new object[] { "ｽｺﾞﾛｸ回数復活", new int[] { 31 } },
 			new object[] { "ｽｺﾞﾛｸﾃﾞｰﾀ消去", new int[] { 32 } },
 			new object[] { "定期購読", new int[] { 33 } },
-			new object[] { "広告ｵﾌ", new int[] { TYPE_PRIZE_TERM_LIST } },
-			new object[] { "船増築予定+1", new int[] { TYPE_TREASURE_LV_UP_DIALOG } },
-			new object[] { "ｷｬﾝﾍﾟｰﾝ数", new int[] { TYPE_INFORMATION } },
-			new object[] { "BGM", new int[] { TYPE_LOGIN_BONUS } },
-			new object[] { "SE", new int[] { TYPE_PRIZON_CREW_LIST } },
-			new object[] { "ｽｺﾞﾛｸｱｲﾃﾑ", new int[] { TYPE_DECIDE_NEW_FRIEND } },
-			new object[] { "仲間を作成", new int[] { TYPE_BUILD_INFO } },
-			new object[] { "海賊船を復活", new int[] { TYPE_QUEST_CLEAR } },
-			new object[] { "対戦ﾗﾝｸ", new int[] { TYPE_LOSE } },
-			new object[] { "海域ｲﾍﾞﾝﾄ回数", new int[] { TYPE_ADD_SHIP_SIZE } },
-			new object[] { "褒美の取得", new int[] { TYPE_VISIT_CITY_EVENT } },
-			new object[] { "ｲﾍﾞﾝﾄ回数", new int[] { TYPE_MEDAL_SHOP } },
-			new object[] { "時間をずらす", new int[] { TYPE_BUILD_WHARF_BLOCK } },
-			new object[] { "難易度", new int[] { TYPE_WHARF_SHOP_SELECT } },
-			new object[] { "ﾒﾀﾞﾙ購入数", new int[] { TYPE_WHARF_BUILD_END } },
-			new object[] { "週のﾘｾｯﾄ日", new int[] { TYPE_WHARF_BLOCK_LV_LIMIT } },
-			new object[] { "ｸｴｽﾄｸﾘｱ数を0に", new int[] { TYPE_WHARF_SHOP_BAR } },
-			new object[] { "ｸｴｽﾄｲﾍﾞﾝﾄ初期化", new int[] { TYPE_WHARF_QUEST } },
+			new object[] { "広告ｵﾌ", new int[] { 34 } },
+			new object[] { "船増築予定+1", new int[] { 35 } },
+			new object[] { "ｷｬﾝﾍﾟｰﾝ数", new int[] { 36 } },
+			new object[] { "BGM", new int[] { 37 } },
+			new object[] { "SE", new int[] { 38 } },
+			new object[] { "ｽｺﾞﾛｸｱｲﾃﾑ", new int[] { 39 } },
+			new object[] { "仲間を作成", new int[] { 40 } },
+			new object[] { "海賊船を復活", new int[] { 41 } },
+			new object[] { "対戦ﾗﾝｸ", new int[] { 42 } },
+			new object[] { "海域ｲﾍﾞﾝﾄ回数", new int[] { 43 } },
+			new object[] { "褒美の取得", new int[] { 44 } },
+			new object[] { "ｲﾍﾞﾝﾄ回数", new int[] { 45 } },
+			new object[] { "時間をずらす", new int[] { 46 } },
+			new object[] { "難易度", new int[] { 47 } },
+			new object[] { "ﾒﾀﾞﾙ購入数", new int[] { 48 } },
+			new object[] { "週のﾘｾｯﾄ日", new int[] { 49 } },
+			new object[] { "ｸｴｽﾄｸﾘｱ数を0に", new int[] { 50 } },
+			new object[] { "ｸｴｽﾄｲﾍﾞﾝﾄ初期化", new int[] { 51 } },
 			new object[] { "会話", new int[] { 52 } },
-			new object[] { "画面の向き", new int[] { TYPE_WHARF_SMITH } },
-			new object[] { "+200時間", new int[] { TYPE_OPEN_QUEST } },
-			new object[] { "ｲﾍﾞﾝﾄ実行", new int[] { TYPE_OPEN_LAND_MAP } },
-			new object[] { "待ち時間消去", new int[] { TYPE_GET_EVENT } },
-			new object[] { "ｷｬﾝﾍﾟｰﾝﾛｸﾞ", new int[] { TYPE_CITY_SIZE_UP } },
-			new object[] { "吹き出し", new int[] { TYPE_RANK_UP } },
-			new object[] { "ｺｲﾝ一覧", new int[] { TYPE_OPEN_LAND_AREA } },
-			new object[] { "ｷｬﾗ", new int[] { TYPE_GOOD_BYE } },
-			new object[] { "褒美の表示", new int[] { TYPE_SET_SKILL } },
-			new object[] { "ﾁｰﾄｶｳﾝﾄﾘｾｯﾄ", new int[] { TYPE_JOB_CHANGE } },
-			new object[] { "解像度", new int[] { TYPE_USE_DRUG_ITEM } },
-			new object[] { "BANにする", new int[] { TYPE_DEBUG } }
+			new object[] { "画面の向き", new int[] { 53 } },
+			new object[] { "+200時間", new int[] { 54 } },
+			new object[] { "ｲﾍﾞﾝﾄ実行", new int[] { 55 } },
+			new object[] { "待ち時間消去", new int[] { 56 } },
+			new object[] { "ｷｬﾝﾍﾟｰﾝﾛｸﾞ", new int[] { 58 } },
+			new object[] { "吹き出し", new int[] { 59 } },
+			new object[] { "ｺｲﾝ一覧", new int[] { 60 } },
+			new object[] { "ｷｬﾗ", new int[] { 61 } },
+			new object[] { "褒美の表示", new int[] { 62 } },
+			new object[] { "ﾁｰﾄｶｳﾝﾄﾘｾｯﾄ", new int[] { 63 } },
+			new object[] { "解像度", new int[] { 64 } },
+			new object[] { "BANにする", new int[] { 65 } }
 		};
 
 		public static SubForm CreateDebug() { return Create(TYPE_DEBUG, DEBUG_MENU_LIST); }

@@ -504,7 +504,7 @@ namespace form
 			g.DrawString(crew_.GetName() + " Lv" + crew_.GetLv() + " " + crew_.GetJobName(), LIST_WINDOW_W / 2, 64, 2);
 			if (mode_ == 8)
 			{
-				g.DrawString(LT("メダル <0>枚で呼び戻します", (long)((Character)crew_).GetOldCrewCost()), LIST_WINDOW_W / 2, 82, 2);
+				g.DrawString(LT("メダル <0>枚で呼び戻します", ((Character)crew_).GetOldCrewCost()), LIST_WINDOW_W / 2, 82, 2);
 			}
 			if (processStep_ == 1)
 			{

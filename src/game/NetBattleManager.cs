@@ -73,7 +73,7 @@ namespace game
 				string text = string.Empty;
 				if (gain[0] == 0)
 				{
-					text = Player.GetPointName(gain[1]) + MyFormBase.LT(" ｢<0>個｣ ゲット", (long)gain[2]);
+					text = Player.GetPointName(gain[1]) + MyFormBase.LT(" ｢<0>個｣ ゲット", gain[2]);
 				}
 				else if (gain[0] == 1)
 				{

@@ -266,7 +266,7 @@ namespace game
 			netManager_.nextWeekMonday_ = (monday + 7) * DAY + DAY_START;
 			weeklyBonusType_ = (int)(monday / 7 % WEEKLY_BONUS_NUM);
 			WeeklyBonus bonus = new WeeklyBonus();
-			bonus.name_ = MyFormBase.LT("週お得情報 <0>", (long)(weeklyBonusType_ + 1));
+			bonus.name_ = MyFormBase.LT("週お得情報 <0>", weeklyBonusType_ + 1);
 			bonus.explain_ = bonus.name_;
 			weeklyBonusList_ = new Vector<WeeklyBonus>();
 			weeklyBonusList_.Add(bonus);

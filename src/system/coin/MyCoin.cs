@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace system.coin
 {
-	// The coin sets the player has bought. Purchases add to the list; the billing stand-in answers unpaid, so it
+	// The coin sets the player has bought. Purchases add to the list; billing answers unpaid here, so it
 	// only holds what the host or a test puts in it.
 	public class MyCoin
 	{
