@@ -186,7 +186,7 @@ namespace bririlin.unity.ui
 
 		public void DrawString(string layout, string text, int x, int y)
 		{
-			DrawString(layout, text, (float)x, (float)y, 0);
+			DrawString(layout, text, x, y, 0);
 		}
 
 		public void DrawString(string layout, string text, float x, float y, int anchor)
