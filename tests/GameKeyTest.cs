@@ -301,7 +301,7 @@ public class GameKeyTest : GamePlay
 		map.mapchips_[0][3].Build(map, 7, 0);
 		map.mapchips_[0][4].Build(map, 7, 0);
 		map.mapchips_[0][5].Build(map, 5, 0);
-		ap_.player_.UpdataMapInfo();
+		ap_.player_.UpdateMapInfo();
 		Choose(7);
 		Assert.Equal(2, game_.state_);
 		int effects = ap_.view_.effects_.Count;
@@ -325,7 +325,7 @@ public class GameKeyTest : GamePlay
 	{
 		ShipInMap map = Storey(0);
 		map.mapchips_[0][3].Build(map, 7, 0);
-		ap_.player_.UpdataMapInfo();
+		ap_.player_.UpdateMapInfo();
 		Choose(7);
 		To(1, 2);
 		Press(SEL);

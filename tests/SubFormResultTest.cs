@@ -102,7 +102,7 @@ public class SubFormResultTest : GamePlay
 		maps[0].mapchips_[3][3].Build(maps[0], 1, 0);
 		maps[1].mapchips_[0][0].Build(maps[1], 4, 0);
 		maps[2].mapchips_[0][0].Build(maps[2], 2, 0);
-		p_.UpdataMapInfo();
+		p_.UpdateMapInfo();
 		p_.AddEffectChipParamUp(maps[1], maps[1].ColParam(true));
 		int param = ((Human)ap_.humans_[0].ElementAt(0)).crew_.GetParam(0).Get();
 		Human h0 = (Human)ap_.humans_[0].ElementAt(0), h1 = (Human)ap_.humans_[0].ElementAt(1);

@@ -36,8 +36,8 @@ namespace form
 		public SubForm mapSelectDialog_;
 		public SubForm logPage_;
 		// Touch drag start and current point; null without a drag.
-		public int[] drugPos_;
-		public int[] drugEndPos_;
+		public int[] dragPos_;
+		public int[] dragEndPos_;
 		public long lastKeyTime_;
 		public long diffKeyTime_;
 		int scale_ = 100;
@@ -207,13 +207,13 @@ namespace form
 		}
 
 		// The point the cursor shows, moved by a touch drag in progress.
-		public int[] GetDrugPos()
+		public int[] GetDragPos()
 		{
 			int[] pos = apdat_.player_.GetCursor();
-			if (drugPos_ != null && drugEndPos_ != null)
+			if (dragPos_ != null && dragEndPos_ != null)
 			{
-				pos[0] += (drugPos_[0] - drugEndPos_[0]) * 100 / scale_;
-				pos[1] += (drugPos_[1] - drugEndPos_[1]) * 100 / scale_;
+				pos[0] += (dragPos_[0] - dragEndPos_[0]) * 100 / scale_;
+				pos[1] += (dragPos_[1] - dragEndPos_[1]) * 100 / scale_;
 			}
 			return pos;
 		}

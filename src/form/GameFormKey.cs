@@ -24,7 +24,7 @@ namespace form
 			this.lastKeyTime_ = curTime;
 			if (state_ == 0)
 			{
-				int[] pos = GetDrugPos();
+				int[] pos = GetDragPos();
 				int mx = pos[0];
 				int my = pos[1];
 
@@ -123,8 +123,8 @@ namespace form
 								apdat_.player_.SetShipStorey(storey);
 								int[] cursor = focus_.GetDrawPos();
 								apdat_.player_.SetCursor(cursor[0], cursor[1] - focus_.GetHeight()[0]);
-								int[] drugCursor = apdat_.player_.GetCursor();
-								SetCursor(drugCursor[0], drugCursor[1]);
+								int[] dragCursor = apdat_.player_.GetCursor();
+								SetCursor(dragCursor[0], dragCursor[1]);
 								ResetOffscreen();
 
 								currentMap = apdat_.player_.GetCurrentMap();
@@ -144,7 +144,7 @@ namespace form
 					cameraMode_ = 0;
 				}
 
-				if (this.drugPos_ == null && this.drugEndPos_ == null)
+				if (this.dragPos_ == null && this.dragEndPos_ == null)
 				{
 					bool friend = false;
 					if (focus_ != null)
@@ -207,7 +207,7 @@ namespace form
 					{
 						if (focus_ != null)
 						{
-							int[] cursor = GetDrugPos();
+							int[] cursor = GetDragPos();
 							int[] humanDraw = focus_.GetDrawPos();
 							int xdiff = humanDraw[0] - cursor[0];
 							int ydiff = humanDraw[1] - focus_.GetHeight()[0] - cursor[1];
@@ -220,7 +220,7 @@ namespace form
 							{
 								apdat_.player_.SetCursor(humanDraw[0], humanDraw[1] - focus_.GetHeight()[0]);
 							}
-							cursor = GetDrugPos();
+							cursor = GetDragPos();
 							SetCursor(cursor[0], cursor[1]);
 						}
 						else
@@ -308,7 +308,7 @@ namespace form
 							int type = model.type_;
 							if (type == 0 || type == 1)
 							{
-								return Push(new SubForm(21));
+								return Push(new SubForm(MAP_SELECT_W));
 							}
 						}
 					}
@@ -365,7 +365,7 @@ namespace form
 					{
 						apdat_.PlaySe(34);
 						chip.Build(map, buildNo_, 0);
-						apdat_.player_.UpdataMapInfo();
+						apdat_.player_.UpdateMapInfo();
 						apdat_.player_.AddMoney(2, -model.buildCost_.Get());
 
 						if (model.noNumLimit_ == 1)
@@ -467,7 +467,7 @@ namespace form
 						buildRoadStartX_ = -1;
 						buildRoadStartY_ = -1;
 						
-						apdat_.player_.UpdataMapInfo();
+						apdat_.player_.UpdateMapInfo();
 						ResetOffscreen();
 					}
 				}
@@ -541,7 +541,7 @@ namespace form
 						buildRoadStartX_ = -1;
 						buildRoadStartY_ = -1;
 						
-						apdat_.player_.UpdataMapInfo();
+						apdat_.player_.UpdateMapInfo();
 						ResetOffscreen();
 					} else {
 						if (chip.IsDestruct() && cursorModel.type_ == 0)
@@ -624,7 +624,7 @@ namespace form
 
 						ResetOffscreen();
 						apdat_.player_.AddEffectChipParamUp(map, map.ColParam(true));
-						apdat_.player_.UpdataMapInfo();
+						apdat_.player_.UpdateMapInfo();
 
 						this.buildEffectX_ = chip.GetAX();
 						this.buildEffectY_ = chip.GetAY();
@@ -792,7 +792,7 @@ namespace form
 							apdat_.player_.AddEffectChipParamUp(map, map.ColParam(true));
 							apdat_.player_.AddEffectChipParamUp(replaceMap, replaceMap.ColParam(true));
 
-							apdat_.player_.UpdataMapInfo();
+							apdat_.player_.UpdateMapInfo();
 							apdat_.player_.AddMoney(2, -20);
 
 							replaceX_ = -1;
@@ -864,7 +864,7 @@ namespace form
 
 					if (GetMapChangeList()[this.mapSelectFocus_] == -1)
 					{
-						Push(new SubForm(21));
+						Push(new SubForm(MAP_SELECT_W));
 					}
 					DecideMapChangeState();
 				}
@@ -989,7 +989,7 @@ namespace form
 
 								c.Destruct();
 								
-								map.UpdataMapInfo(false);
+								map.UpdateMapInfo(false);
 							}
 						}
 
@@ -997,7 +997,7 @@ namespace form
 
 						ResetOffscreen();
 						apdat_.player_.AddEffectChipParamUp(map, map.ColParam(true));
-						apdat_.player_.UpdataMapInfo();
+						apdat_.player_.UpdateMapInfo();
 
 						buildRoadStartX_ = -1;
 						buildRoadStartY_ = -1;

@@ -107,7 +107,7 @@ namespace form
 		}
 
 		// A button (kind 4).
-		public static int[] Drug(int code)
+		public static int[] Drag(int code)
 		{
 			return new int[] { 4, code };
 		}

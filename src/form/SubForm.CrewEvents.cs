@@ -19,10 +19,6 @@ namespace form
 
 	public partial class SubForm : MyFormBase, java.lang.JRunnable
 	{
-		/// <summary>
-		/// Several of these type numbers are also read below as plain colour channels, coordinates
-		/// and sizes, so renumbering one also changes how these screens are drawn.
-		/// </summary>
 		public const int TYPE_PRIZE_TERM_LIST = 34;
 
 		public const int TYPE_LOGIN_BONUS = 37;
@@ -488,8 +484,8 @@ namespace form
 			subForm.mode_ = 6;
 			string format = bririlin.unity.util.Language.TranslateText("牧場の最大数が<br><0> ⇒ <1>に<br>なりました", true);
 			subForm.eventText_ = bririlin.unity.util.StringUtil.Replace(format, old + "\t" + now);
-			// Shows the first crew of GetSearceForce(false), so that list must not be empty.
-			subForm.crew_ = ((Human)MyFormBase.apdat_.player_.GetSearceForce(false).ElementAt(0)).crew_;
+			// Shows the first crew of GetSearchForce(false), so that list must not be empty.
+			subForm.crew_ = ((Human)MyFormBase.apdat_.player_.GetSearchForce(false).ElementAt(0)).crew_;
 			return subForm;
 		}
 
@@ -499,7 +495,7 @@ namespace form
 			subForm.mode_ = 5;
 			string format = bririlin.unity.util.Language.TranslateText("アイテムや装備の所持最大数が<br><0>個 ⇒ <1>個に<br>なりました", true);
 			subForm.eventText_ = bririlin.unity.util.StringUtil.Replace(format, old + "\t" + now);
-			subForm.crew_ = ((Human)MyFormBase.apdat_.player_.GetSearceForce(false).ElementAt(0)).crew_;
+			subForm.crew_ = ((Human)MyFormBase.apdat_.player_.GetSearchForce(false).ElementAt(0)).crew_;
 			return subForm;
 		}
 

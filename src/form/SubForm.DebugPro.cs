@@ -842,7 +842,7 @@ public partial class SubForm : MyFormBase,java.lang.JRunnable
 						apdat_.enemyModelList_[focus_].newFind_=1;
 						Monster monster=new Monster(apdat_.enemyModelList_[focus_],(int)value1_,4);
 						apdat_.player_.AddFarmMonster(monster,fIndex);
-						Assets.MonkeyScript.MonkeyGameLog.SendPlayerPetData(monster.type_+"",monster.modelID_+"","1","debug",apdat_.player_.GetFarmMonsterNum2(monster.modelID_),apdat_.player_.GetFarmMonsterTypeLev(monster.modelID_),apdat_.player_.GetBattleMonsterNum(),apdat_.player_.GetFarmMonsterAllNum(),apdat_.player_.GetFarmMonsterLev(),apdat_.player_.farmMonsters_.Size());
+						Assets.MonkeyScript.MonkeyGameLog.SendPlayerPetData(monster.type_+"",monster.modelID_+"","1","debug",apdat_.player_.GetFarmMonsterNum(monster.modelID_),apdat_.player_.GetFarmMonsterTypeLev(monster.modelID_),apdat_.player_.GetBattleMonsterNum(),apdat_.player_.GetFarmMonsterAllNum(),apdat_.player_.GetFarmMonsterLev(),apdat_.player_.farmMonsters_.Size());
 						return Push( MakeDialog( "たまご屋に"+apdat_.enemyModelList_[focus_].name_+"を追加" ) );
 					}
 		}else if(processStep_==6){

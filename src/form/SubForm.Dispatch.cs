@@ -12,8 +12,7 @@ namespace form
 {
 	public partial class SubForm
 	{
-		// Screen types in the order of the _draw dispatch; where a name also stands for a plain number
-		// in the drawing code (a colour, a size, 60 seconds, 100 percent), that number is its value.
+		// Screen types in the order of the _draw dispatch.
 		public const int TYPE_INFORMATION = 36;
 		public const int TYPE_TREASURE_LV_UP_DIALOG = 35;
 		public const int TYPE_PRIZON_CREW_LIST = 38;
@@ -919,7 +918,7 @@ namespace form
 			battle.battleTime_ = 300;
 			battle.shipData_ = new ShipData();
 			battle.shipData_.name_ = LT("海賊船");
-			Vector force = MyFormBase.apdat_.player_.GetSearceForce(false);
+			Vector force = MyFormBase.apdat_.player_.GetSearchForce(false);
 			for (int i = 0; i < force.Size(); i++)
 			{
 				AddFighter(battle, 0, (Human)force.ElementAt(i));
@@ -1320,7 +1319,7 @@ namespace form
 		}
 
 		// args {kind, id, count} of what was got.
-		public SubForm CretateGetEvent(int[] args, bool jingle, int num)
+		public SubForm CreateGetEvent(int[] args, bool jingle, int num)
 		{
 			SubForm form = new SubForm(TYPE_GET_EVENT);
 			form.list1_ = args;

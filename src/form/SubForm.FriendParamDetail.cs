@@ -256,7 +256,7 @@ namespace form
 					string[]	colls = new string[] { Language.TranslateText ("職業", true), Language.TranslateText ("EXP", true), Language.TranslateText ("ｽｷﾙ", true), Language.TranslateText ("装備", true) };
 					
 					for (int row = 0; row < colls.Length; row++) {
-						g.SetColor (163, 176, LIST_WINDOW_H);
+						g.SetColor (163, 176, 181);
 						g.DrawString (colls [row], 69, 81 + row * 19 - 1);
 						
 						if (0 == row) {
@@ -458,7 +458,7 @@ namespace form
 					
 					for (int u = 0; u < data.EquipData.classList.Length; u++) {
 						if (backDrop && 0 == processStep_) {
-							FillCommandArea (g, (int)value2_ == u ? backDrop : false, 67, 78 + u * 22 + marginY, 139, 15, 0 == processStep_, Drug ((15 << 16) | u));
+							FillCommandArea (g, (int)value2_ == u ? backDrop : false, 67, 78 + u * 22 + marginY, 139, 15, 0 == processStep_, Drag ((15 << 16) | u));
 						}
 
 						string cls = data.EquipData.classList [u];
@@ -485,7 +485,7 @@ namespace form
 							}
 							
 						} else {
-							g.SetColor (163, 176, LIST_WINDOW_H);
+							g.SetColor (163, 176, 181);
 							g.DrawString (LF ("9,-1,+2"), cls, 70, 79 + u * 22 + marginY);
 							
 							data.EquipData equip = ch.GetEquip (tab);
@@ -749,10 +749,10 @@ namespace form
 			
 			if (humanCharaIndex_ == -1 && 0 == processStep_) {
 				g.SetColor (255, 255, 255);
-				DrawCommand (g, Language.TranslateText ("戦闘に参加", true), 74, 160, 2, selectX_ == 0, selectX_ == 0, MyFormBase.Drug (786432));
+				DrawCommand (g, Language.TranslateText ("戦闘に参加", true), 74, 160, 2, selectX_ == 0, selectX_ == 0, MyFormBase.Drag (786432));
 				
 				g.SetColor (255, 255, 255);
-				DrawCommand (g, Language.TranslateText ("閉じる", true), 154, 160, 2, selectX_ == 1, selectX_ == 1, MyFormBase.Drug (786433));
+				DrawCommand (g, Language.TranslateText ("閉じる", true), 154, 160, 2, selectX_ == 1, selectX_ == 1, MyFormBase.Drag (786433));
 				
 				DrawJobExSkillBox (g, (game.Character)crew, 7, 183);
 				

@@ -446,7 +446,7 @@ namespace form
 			{
 				if ((int)value1_ == 0 && i == 0 || (int)value1_ == 1 && (i == 0 || i == 1))
 				{
-					FillCommandArea(g, i == select_, 26, 185 + i * 24 - 6 + -36, 187, 16, Drug(131072 | i));
+					FillCommandArea(g, i == select_, 26, 185 + i * 24 - 6 + -36, 187, 16, Drag(131072 | i));
 					g.SetColor((i == select_) ? AppData.COLOR_FONT_BLACK : Graphics.GetColorOfRGB(255, 255, 255));
 				}
 				else
@@ -561,7 +561,7 @@ namespace form
 				Language.TranslateText("ご褒美にﾒﾀﾞﾙ10枚ｹﾞｯﾄ!", true)
 			};
 			jingle_ = 44;
-			Vector vector = MyFormBase.apdat_.player_.GetSearceForce(false);
+			Vector vector = MyFormBase.apdat_.player_.GetSearchForce(false);
 			leftHuman_ = (Human)vector.ElementAt(Lib.Random(vector.Size()));
 			rightHuman_ = (Human)vector.ElementAt(Lib.Random(vector.Size()));
 			SetEvent(0);

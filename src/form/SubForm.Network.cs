@@ -245,7 +245,7 @@ namespace form
 						
 						int value = 1;
 						int[] args = {11, 1, value};
-						Push(CretateGetEvent(args, false, 1));
+						Push(CreateGetEvent(args, false, 1));
 
 						apdat_.AddMedal(value, 9, new int[0]);
 						Assets.MonkeyScript.MonkeyGameLog.SendPlayerCoinData(9+"", value + "", apdat_.GetMedal() + "", "MovieADShow", 1 + "");

@@ -86,7 +86,7 @@ namespace form
 			g.FillRect(x + 2, y + 2, w - 3, h - 3);
 		}
 
-		// The highlight of a selected row, and its touch area ({kind, code} as Camera/Drug/Slist make it).
+		// The highlight of a selected row, and its touch area ({kind, code} as Camera/Drag/Slist make it).
 		public void FillCommandArea(Graphics g, bool select, int x, int y, int w, int h, bool touch, int[] touchValue)
 		{
 			if (select)
@@ -286,7 +286,7 @@ namespace form
 			g.DrawString(title, x + w / 2, y + 4, 2);
 			for (int i = 0; i < items.Length; i++)
 			{
-				FillCommandArea(g, i == select, x + 4, y + 20 + i * 20, w - 8, 18, Drug(code | i));
+				FillCommandArea(g, i == select, x + 4, y + 20 + i * 20, w - 8, 18, Drag(code | i));
 				g.SetColor(i == select ? AppData.COLOR_SELECT_TEXT : AppData.COLOR_FONT_BLACK);
 				g.DrawString(items[i], x + w / 2, y + 22 + i * 20, 2);
 			}
@@ -306,7 +306,7 @@ namespace form
 			DrawWindowSubFrame(g, 30, 80, 180, 70);
 			g.SetColor(AppData.COLOR_FONT_BLACK);
 			g.DrawString(name + " ×" + num, 120, 90, 2);
-			_drawSelectBox(g, button, 70, 116, true, Drug(0x100000));
+			_drawSelectBox(g, button, 70, 116, true, Drag(0x100000));
 		}
 
 		// The waiting box of the network forms; the dots follow frame.

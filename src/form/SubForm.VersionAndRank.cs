@@ -464,7 +464,7 @@ namespace form
 					apdat_.frmGame_.SetScale(Graph.Easing(scale, orgScale_, 10, scaleFrame_, 100));
 					return true;
 				}
-				apdat_.player_.UpdataMapInfo();
+				apdat_.player_.UpdateMapInfo();
 				apdat_.frmGame_.ResetOffscreen();
 				return Pop();
 			}

@@ -1112,12 +1112,12 @@ namespace form
 		/// The first parameter here is the event type, not the form type. The form type is always
 		/// 3, and `type` is stored in eventType_.
 		/// </summary>
-		public static SubForm MakeEvent(int type, string var_event, string arg)
+		public static SubForm MakeEvent(int type, string text, string arg)
 		{
 			main.AppData instance = main.AppData.GetInstance();
 			// Placeholders in the event text are filled from arg before the form is built, so the
 			// stored text is already final.
-			var_event = instance.Replace(var_event, arg);
+			text = instance.Replace(text, arg);
 			// Uses the parameterless constructor so that untilActiveHide_ is set as for every
 			// other SubForm.
 			SubForm subForm = new SubForm();
@@ -1125,7 +1125,7 @@ namespace form
 			subForm.x_ = 0;
 			subForm.y_ = 0;
 			subForm.select_ = 0;
-			subForm.eventText_ = var_event;
+			subForm.eventText_ = text;
 			subForm.eventType_ = type;
 			// Three animation counters start at zero for each new event form.
 			subForm.eventAnim_ = new int[3];

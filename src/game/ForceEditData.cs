@@ -18,7 +18,7 @@ namespace game
 
 		public void Init()
 		{
-			force_ = form.MyFormBase.apdat_.player_.GetSearceForce(true);
+			force_ = form.MyFormBase.apdat_.player_.GetSearchForce(true);
 		}
 	}
 }

@@ -395,7 +395,7 @@ namespace game
 			cursor_[storey_] = new int[] { x, y };
 		}
 
-		public void UpdataMapInfo()
+		public void UpdateMapInfo()
 		{
 			prizonCrewMax_ = 0;
 			if (currentShip_ == null)
@@ -405,7 +405,7 @@ namespace game
 			ShipInMap[] maps = currentShip_.GetShip().inMap_;
 			for (int i = 0; i < maps.Length; i++)
 			{
-				maps[i].UpdataMapInfo(true);
+				maps[i].UpdateMapInfo(true);
 				prizonCrewMax_ += maps[i].prisonChips_.Size() * PRISON_CREW;
 			}
 		}
@@ -578,7 +578,7 @@ namespace game
 		}
 
 		// The quest force in force order; when it is empty and not onlyForce, every crew.
-		public Vector GetSearceForce(bool onlyForce)
+		public Vector GetSearchForce(bool onlyForce)
 		{
 			Vector crews = MyFormBase.apdat_.humans_[0];
 			Vector force = new Vector();
@@ -652,7 +652,7 @@ namespace game
 			return false;
 		}
 
-		public int GetFarmMonsterNum2(int modelID)
+		public int GetFarmMonsterNum(int modelID)
 		{
 			int num = 0;
 			for (int i = 0; i < farmMonsters_.Size(); i++)

@@ -193,7 +193,7 @@ namespace main
 			{
 				equipList_[i].Add(2);
 			}
-			p.UpdataMapInfo();
+			p.UpdateMapInfo();
 			p.SetShipStorey(1);
 		}
 
@@ -1213,7 +1213,7 @@ namespace main
 					maps[i].mapchips_[v[j + 1]][v[j]].Build(maps[i], (int)v[j + 2], 0);
 				}
 			}
-			player_.UpdataMapInfo();
+			player_.UpdateMapInfo();
 			// The buildings' bonus to the crew parameters, and the count each storey last gave it.
 			v = Longs(map, "storey.colparam");
 			for (int i = 0; i < v.Length && i < maps.Length; i++)

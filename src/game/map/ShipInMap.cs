@@ -61,7 +61,7 @@ namespace game.map
 		}
 
 		// Rebuilds the building lists; the road check also when checkRoad.
-		public void UpdataMapInfo(bool checkRoad)
+		public void UpdateMapInfo(bool checkRoad)
 		{
 			warehouseChips_ = new Vector<ShipInChip>();
 			prisonChips_ = new Vector<ShipInChip>();
