@@ -135,28 +135,28 @@ namespace form
 			}
 			this.DrawWindow(g, 229, 181, 0, MyFormBase.WINDOW_OFFSET_Y, s);
 			g.SetColor(255, 255, 255);
-			string empty = string.Empty;
+			string columnHeader = string.Empty;
 			// value2_ picks the right-hand column: 0 for bounty, 1 for mastered job count (hidden
 			// when 0), 2 for job name.
 			if ((int)this.value2_ == 0)
 			{
-				empty = bririlin.unity.util.Language.TranslateText("賞金額", true);
+				columnHeader = bririlin.unity.util.Language.TranslateText("賞金額", true);
 			}
 			if ((int)this.value2_ == 1)
 			{
-				empty = bririlin.unity.util.Language.TranslateText("ｼﾞｮﾌﾞﾏｽﾀｰ", true);
+				columnHeader = bririlin.unity.util.Language.TranslateText("ｼﾞｮﾌﾞﾏｽﾀｰ", true);
 			}
 			if ((int)this.value2_ == 2)
 			{
-				empty = bririlin.unity.util.Language.TranslateText("職業", true);
+				columnHeader = bririlin.unity.util.Language.TranslateText("職業", true);
 			}
 			if (MyFormBase.Jp())
 			{
-				g.DrawString(empty, (float)169, (float)27);
+				g.DrawString(columnHeader, 169, 27);
 			}
 			else
 			{
-				g.DrawString(empty, (float)217, (float)27, 0x4);
+				g.DrawString(columnHeader, 217, 27, 0x4);
 			}
 			g.SetColor(191, 172, 147);
 			g.DrawRect((float)10, (float)44, (float)208, (float)128);
@@ -175,7 +175,7 @@ namespace form
 				this.DrawSlipScroll(g, 221, 44, 128, this.ary1_.Size(), 6);
 			}
 			g.SetClip(listX, listY, listWidth, listHeight);
-			string s2 = string.Empty;
+			string footerText = string.Empty;
 			// Check boxes, their touch areas and the arrows show only away from base while a ship
 			// is current.
 			bool showChecks = this.isBase_ == 0 && MyFormBase.apdat_.player_.currentShip_ != null;
@@ -188,16 +188,16 @@ namespace form
 				// first row drawn. With listY at 52, row 3 and camY_ at 48, the row starts at
 				// 52+72-48-2 = 74.
 				y = listY + 24 * row - (int)this.camY_ - 2;
-				object[] array = (object[])this.ary1_.ElementAt(row);
+				object[] entry = (object[])this.ary1_.ElementAt(row);
 				if (this.processStep_ == 0)
 				{
 					FillCommandArea(g, (this.select_ == row), 16, y + 1, 196, 15, MyFormBase.Camera(131072 | row));
 				}
 				// A null entry at index 0 is the bulk action row. A null entry anywhere else is an
 				// empty cell.
-				if (row == 0 && array == null)
+				if (row == 0 && entry == null)
 				{
-					string s3 = string.Empty;
+					string bulkLabel = string.Empty;
 					// Totals the bounty of Character entries whose flag byte is 0; these are the
 					// rows drawn with check frame 1. Two such entries of 1500 and 2000 give 3500.
 					if (this.isBase_ == (sbyte)0 || MyFormBase.apdat_.player_.currentShip_ == null)
@@ -206,11 +206,11 @@ namespace form
 						int checkedCount = 0;
 						for (int i = 0; i < this.ary1_.Size(); i++)
 						{
-							object[] array2 = (object[])this.ary1_.ElementAt(i);
-							if (array2 != null)
+							object[] listEntry = (object[])this.ary1_.ElementAt(i);
+							if (listEntry != null)
 							{
-								Crew crew = (Crew)array2[0];
-								if (crew is Character && ((sbyte[])array2[2])[0] == 0)
+								Crew crew = (Crew)listEntry[0];
+								if (crew is Character && ((sbyte[])listEntry[2])[0] == 0)
 								{
 									checkedCount++;
 									total += (crew as Character).GetPrizePrice();
@@ -245,15 +245,15 @@ namespace form
 					else
 					{
 						// Reached only at base with a current ship.
-						s3 = bririlin.unity.util.Language.TranslateText("まとめて船へ", true);
+						bulkLabel = bririlin.unity.util.Language.TranslateText("まとめて船へ", true);
 						g.SetColor(255, 255, 255);
-						g.DrawStringBold(s3, 114, y + 3, Graphics.GetColorOfRGB(128, 128, 255), 0x2);
+						g.DrawStringBold(bulkLabel, 114, y + 3, Graphics.GetColorOfRGB(128, 128, 255), 0x2);
 					}
 				}
-				if (array != null)
+				if (entry != null)
 				{
-					Crew crew = (Crew)array[0];
-					sbyte checkFlag = ((sbyte[])array[2])[0];
+					Crew crew = (Crew)entry[0];
+					sbyte checkFlag = ((sbyte[])entry[2])[0];
 					int dx = 2;
 					// The portrait is clipped to a 21x17 window, and only the selected row
 					// animates, cycling through the frames of body sprite 5.
@@ -302,7 +302,7 @@ namespace form
 						DrawLRArrow(g, 8, y + 4 + 4, 213, false);
 					}
 				}
-				else if (row != 0 && array == null)
+				else if (row != 0 && entry == null)
 				{
 					g.SetColor(120, 120, 120);
 					g.DrawRect(23, y + 1, 16, 14);
@@ -326,18 +326,18 @@ namespace form
 			g.ClearClip();
 			MyFormBase.DrawMiniBox(g, 8, 177, 214);
 			g.SetColor(AppData.COLOR_FONT_BLACK);
-			string str;
-			if (0 < StringEx.Length(s2))
+			string hintText;
+			if (0 < StringEx.Length(footerText))
 			{
-				g.DrawString2(s2, (float)114, (float)181, 0x2);
+				g.DrawString2(footerText, 114, 181, 0x2);
 			}
 			else
 			{
 				// Alternates hints every 30 frames: counter 0 to 29 shows the second text, 30 to
 				// 59 the first. This pair is used only at base with a current ship; otherwise one
 				// fixed line is shown.
-				str = ((this.loopCounter_ / 30 % 2 != 0) ? bririlin.unity.util.Language.TranslateText("拠点に戻ると賞金が受け取れます", true) : bririlin.unity.util.Language.TranslateText("仲間にするか逃がすか決めてください", true));
-				g.DrawString((this.isBase_ != (sbyte)0 && MyFormBase.apdat_.player_.currentShip_ != null) ? str : bririlin.unity.util.Language.TranslateText("仲間にするか引き渡すか決めて下さい", true), (float)114, (float)181, 0x2);
+				hintText = ((this.loopCounter_ / 30 % 2 != 0) ? bririlin.unity.util.Language.TranslateText("拠点に戻ると賞金が受け取れます", true) : bririlin.unity.util.Language.TranslateText("仲間にするか逃がすか決めてください", true));
+				g.DrawString((this.isBase_ != 0 && MyFormBase.apdat_.player_.currentShip_ != null) ? hintText : bririlin.unity.util.Language.TranslateText("仲間にするか引き渡すか決めて下さい", true), 114, 181, 0x2);
 			}
 			if (this.processStep_ == 1)
 			{
@@ -350,12 +350,12 @@ namespace form
 				// and gaps. For example, the band starts at y 91 with height 73.
 				int offsetY = -20;
 				MyFormBase.apdat_.DrawSubBox(g, 24, 81 + offsetY, 193, 26);
-				// select_ must point at a non-null entry holding a Character, because array3[0]
+				// select_ must point at a non-null entry holding a Character, because selectedEntry[0]
 				// and masterJob_ are used without checks.
-				object[] array3 = (object[])this.ary1_.ElementAt(this.select_);
-				Crew crew3 = (Crew)array3[0];
+				object[] selectedEntry = (object[])this.ary1_.ElementAt(this.select_);
+				Crew selectedCrew = (Crew)selectedEntry[0];
 				g.SetColor(255, 255, 255);
-				g.DrawString(crew3.GetName(), 120, 89 + offsetY, 0x2);
+				g.DrawString(selectedCrew.GetName(), 120, 89 + offsetY, 0x2);
 				int bandX = 0;
 				int bandY = 111 + offsetY;
 				int bandWidth = 240;
@@ -366,9 +366,9 @@ namespace form
 				g.FillRect(bandX, bandY + bandHeight, bandWidth, 1);
 				MyFormBase.apdat_.jobList_[0].DrawSample(g, 0, 37, 159, 5, 0);
 				MyFormBase.apdat_.jobList_[0].DrawSample(g, 0, 87, 159, 6, 0);
-				crew3.Draw(g, 62, 153, 0, 50, 0);
+				selectedCrew.Draw(g, 62, 153, 0, 50, 0);
 				data.Balloon.DrawFukidashi(g, 21, 62, 134);
-				int masterCount = (crew3 as Character).masterJob_.Size();
+				int masterCount = (selectedCrew as Character).masterJob_.Size();
 				if (0 < masterCount)
 				{
 					int badgeX = 26;
@@ -403,7 +403,7 @@ namespace form
 				// exactly 1, the recruit price is shown whatever is highlighted.
 				if ((int)this.value1_ == 0 || this.isBase_ == (sbyte)1)
 				{
-					Character character = (Character)crew3;
+					Character character = (Character)selectedCrew;
 					int friendMedalCost = character.GetFriendMedalCost();
 					long prizeFriendPrice = character.GetPrizeFriendPrice();
 					if (0 < friendMedalCost)
@@ -433,9 +433,9 @@ namespace form
 				}
 				else
 				{
-					g.DrawString2(MyFormBase.LT("<0>Ｇで「<co=255,25,25>清算</co>」します", main.AppData.CommaSeparate((crew3 as Character).GetPrizePrice())), (float)120, (float)176, 0x2);
+					g.DrawString2(MyFormBase.LT("<0>Ｇで「<co=255,25,25>清算</co>」します", main.AppData.CommaSeparate((selectedCrew as Character).GetPrizePrice())), 120, 176, 0x2);
 				}
-				DrawJobExSkillBox(g, (Character)crew3, 14, 198);
+				DrawJobExSkillBox(g, (Character)selectedCrew, 14, 198);
 			}
 		}
 

@@ -782,7 +782,7 @@ namespace form
 						// threadState_.
 						netBattleWinFriend_ = null;
 						
-						FriendData fdata = FriendData.GetInstance();
+						FriendData friendData = FriendData.GetInstance();
 
 						NetBattleData data = netBattleData_;
 						
@@ -791,18 +791,18 @@ namespace form
 							Lib.Log("------ フレンド検索 ID= " + data.friendId_ + " ------");
 						}
 						
-						Friend win = fdata.CgiSearchFriend("" + data.friendId_);
+						Friend win = friendData.CgiSearchFriend("" + data.friendId_);
 						
 						if(win == null)
 						{
 							return;
 						}
 						
-						Vector fl = fdata.CgiGetFriendList();
+						Vector friendList = friendData.CgiGetFriendList();
 						
-						for(int i=0; i<fl.Size(); i++)
+						for(int i=0; i<friendList.Size(); i++)
 						{
-							Friend friend =  (Friend)fl.ElementAt(i);
+							Friend friend =  (Friend)friendList.ElementAt(i);
 							
 							if(friend.friendId_.Equals("" + data.friendId_))
 							{								
@@ -900,14 +900,14 @@ namespace form
 						
 						// 実行環境のチェック { セーブ , コンフィグ , バンドルID }
 						
-						string body3 = System.Text.Encoding.UTF8.GetString(list.ElementAt(2));
+						string sourcePkg = System.Text.Encoding.UTF8.GetString(list.ElementAt(2));
 					
 						// The package name is the third entry written by thMode_ 0. The check runs
 						// before ConnectMigrationComplete, so a mismatch throws (threadState_ 3)
 						// without completing the transfer on the server.
-						if(!pkg.Equals(body3))
+						if(!pkg.Equals(sourcePkg))
 						{
-							Log.Info("データ移行失敗 : " + pkg + " != " + body3);
+							Log.Info("データ移行失敗 : " + pkg + " != " + sourcePkg);
 							
 							throw new System.Exception();
 						}
@@ -1017,9 +1017,9 @@ namespace form
 
 			string[] tag = StringUtil.Split(bonus.explain_, "</bold>");
 			
-			Vector<object[]> lt = new Vector<object[]>();
+			Vector<object[]> parts = new Vector<object[]>();
 			
-			int ww = 0;
+			int totalWidth = 0;
 			
 			for(int i=0; i<tag.Length; i++)
 			{
@@ -1046,23 +1046,23 @@ namespace form
 				
 				int w = g.GetFont(null).StringWidth(ms);
 				
-				ww += w;
+				totalWidth += w;
 							
 				// Flag 0 marks the part after <bold> in a chunk, which is drawn bold; 1 marks a
 				// chunk without <bold>, drawn plain.
-				lt.Add(new object[]{ms, new int[]{w, tmp.Length == 1 ? 1 : 0}});
+				parts.Add(new object[]{ms, new int[]{w, tmp.Length == 1 ? 1 : 0}});
 			}
 			
 			// Centers within the 221 px box: a total width of 121 gives an offset of 50.
-			int tx = bx + (221 - ww) / 2;
+			int tx = bx + (221 - totalWidth) / 2;
 			
-			for(int i=0; i<lt.Size(); i++)
+			for(int i=0; i<parts.Size(); i++)
 			{
-				object[] base2 = (object[])lt.ElementAt(i);
+				object[] part = parts.ElementAt(i);
 				
-				string ss = (string)base2[0];
+				string ss = (string)part[0];
 				
-				int[] widthAndFlag = (int[])base2[1];
+				int[] widthAndFlag = (int[])part[1];
 
 				if(widthAndFlag[1] == 0)
 				{
@@ -1115,9 +1115,9 @@ namespace form
 		{
 			int dx = 0;
 			
-			Vector l = c.skill_;
+			Vector skills = c.skill_;
 
-			for(int i=0; i<l.Size(); i++)
+			for(int i=0; i<skills.Size(); i++)
 			{
 				if(changeIndex == i)
 					continue;
