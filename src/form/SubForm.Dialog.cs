@@ -65,11 +65,11 @@ namespace form {
                     // SubForm menu of a different type, and every form between that top and this
                     // one is also a SubForm menu. Any other stacking hides it.
                     if (current && (!base.IsMenu() && !MyFormBase.apdat_.IsTopForm(this))) {
-                        FormBase base3 = this.formMan_.GetTopForm();
-                        if (base3.GetId() != 4) {
+                        FormBase formAbove = this.formMan_.GetTopForm();
+                        if (formAbove.GetId() != 4) {
                             return;
                         }
-                        SubForm form = (SubForm) base3;
+                        SubForm form = (SubForm) formAbove;
                         if (!form.IsMenu() && (form.type_ != this.type_)) {
                             return;
                         }
@@ -79,11 +79,11 @@ namespace form {
                         // The scan starts one below the top, which was already checked, and stops
                         // on reaching this form.
                         for (int i = this.formMan_.GetFormsNum() - 2; i >= 0; i--) {
-                            base3 = this.formMan_.GetForm(i);
-                            if (base3 == this) {
+                            formAbove = this.formMan_.GetForm(i);
+                            if (formAbove == this) {
                                 break;
                             }
-                            if ((base3.GetId() != 4) || !((SubForm) base3).IsMenu()) {
+                            if ((formAbove.GetId() != 4) || !((SubForm) formAbove).IsMenu()) {
                                 return;
                             }
                         }
@@ -811,10 +811,10 @@ namespace form {
             // Negative codes run an action. Other codes open a form, mostly a new SubForm of that
             // type, with a few special cases.
             if (this.canvas_.CheckKeyPulse(0x100000)) {
-                object[] objArray = (object[]) this.ary1_.ElementAt(this.select_);
-                string str = (string) objArray[0];
-                int num = ((JInteger) objArray[1]).IntValue();
-                int[] numArray = (int[]) objArray[2];
+                object[] entry = (object[]) this.ary1_.ElementAt(this.select_);
+                string label = (string) entry[0];
+                int num = ((JInteger) entry[1]).IntValue();
+                int[] args = (int[]) entry[2];
                 if (num == -1) {
                 }
                 else if (num == -2) {
@@ -889,27 +889,27 @@ namespace form {
                     this.dialog_ = CreateCheckVersion(new system.form.BillingForm(8));
                 }
                 else if (num == 0x10) {
-                    Vector ary = new Vector();
+                    Vector humans = new Vector();
                     // Only humans of group 0 whose crew_ is a game.Character are listed, starting
                     // at index 0.
                     for (int i = 0; i < MyFormBase.apdat_.humans_[0].Size(); i++) {
                         Human human = (Human) MyFormBase.apdat_.humans_[0].ElementAt(i);
                         if (human.crew_ is game.Character) {
-                            ary.Add(human);
+                            humans.Add(human);
                         }
                     }
-                    this.dialog_ = this.CreateFriendParamDetail(1, ary, 0);
+                    this.dialog_ = this.CreateFriendParamDetail(1, humans, 0);
                 }
                 else if (num == 0x1d) {
                     MonkeyGameLog.SendPlayerPlayData("itemlist");
-                    this.dialog_ = this.CreateItemList(numArray[0]);
+                    this.dialog_ = this.CreateItemList(args[0]);
                 }
                 else if (num == 15) {
-                    if (numArray[0] == 0) {
+                    if (args[0] == 0) {
                         MonkeyGameLog.SendPlayerPlayData("friendlist");
                         this.dialog_ = this.CreateFriendList();
                     }
-                    else if (numArray[0] == 2) {
+                    else if (args[0] == 2) {
                         MonkeyGameLog.SendPlayerPlayData("goodbye");
                         this.dialog_ = this.CreateFriendGoodBye();
                     }

@@ -277,24 +277,24 @@ namespace form
 							if (mode_ == 2) {
 								g.SetClip (66, 95, 143, 20);
 								
-								int en;
+								int riseFrame;
 								
 								if (processStep_ != 1) {
-									en = 5;
+									riseFrame = 5;
 								} else {
-									en = (int)value3_ - 21;
+									riseFrame = (int)value3_ - 21;
 								}
 								
-								if (0 < en && 0 < (int)value4_) {
-									int offset_y = 0;
-									if (en < 5) {
-										offset_y = Graph.Easing (20, 00, 5, en, 79);
+								if (0 < riseFrame && 0 < (int)value4_) {
+									int riseOffsetY = 0;
+									if (riseFrame < 5) {
+										riseOffsetY = Graph.Easing (20, 00, 5, riseFrame, 79);
 									}
 									
 									int x = 128;
 									int y = 100;
-									apdat_.resCom_.DrawSeb (g, x - 8 - Lib.GetNumWidth ((int)value4_) * 8 / 2 - 1, y + 1 + offset_y, 30, 14);
-									apdat_.DrawNumImage (g, 30, (int)value4_, x, y + offset_y, 0, 2);
+									apdat_.resCom_.DrawSeb (g, x - 8 - Lib.GetNumWidth ((int)value4_) * 8 / 2 - 1, y + 1 + riseOffsetY, 30, 14);
+									apdat_.DrawNumImage (g, 30, (int)value4_, x, y + riseOffsetY, 0, 2);
 								}
 								
 								g.ClearClip ();
@@ -360,24 +360,24 @@ namespace form
 					if (mode_ == 2) {
 						g.SetClip (42, 79, 147, 15);
 						
-						int en;
+						int riseFrame;
 						
 						if (processStep_ != 1) {
-							en = 5;
+							riseFrame = 5;
 						} else {
-							en = (int)value3_ - 21;
+							riseFrame = (int)value3_ - 21;
 						}
 						
-						if (0 < en && 0 < (int)value4_) {
-							int offset_y = 0;
-							if (en < 5) {
-								offset_y = Graph.Easing (20, 00, 5, en, 79);
+						if (0 < riseFrame && 0 < (int)value4_) {
+							int riseOffsetY = 0;
+							if (riseFrame < 5) {
+								riseOffsetY = Graph.Easing (20, 00, 5, riseFrame, 79);
 							}
 							
 							int x = 128 + offsetRatioX;
 							int y = 100 + offsetRatioY;
-							apdat_.resCom_.DrawSeb (g, x - 8 - Lib.GetNumWidth ((int)value4_) * 8 / 2 - 1, y + 1 + offset_y, 30, 14);
-							apdat_.DrawNumImage (g, 30, (int)value4_, x, y + offset_y, 0, 2);
+							apdat_.resCom_.DrawSeb (g, x - 8 - Lib.GetNumWidth ((int)value4_) * 8 / 2 - 1, y + 1 + riseOffsetY, 30, 14);
+							apdat_.DrawNumImage (g, 30, (int)value4_, x, y + riseOffsetY, 0, 2);
 						}
 						
 						g.ClearClip ();
@@ -456,16 +456,16 @@ namespace form
 						}
 					}
 					
-					for (int u = 0; u < data.EquipData.classList.Length; u++) {
+					for (int row = 0; row < data.EquipData.classList.Length; row++) {
 						if (backDrop && 0 == processStep_) {
-							FillCommandArea (g, (int)value2_ == u ? backDrop : false, 67, 78 + u * 22 + marginY, 139, 15, 0 == processStep_, Drag ((15 << 16) | u));
+							FillCommandArea (g, (int)value2_ == row ? backDrop : false, 67, 78 + row * 22 + marginY, 139, 15, 0 == processStep_, Drag ((15 << 16) | row));
 						}
 
-						string cls = data.EquipData.classList [u];
-						int tab = u;
+						string cls = data.EquipData.classList [row];
+						int tab = row;
 
-						if (u == 1 && ch.GetSetSkill (28) == null) {
-							Lib.FillAlpha (g, Lib.GetColorOfRGB (64, 64, 64), 67, 78 + u * 22 + marginY, 139, 15);
+						if (row == 1 && ch.GetSetSkill (28) == null) {
+							Lib.FillAlpha (g, Lib.GetColorOfRGB (64, 64, 64), 67, 78 + row * 22 + marginY, 139, 15);
 							
 							g.SetColor (AppData.COLOR_FONT_BLACK);
 							
@@ -474,35 +474,35 @@ namespace form
 							if (Jp ()) {
 								g.DrawString2 (
 									StringUtil.Replace (skillStr, force.name_),
-									137, 79 + u * 22 + marginY, 2);
+									137, 79 + row * 22 + marginY, 2);
 								
 							} else {
-								int lh = 16;
+								int lineHeight = 16;
 								
 								bririlin.unity.ui.TextLayout.Draw (
-									g, StringUtil.Replace (skillStr, force.name_), 65, 79 + u * 22 + marginY, 145, lh - 4,
+									g, StringUtil.Replace (skillStr, force.name_), 65, 79 + row * 22 + marginY, 145, lineHeight - 4,
 									AppData.COLOR_FONT_BLACK, 0, 34);
 							}
 							
 						} else {
 							g.SetColor (163, 176, 181);
-							g.DrawString (LF ("9,-1,+2"), cls, 70, 79 + u * 22 + marginY);
+							g.DrawString (LF ("9,-1,+2"), cls, 70, 79 + row * 22 + marginY);
 							
 							data.EquipData equip = ch.GetEquip (tab);
 							if (equip != null) {
-								equip.DrawIcon (g, 96, 78 + u * 22 - 1 + marginY, false);
+								equip.DrawIcon (g, 96, 78 + row * 22 - 1 + marginY, false);
 								
 								if (!job.CheckWeight (equip, ch)) {
-									apdat_.resWindow_.DrawSeb (g, 98, 78 + u * 22 + marginY, 44, 0);
+									apdat_.resWindow_.DrawSeb (g, 98, 78 + row * 22 + marginY, 44, 0);
 								}
 								
 								g.SetColor (AppData.COLOR_FONT_BLACK);
-								g.DrawString (LF ("9,,+2"), equip.name_, 113, 79 + u * 22 + marginY);
-								apdat_.DrawNumImage (g, 37, equip.GetLv (), 201, 83 + u * 22 + marginY, 0, 4);
+								g.DrawString (LF ("9,,+2"), equip.name_, 113, 79 + row * 22 + marginY);
+								apdat_.DrawNumImage (g, 37, equip.GetLv (), 201, 83 + row * 22 + marginY, 0, 4);
 							} else {
-								DrawEquipBox (g, 96, 78 + u * 22 - 1 + marginY);
+								DrawEquipBox (g, 96, 78 + row * 22 - 1 + marginY);
 								g.SetColor (AppData.COLOR_FONT_GRAY);
-								g.DrawString (LF("9,,+2"), LT ("なし"), 113, 79 + u * 22 + marginY);
+								g.DrawString (LF("9,,+2"), LT ("なし"), 113, 79 + row * 22 + marginY);
 							}
 						}
 					}
@@ -515,7 +515,7 @@ namespace form
 						
 						if(mode_== 1 && processStep_ == 0){ offsetY += -8; }
 						
-						DrawEquipParamBox (g, equip, job, (game.Crew)ch, 7, LIST_WINDOW_H + offsetY, (1 == (int)value2_));
+						DrawEquipParamBox (g, equip, job, ch, 7, LIST_WINDOW_H + offsetY, (1 == (int)value2_));
 						
 						if(mode_== 1 && processStep_ == 0){
 							
@@ -525,18 +525,18 @@ namespace form
 								new int[]{17, 2}, 
 								new int[]{ 8, 3 }};
 							
-							int oy = 25;
-							int oh = 60;
+							int shortcutY = 25;
+							int shortcutPitch = 60;
 							
 							float ratio = GetSideViewRatio ();
 							
 							if (0 < ratio) {
-								oy = (int)(240 - 240 * ratio);
-								oh = (int)(oh * ratio);
+								shortcutY = (int)(240 - 240 * ratio);
+								shortcutPitch = (int)(shortcutPitch * ratio);
 							}
 							
 							for (int i = 0; i < setArray.Length; i++) {
-								AddTouchShortcut(g, 32, setArray[i][0], oy + i * oh, 207, setArray[i][1]);
+								AddTouchShortcut(g, 32, setArray[i][0], shortcutY + i * shortcutPitch, 207, setArray[i][1]);
 							}
 						}
 					}
@@ -603,8 +603,8 @@ namespace form
 							weaponOffsetX = 36;
 						}
 						int wid = 147 + weaponOffsetX;
-						int lfx = MyConfig.SCREEN_WIDTH / 2 - wid / 2 + 25;
-						int lfy = MyConfig.SCREEN_HEIGHT / 2 - 66 + 16 + h;
+						int listX = MyConfig.SCREEN_WIDTH / 2 - wid / 2 + 25;
+						int listY = MyConfig.SCREEN_HEIGHT / 2 - 66 + 16 + h;
 						g.SetOrigin (0, 0);
 						
 						int weaponOffsetY = -14;
@@ -613,21 +613,21 @@ namespace form
 							weaponOffsetY = -18 + saveOffsetY - 4 - 14;
 						}
 						
-						DrawMiniBox (g, MyConfig.SCREEN_WIDTH / 2 - 107, lfy - 24 + weaponOffsetY, 214);
+						DrawMiniBox (g, MyConfig.SCREEN_WIDTH / 2 - 107, listY - 24 + weaponOffsetY, 214);
 						
 						g.SetColor (AppData.COLOR_FONT_BLACK);
 						if (0 == (int)value2_) {
-							g.DrawString (LF ("10,,+1"), data.EquipData.GetWeaponTypeExplain (tab_), MyConfig.SCREEN_WIDTH / 2 + 10, lfy - 24 + 3 + weaponOffsetY, 2);
+							g.DrawString (LF ("10,,+1"), data.EquipData.GetWeaponTypeExplain (tab_), MyConfig.SCREEN_WIDTH / 2 + 10, listY - 24 + 3 + weaponOffsetY, 2);
 							
 							int x = MyConfig.SCREEN_WIDTH / 2 - g.GetFont ().StringWidth (LF ("10,,+1"), data.EquipData.GetWeaponTypeExplain (tab_)) / 2;
-							apdat_.resCom_.DrawSeb (g, x - 10, lfy - 24 + weaponOffsetY + 1, 74, tab_);
+							apdat_.resCom_.DrawSeb (g, x - 10, listY - 24 + weaponOffsetY + 1, 74, tab_);
 						} else {
-							g.DrawString (Language.TranslateText ("現在:\u3000", true) + (now == null ? Language.TranslateText ("そうびなし", true) : now.name_), MyConfig.SCREEN_WIDTH / 2, lfy - 24 + 3 + weaponOffsetY, 2);
+							g.DrawString (Language.TranslateText ("現在:\u3000", true) + (now == null ? Language.TranslateText ("そうびなし", true) : now.name_), MyConfig.SCREEN_WIDTH / 2, listY - 24 + 3 + weaponOffsetY, 2);
 						}
 						
 						if (0 == (int)value2_) {
-							int lsx = MyConfig.SCREEN_WIDTH / 2 - 107 + 3;
-							int lsy = lfy - 24 + weaponOffsetY + 24 + 12;
+							int typeRowX = MyConfig.SCREEN_WIDTH / 2 - 107 + 3;
+							int typeRowY = listY - 24 + weaponOffsetY + 24 + 12;
 							
 							for (int i = 0; i < 7; i++) {
 								bool selected = Lib.CheckLength (list2_, i) && list2_[i] == 1;
@@ -636,24 +636,24 @@ namespace form
 									Lib.SetHalfDarkAlpha (g);
 								}
 								
-								apdat_.resCom_.DrawSeb (g, lsx + i * 32, lsy + saveOffsetY, 74, i);
+								apdat_.resCom_.DrawSeb (g, typeRowX + i * 32, typeRowY + saveOffsetY, 74, i);
 								
 								if (selected) {
 									Lib.ClearAlpha (g);
 								}
 								
-								surface.GameView.AddTouch (g, 31, lsx + i * 32, lsy + saveOffsetY, 16, 16, (24 << 16) + i);
+								surface.GameView.AddTouch (g, 31, typeRowX + i * 32, typeRowY + saveOffsetY, 16, 16, (24 << 16) + i);
 							}
 							
 							g.SetColor (32, 224, 32);
 							for (int i = 0; i < 2; i++) {
-								g.DrawRect (lsx + tab_ * 32 + i, lsy + i + saveOffsetY, 16 - i * 2 - 1, 16 - i * 2 - 1);
+								g.DrawRect (typeRowX + tab_ * 32 + i, typeRowY + i + saveOffsetY, 16 - i * 2 - 1, 16 - i * 2 - 1);
 							}
 							
-							DrawLRArrow (g, lsx - 1 + tab_ * 32, lsy + 9 + saveOffsetY, 18, false);
+							DrawLRArrow (g, typeRowX - 1 + tab_ * 32, typeRowY + 9 + saveOffsetY, 18, false);
 						}
 						
-						g.SetOrigin (lfx, lfy);
+						g.SetOrigin (listX, listY);
 						
 						g.SetColor (244, 236, 198);
 						g.DrawRect (0, -14, wid - 1, 130 + 15);
@@ -738,7 +738,7 @@ namespace form
 							}
 						}
 						
-						g.SetOrigin (MyConfig.SCREEN_WIDTH / 2 - 107 - 1, lfy + 140 - 3);
+						g.SetOrigin (MyConfig.SCREEN_WIDTH / 2 - 107 - 1, listY + 140 - 3);
 						
 						if (select != null) {
 							DrawEquipParamBox (g, selectedEquip, job, (((game.Human)v.ElementAt ((int)value1_))).crew_, 0, 0, (1 == (int)value2_));
