@@ -718,9 +718,9 @@ namespace form
 					else if (this.replaceX_ != chip.GetAX() || this.replaceY_ != chip.GetAY())
 					{
 
-						ShipInChipModel m = apdat_.shipInChipModel_[replaceModel_];
+						ShipInChipModel model = apdat_.shipInChipModel_[replaceModel_];
 
-						if (chip.CheckBuild(m))
+						if (chip.CheckBuild(model))
 						{
 							apdat_.PlaySe(34);
 

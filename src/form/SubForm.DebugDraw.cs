@@ -226,8 +226,8 @@ namespace form
 					}
 					else if (kind == 65)
 					{
-						bririlin.unity.system.BririlinBase instance = bririlin.unity.system.BririlinBase.GetInstance();
-						g.DrawString(instance.GetFriendId() + "   BAN:" + apdat_.ban_.Get(), 240f, y, 4);
+						bririlin.unity.system.BririlinBase bririlinBase = bririlin.unity.system.BririlinBase.GetInstance();
+						g.DrawString(bririlinBase.GetFriendId() + "   BAN:" + apdat_.ban_.Get(), 240f, y, 4);
 					}
 					// The top menu marks its row with select_, while every other page uses focus_.
 					if (select_ == row)
@@ -747,14 +747,14 @@ namespace form
 				{
 					int[] info = (int[])entry[1];
 					Prize entryPrize = (Prize)entry[2];
-					Treasure pointData = null;
+					Treasure treasure = null;
 					// The treasure index is checked with Lib.CheckLength before the lookup, and
-					// pointData stays null when the index is out of range.
+					// treasure stays null when the index is out of range.
 					if (Lib.CheckLength(apdat_.treasureList_, info[2]))
 					{
-						pointData = apdat_.treasureList_[info[2]];
+						treasure = apdat_.treasureList_[info[2]];
 					}
-					DrawTreasureBox(g, pointData, 92, 88);
+					DrawTreasureBox(g, treasure, 92, 88);
 					g.SetColor(144, 220, 255);
 					g.DrawString(entryPrize.GetName(), 120f, 160f, 2);
 					g.SetColor(255, 255, 255);

@@ -179,8 +179,8 @@ public partial class SubForm : MyFormBase,java.lang.JRunnable
 				}
 				else if(menuNo==13){
 					if ( canvas_.CheckKeyPulse( MyConst.KEY_SUBMIT ) ) {
-						var frm=apdat_.frmGame_;
-						if(frm.CheckShipExtension(true)){
+						var gameForm=apdat_.frmGame_;
+						if(gameForm.CheckShipExtension(true)){
 							AddShipInMap();
 							return Push( MakeDialog( "増築しました" ) );
 						}else{
@@ -473,17 +473,17 @@ public partial class SubForm : MyFormBase,java.lang.JRunnable
 					if ( canvas_.CheckKeyPulse( MyConst.KEY_SUBMIT ) ) {
 						ary1_=new java.util.Vector();
 						for(int n=0;n<apdat_.eventList_.Length;n++){
-							FixEvent eVnt=apdat_.eventList_[n];
+							FixEvent fixEvent=apdat_.eventList_[n];
 							// Only events already run at least once are listed. The first
 							// move-script entry with code 3 or 14 decides the jump.
-							if(eVnt==null || (int)(eVnt.exeNum_)<=0){ continue; }
+							if(fixEvent==null || (int)(fixEvent.exeNum_)<=0){ continue; }
 							int jumpType=-1;
 							int jumpValue=-1;
-							for(int s=0;s<eVnt.moveScript_.Length;s++){
-								int moveCode=eVnt.moveScript_[s][0];
+							for(int s=0;s<fixEvent.moveScript_.Length;s++){
+								int moveCode=fixEvent.moveScript_[s][0];
 								if(moveCode==3 || moveCode==14){
 									jumpType=moveCode;
-									jumpValue=eVnt.moveScript_[s][1];
+									jumpValue=fixEvent.moveScript_[s][1];
 									break;
 								}
 							}
@@ -507,7 +507,7 @@ public partial class SubForm : MyFormBase,java.lang.JRunnable
 								}
 								// Rows are {event, {jumpType, jumpValue}, city}. city stays null
 								// for code 14.
-								ary1_.Add(new object[]{eVnt,new int[]{jumpType,jumpValue},city});
+								ary1_.Add(new object[]{fixEvent,new int[]{jumpType,jumpValue},city});
 							}
 
 						}
@@ -820,20 +820,20 @@ public partial class SubForm : MyFormBase,java.lang.JRunnable
 					if(999<(int)value1_){ value1_=(XInt)999; }
 					if ( canvas_.CheckKeyPulse( MyConst.KEY_SUBMIT ) ) {
 						java.util.Vector<object[]> list1=apdat_.player_.farmMonsters_;
-						// This takes the lowest farm slot index that no monster's fItem[1] uses.
-						// If every slot up to GetFarmMax() is taken, fIndex stays 0.
-						int fIndex=0;
+						// This takes the lowest farm slot index that no monster's info[1] uses.
+						// If every slot up to GetFarmMax() is taken, freeSlot stays 0.
+						int freeSlot=0;
 						for(int f=0;f<apdat_.player_.GetFarmMax();f++){ 
-							bool findFlag=true;
+							bool slotFree=true;
 							for(int n=0;n<list1.Size();n++){
-								object[] fItemSp=list1.ElementAt(n);
-								int[] fItem=(int[])fItemSp[0];
-								if(fItem[1]!=f){ continue; }
-								findFlag=false;
+								object[] entry=list1.ElementAt(n);
+								int[] info=(int[])entry[0];
+								if(info[1]!=f){ continue; }
+								slotFree=false;
 								break;
 							}
-							if(findFlag){
-								fIndex=f;
+							if(slotFree){
+								freeSlot=f;
 								break;
 							}
 						}
@@ -841,7 +841,7 @@ public partial class SubForm : MyFormBase,java.lang.JRunnable
 						// Mark the model as found before the monster is created and added.
 						apdat_.enemyModelList_[focus_].newFind_=1;
 						Monster monster=new Monster(apdat_.enemyModelList_[focus_],(int)value1_,4);
-						apdat_.player_.AddFarmMonster(monster,fIndex);
+						apdat_.player_.AddFarmMonster(monster,freeSlot);
 						Assets.MonkeyScript.MonkeyGameLog.SendPlayerPetData(monster.type_+"",monster.modelID_+"","1","debug",apdat_.player_.GetFarmMonsterNum(monster.modelID_),apdat_.player_.GetFarmMonsterTypeLev(monster.modelID_),apdat_.player_.GetBattleMonsterNum(),apdat_.player_.GetFarmMonsterAllNum(),apdat_.player_.GetFarmMonsterLev(),apdat_.player_.farmMonsters_.Size());
 						return Push( MakeDialog( "たまご屋に"+apdat_.enemyModelList_[focus_].name_+"を追加" ) );
 					}

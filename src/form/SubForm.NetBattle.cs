@@ -36,7 +36,7 @@ namespace form
 					{
 						boxY -= 12;
 					}
-					Vector vector = netBattle_.GetLineFighter((Vector)netBattle_.force_[0], 0);
+					Vector vector = netBattle_.GetLineFighter(netBattle_.force_[0], 0);
 					int slot = 0;
 					for (int i = vector.Size() - 1; 0 <= i; i--)
 					{
@@ -45,7 +45,7 @@ namespace form
 						DrawFighterBox(g, fighter, x, 1 + boxY);
 						slot++;
 					}
-					vector = netBattle_.GetLineFighter((Vector)netBattle_.force_[1], 0);
+					vector = netBattle_.GetLineFighter(netBattle_.force_[1], 0);
 					slot = 0;
 					for (int i = vector.Size() - 1; 0 <= i; i--)
 					{
@@ -103,11 +103,11 @@ namespace form
 						{
 							int x = 4;
 							int y = 19;
-							int width2 = 112;
-							int height2 = 12;
-							TextLayout.Draw(g, MyFormBase.apdat_.player_.saveName_, x, y, width2, height2, Graphics.GetColorOfRGB(255, 255, 255), 0, 34);
+							int width = 112;
+							int height = 12;
+							TextLayout.Draw(g, MyFormBase.apdat_.player_.saveName_, x, y, width, height, Graphics.GetColorOfRGB(255, 255, 255), 0, 34);
 							x += 120;
-							TextLayout.Draw(g, netBattle_.shipData_.name_, x, y, width2, height2, Graphics.GetColorOfRGB(255, 255, 255), 0, 34);
+							TextLayout.Draw(g, netBattle_.shipData_.name_, x, y, width, height, Graphics.GetColorOfRGB(255, 255, 255), 0, 34);
 						}
 						g.DrawString(MyFormBase.LT("<0>人", string.Empty + netBattle_.GetTotalForceNum(0)), 53f, 34f, 2);
 						g.DrawString(MyFormBase.LT("<0>人", string.Empty + netBattle_.GetTotalForceNum(1)), 186f, 34f, 2);
@@ -122,9 +122,9 @@ namespace form
 					{
 						g.SetColor(255, 255, 255);
 						g.DrawString(Language.TranslateText("Net海賊ﾗﾝｸ ", true) + MyFormBase.apdat_.player_.netManager_.netBattleRank_, 54f, 172f, 2);
-						g.DrawString(MyFormBase.LT("通算<0>戦", (long)MyFormBase.apdat_.player_.netManager_.GetTotalBattleNum()), 54f, 189f, 2);
+						g.DrawString(MyFormBase.LT("通算<0>戦", MyFormBase.apdat_.player_.netManager_.GetTotalBattleNum()), 54f, 189f, 2);
 						g.DrawString(Language.TranslateText("Net海賊ﾗﾝｸ ", true) + netBattleData_.rank_, 187f, 172f, 2);
-						g.DrawString(MyFormBase.LT("通算<0>戦", (long)netBattleData_.GetTotalBattleNum()), 187f, 189f, 2);
+						g.DrawString(MyFormBase.LT("通算<0>戦", netBattleData_.GetTotalBattleNum()), 187f, 189f, 2);
 						int offsetY = -7;
 						MyFormBase.apdat_.DrawNumImage(g, 56, netBattle_.battleTime_ / 100, 118, 191 + offsetY, 0, 4);
 						MyFormBase.apdat_.resCom_.DrawSeb(g, 118f, 191 + offsetY, 56, 10);
@@ -148,7 +148,7 @@ namespace form
 		private void DrawExButton(Graphics g, string text, int color, int x, int y, int anchor, bool enable, int keyID)
 		{
 			int[] sprite = MyFormBase.apdat_.resWindow_.seb[87].GetSprite(0, 0);
-			int num = sprite[4];
+			int width = sprite[4];
 			if ((anchor & 2) != 0)
 			{
 				x -= sprite[4] / 2;
@@ -167,7 +167,7 @@ namespace form
 			}
 			MyFormBase.apdat_.resWindow_.DrawSeb(g, x, y, 87);
 			g.SetColor(color);
-			g.DrawString2(text, (float)(x + num / 2), (float)(y + 8), 2);
+			g.DrawString2(text, x + width / 2, y + 8, 2);
 			if (keyID != -1)
 			{
 				GameView.AddTouch(g, 4, x, y, sprite[4], sprite[5], keyID);
@@ -193,13 +193,13 @@ namespace form
 		{
 			g.SetColor(121, 168, 250);
 			g.DrawRect(x, y, 39f, 29f);
-			int num = AppData.isTH() ? 9 : 8;
+			int fontSize = AppData.isTH() ? 9 : 8;
 			g.SetColor(52, 125, 255);
 			g.FillRect(x + 1, y + 1, 38f, 28f);
 			if (fontDraw)
 			{
 				g.SetColor(255, 255, 255);
-				g.DrawString(LF(string.Empty + num + ",,"), "声援", (float)(x + 20), (float)(y + 3), 2);
+				g.DrawString(LF(string.Empty + fontSize + ",,"), "声援", x + 20, y + 3, 2);
 			}
 			MyFormBase.apdat_.resWindow_.DrawSeb(g, x + 9, y + 17, 100);
 			MyFormBase.apdat_.DrawNumImage(g, 37, battle.commandPoint_, x + 26, y + 17);
@@ -253,9 +253,9 @@ namespace form
 						int textX = buttonX + 1 + 14;
 						int textY = buttonY + 5;
 						g.SetColor(AppData.COLOR_FONT_BLACK);
-						g.DrawString(LF(string.Empty + num + ",,+2"), cheer.name_, textX, textY, 2);
+						g.DrawString(LF(string.Empty + fontSize + ",,+2"), cheer.name_, textX, textY, 2);
 						g.SetColor((cheer.nameColor_ == 0) ? Graphics.GetColorOfRGB(236, 96, 52) : Graphics.GetColorOfRGB(52, 96, 236));
-						g.DrawString(LF(string.Empty + num + ",,+2"), cheer.effectName_, buttonX + 15, buttonY + 16, 2);
+						g.DrawString(LF(string.Empty + fontSize + ",,+2"), cheer.effectName_, buttonX + 15, buttonY + 16, 2);
 					}
 				}
 				int index = 45;
@@ -359,7 +359,7 @@ namespace form
 				mode = 1;
 			}
 			obj.mode_ = mode;
-			subForm.value1_ = (XInt)0;
+			subForm.value1_ = 0;
 			subForm.object_ = bonus;
 			return subForm;
 		}
@@ -379,7 +379,7 @@ namespace form
 			}
 			obj.mode_ = mode;
 			subForm.object_ = bonus;
-			subForm.value1_ = (XInt)1;
+			subForm.value1_ = 1;
 			return subForm;
 		}
 
@@ -524,17 +524,17 @@ namespace form
 				}
 				text = MyFormBase.LT("", amount);
 			}
-			string[] array = new string[]
+			string[] commands = new string[]
 			{
 				text,
 				Language.TranslateText("戻る", true)
 			};
-			int[] array2 = DrawSubCommandBox(g, MyFormBase.LT("残り <0>枚", string.Empty + MyFormBase.apdat_.player_.medalBank_), array, select_, 131072);
-			int boxX = array2[0];
-			int boxW = array2[2];
+			int[] rect = DrawSubCommandBox(g, MyFormBase.LT("残り <0>枚", string.Empty + MyFormBase.apdat_.player_.medalBank_), commands, select_, 131072);
+			int boxX = rect[0];
+			int boxW = rect[2];
 			for (int i = 0; i < 2; i++)
 			{
-				int noteY = array2[1];
+				int noteY = rect[1];
 				string note = string.Empty;
 				if (i == 0)
 				{
@@ -543,7 +543,7 @@ namespace form
 				}
 				if (i == 1)
 				{
-					noteY += array2[3];
+					noteY += rect[3];
 					note = Language.TranslateText("消費してから受け取って下さい", true);
 				}
 				MyFormBase.DrawMiniBox(g, boxX + (boxW - 214) / 2, noteY + 4, 214);
@@ -596,12 +596,12 @@ namespace form
 			rightHuman_.crew_.Draw(g, 189, 98, 0, 27, loopCounter_ % MyFormBase.apdat_.resBody_.seb[27].GetMaxFrame());
 			MyFormBase.apdat_.DrawSubBox(g, 8, 108, 213, 66);
 			g.SetColor(255, 255, 255);
-			int num = frame_ * 4;
-			if (66 < num)
+			int clipHeight = frame_ * 4;
+			if (66 < clipHeight)
 			{
-				num = 66;
+				clipHeight = 66;
 			}
-			g.SetClip(8f, 108f, 213f, num);
+			g.SetClip(8f, 108f, 213f, clipHeight);
 			for (int i = 0; i < textAry_.Length; i++)
 			{
 				g.DrawString(textAry_[i], 114f, 126 + i * 18, 2);
@@ -645,7 +645,7 @@ namespace form
 			int y = view_.GetGameHeight() - sprite[5] - 4;
 			MyFormBase.apdat_.resCom_.DrawSeb(g, x, y, 92);
 			int barWidth = sprite[4];
-			int ratio = Lib.GetRatio((long)MyFormBase.apdat_.saveLine_, 28L);
+			int ratio = Lib.GetRatio(MyFormBase.apdat_.saveLine_, 28L);
 			barWidth = barWidth * ratio / 100;
 			if (0 < barWidth)
 			{

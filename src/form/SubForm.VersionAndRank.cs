@@ -261,10 +261,10 @@ namespace form
 					int costMedal = friend.GetFriendMedalCost();
 					long money = friend.GetPrizeFriendPrice();
 					if(0 < costMedal){
-						string text1 = LT("<0>Ｇと",AppData.CommaSeparate(money));
-						string text2 = bririlin.unity.util.Language.TranslateText("で「仲間」にします", true);
-						int w1 = g.GetFont().StringWidth(text1);
-						int w2 = g.GetFont().StringWidth(text2);
+						string moneyText = LT("<0>Ｇと",AppData.CommaSeparate(money));
+						string joinText = bririlin.unity.util.Language.TranslateText("で「仲間」にします", true);
+						int w1 = g.GetFont().StringWidth(moneyText);
+						int w2 = g.GetFont().StringWidth(joinText);
 						
 						// 18 px for the medal icon plus 8 px per digit; e.g. a cost of 150 gives
 						// 18+3*8 = 42.
@@ -274,7 +274,7 @@ namespace form
 						// parts.
 						int x = CRT_WIDTH/2 - (w1+2+nw+2+w2) /2;
 						
-						g.DrawString(text1, x, 176);
+						g.DrawString(moneyText, x, 176);
 						x += w1+2;
 						apdat_.resCom_.DrawSeb(g, x, 174, 44, 1);
 						x += 18;
@@ -283,7 +283,7 @@ namespace form
 						
 						x += ext.util.Lib.GetNumWidth(costMedal)*8 + 2;
 						
-						g.DrawString(text2, x, 176);
+						g.DrawString(joinText, x, 176);
 						
 					}else{
 						g.DrawString2(LT("<0>Ｇで「仲間」にします", AppData.CommaSeparate(money)), CRT_WIDTH/2, 176, 2);
@@ -573,7 +573,7 @@ namespace form
 				                             ary1_.Size (), 				// drawに関わる
 				                             5);						// drawに関わる
 				g.SetClip(2, 16, 219, 160);
-				int sel = 0;
+				int selectedRow = 0;
 				// Draws one row more than the 4 visible, 40 px per row.
 				for(int i=scrollValue_; i<scrollValue_+4+1 && i < ary1_.Size(); i++){
 					object[] memberInfo = (object[])ary1_.ElementAt(i);
@@ -585,13 +585,13 @@ namespace form
 					                   40,
 					                   131072|i);		// touchゾーンに関わる
 					if(select_ == i){
-						sel = i;
+						selectedRow = i;
 					}
 				}
 				
-				// sel stays 0 if select_ is outside the drawn rows, so the highlight frame then
+				// selectedRow stays 0 if select_ is outside the drawn rows, so the highlight frame then
 				// sits at row 0's position.
-				int sy = sel*40+16-1-(int)camY_;
+				int sy = selectedRow*40+16-1-(int)camY_;
 				g.SetColor(236,130,61);
 				g.DrawRect(2,sy,218,42);
 				g.DrawRect(4,sy+2,214,38);
