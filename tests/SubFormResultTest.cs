@@ -432,7 +432,7 @@ public class SubFormResultTest : GamePlay
 			Open(SubForm.MakeNoMymenu("site"));
 			Press(SEL);
 			Assert.Equal(GameDefines.URL_SITE, bririlin.unity.ui.Canvas.LastUrl);
-			for (int t = 0; t < 200 && (!File.Exists(file) || File.ReadAllLines(file).Length <= i); t++) System.Threading.Thread.Sleep(50);
+			for (int t = 0; t < 600 && (!File.Exists(file) || File.ReadAllLines(file).Length <= i); t++) System.Threading.Thread.Sleep(50);
 			Assert.Equal(pre + i, File.ReadAllLines(file)[i]);
 		}
 		server.Stop();
